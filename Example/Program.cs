@@ -1,0 +1,22 @@
+using System;
+using System.Linq;
+
+namespace Example
+{
+    // Calls each library once on made-up input and prints what comes back.
+    static class Program
+    {
+        static void Main()
+        {
+            var ticks = new Nice.Nice_Ticks().Get_Nice_Ticks(0, 95, 5);
+            Console.WriteLine("Nice ticks 0..95: " + string.Join(", ", ticks));
+
+            var classes = new NiceNumber.NiceNum();
+            Console.WriteLine("Class ticks 110..150: " + string.Join(", ", classes.Ticks(110, 150, true, false, 16).Cast<decimal>()));
+
+            bool expired = new ReadRegisteryDLL.ReadRegisteryClass().ReadValues(@"Software\Example\Install",
+                @"SOFTWARE\Example\Unique", @"SOFTWARE\Example\Name", "InstallDate", "UniqueKey", "SoftwareKey", 30);
+            Console.WriteLine("Trial expired: " + expired);
+        }
+    }
+}
