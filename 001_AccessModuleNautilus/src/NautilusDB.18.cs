@@ -26,7 +26,7 @@ namespace AccessModule_Nautilus
 		/// it. Each Get_ method reuses this one connection, so a caller must close a returned
 		/// reader before requesting the next one.
 		/// </summary>
-		private System.Data.OleDb.OleDbConnection conn =new System.Data.OleDb.OleDbConnection(NautilusDB.connStr);
+		private System.Data.OleDb.OleDbConnection con =new System.Data.OleDb.OleDbConnection(NautilusDB.connStr);
 		private string SINGLE_QUOTE = "'";
 		private string TWO_TILDE = "~~";
 		

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using System_Library;
 using System.Data.SqlClient;
 using System.Data.SqlTypes; 
 

@@ -4,9 +4,6 @@ using System.Data.Common;
 using System.Collections;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using MiscFunctions;
-using static MiscFunctions.DBSpecificMethods;
-using static MiscFunctions.CommonMethods;
 namespace Query_Module
 {
     public partial class Queries

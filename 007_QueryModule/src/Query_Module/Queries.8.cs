@@ -6,7 +6,6 @@ namespace Query_Module
 {
     public partial class Queries
     {
-        private System.Data.Common.DbConnection con;
         /// <summary>
         /// Saves one process sheet from a positional list and links it to its mould and machine;
         /// the list needs at least 93 entries (indices 0 to 92), each in the slot its parameter
