@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Ini;
 using Query_Module;
 using Xunit;
 
@@ -14,6 +15,16 @@ namespace Backend.Tests
     [Collection("Nautilus.ini")]
     public class QueryModuleTests
     {
+        static readonly string IniBeside = AppDomain.CurrentDomain.BaseDirectory + "Nautilus.ini";
+
+        // Writes Nautilus.ini beside the assemblies for the duration of one test.
+        static void WithNautilusIni(string text, Action test)
+        {
+            File.WriteAllText(IniBeside, text);
+            try { test(); }
+            finally { File.Delete(IniBeside); }
+        }
+
         [Fact]
         public void readPath_without_ini_gives_default_mdb_under_base_directory()
         {
@@ -22,6 +33,64 @@ namespace Backend.Tests
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             Assert.False(File.Exists(dir + "Nautilus.ini"));
             Assert.Equal(dir + "AppData\\Nautilus.mdb", Queries.readPath());
+        }
+
+        [Fact]
+        public void readPath_gives_FileUploadPath_of_Nautilus_ini()
+        {
+            WithNautilusIni("[Info]\r\nFileUploadPath=/data/Nautilus.mdb\r\n", () =>
+                Assert.Equal("/data/Nautilus.mdb", Queries.readPath()));
+        }
+
+        [Fact]
+        public void Queries_SQL_builds_connection_string_from_ServerDetails()
+        {
+            // "c2VjcmV0" is Base64 of "secret".
+            WithNautilusIni("[Info]\r\nFileUploadPath=/data/Nautilus.mdb\r\n\r\n[ServerDetails]\r\nDatasource=127.0.0.1,14330\r\n"
+                + "Catalog=Nautilus\r\nUserid=sa\r\nPassword=c2VjcmV0\r\n", () =>
+            {
+                new Queries("SQL");
+                Assert.Equal("User Id=sa;Password=secret;Data Source=127.0.0.1,14330;Initial Catalog=Nautilus;MultipleActiveResultSets=True;",
+                    Queries.connStr);
+            });
+        }
+    }
+
+    public class IniFileTests : IDisposable
+    {
+        readonly string path = Path.Combine(Path.GetTempPath(), "IniFileTests-" + Guid.NewGuid().ToString("N") + ".ini");
+
+        public void Dispose()
+        {
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void missing_file_section_or_key_reads_empty()
+        {
+            var ini = new IniFile(path);
+            Assert.Equal("", ini.IniReadValue("Info", "FileUploadPath"));
+            File.WriteAllText(path, "[Info]\nFileUploadPath=/data/a.mdb\n");
+            Assert.Equal("", ini.IniReadValue("ServerDetails", "FileUploadPath"));
+            Assert.Equal("", ini.IniReadValue("Info", "Datasource"));
+        }
+
+        [Fact]
+        public void value_longer_than_254_characters_is_cut_at_254()
+        {
+            File.WriteAllText(path, "[Info]\nFileUploadPath=" + new string('a', 250) + "bcdefgh\n");
+            Assert.Equal(new string('a', 250) + "bcde", new IniFile(path).IniReadValue("Info", "FileUploadPath"));
+        }
+
+        [Fact]
+        public void written_value_reads_back_and_replaces_without_regard_to_case()
+        {
+            var ini = new IniFile(path);
+            ini.IniWriteValue("ServerDetails", "Datasource", "127.0.0.1");
+            ini.IniWriteValue("ServerDetails", "Catalog", "Nautilus");
+            ini.IniWriteValue("SERVERDETAILS", "datasource", "127.0.0.1,14330");
+            Assert.Equal("127.0.0.1,14330", ini.IniReadValue("serverdetails", "DataSource"));
+            Assert.Equal("Nautilus", ini.IniReadValue("ServerDetails", "Catalog"));
         }
     }
 }
