@@ -7,7 +7,7 @@ namespace NautilusDLL.Doe
 	/// Classifies how responses move across a span of indices and labels chart axes for a coded
 	/// range of -1 to 1.
 	/// </summary>
-	public class CoefficientCalculation
+	public partial class CoefficientCalculation
 	{
 		string Security_Parameter = "SECURITY_PARAMETER"; 
         NiceNumber.NiceNum nice = new NiceNumber.NiceNum();
