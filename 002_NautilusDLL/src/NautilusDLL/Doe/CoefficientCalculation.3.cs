@@ -1988,21 +1988,21 @@ namespace NautilusDLL.Doe
 
                                     Effect0 = Convert.ToDouble(EffectArray[cmbIndex * 15]) * VariableSetting;
                                     Effect2 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 2]) * VariableSetting;
-                                    Effect3 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 3]) * Variable;
-                                    Effect4 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 4]) * VariableSetting;
+                                    Effect3 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 3]) * VariableSetting;
+                                    Effect4 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 4]) * Variable;
                                     Effect6 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 6]) * VariableSetting * VariableSetting;
-                                    Effect7 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 7]) * VariableSetting * Variable;
-                                    Effect8 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 8]) * VariableSetting * VariableSetting;
-                                    Effect12 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 12]) * VariableSetting * Variable;
-                                    Effect13 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 13]) * VariableSetting * VariableSetting;
+                                    Effect7 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 7]) * VariableSetting * VariableSetting;
+                                    Effect8 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 8]) * VariableSetting * Variable;
+                                    Effect12 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 12]) * VariableSetting * VariableSetting;
+                                    Effect13 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 13]) * VariableSetting * Variable;
                                     Effect14 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 14]) * Variable * VariableSetting;
                                     CalculateFirstVariable_p1 = Effect0 + Effect2 + Effect3 + Effect4 + Effect6 + Effect7 + Effect8 + Effect12 + Effect13 + Effect14 + Var;
 
                                     Effect1 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 1]);
                                     Effect5 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 5]) * VariableSetting;
                                     Effect9 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 9]) * VariableSetting;
-                                    Effect10 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 10]) * Variable;
-                                    Effect11 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 11]) * VariableSetting;
+                                    Effect10 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 10]) * VariableSetting;
+                                    Effect11 = Convert.ToDouble(EffectArray[cmbIndex * 15 + 11]) * Variable;
                                     CalculateFirstVariable_p2 = Effect1 + Effect5 + Effect9 + Effect10 + Effect11;
 
                                     if (CalculateFirstVariable_p2 != 0)

@@ -192,11 +192,7 @@ namespace NautilusDLL.Doe
 							value1 = Convert.ToDouble(EffectArray[respIndex * 10]) * firstFactor;
 							value3 = Convert.ToDouble(EffectArray[(respIndex * 10) + 2]) * VariableSetting;
 							value5 = Convert.ToDouble(EffectArray[(respIndex * 10) + 3]) * VariableSetting;
-							// This held term is scaled by -1 * VariableSetting, unlike the
-							// matching term in the flag-true branch, which uses VariableSetting *
-							// VariableSetting. The two branches give the same result only when
-							// VariableSetting is -1.
-							value11 = Convert.ToDouble(EffectArray[(respIndex * 10) + 6]) * -1 * VariableSetting;
+							value11 = Convert.ToDouble(EffectArray[(respIndex * 10) + 6]) * VariableSetting * VariableSetting;
 							value13 = Convert.ToDouble(EffectArray[(respIndex * 10) + 7]) * firstFactor * VariableSetting;
 							value15 = Convert.ToDouble(EffectArray[(respIndex * 10) + 8]) * firstFactor * VariableSetting;
 							value123 = value1+ value3 + value5 + value11 + value13 + value15 + value4;
@@ -718,20 +714,20 @@ namespace NautilusDLL.Doe
 						{
 							value1 = Convert.ToDouble(EffectArray[respIndex * 15]) * VariableSetting;
 							value3 = Convert.ToDouble(EffectArray[(respIndex * 15) + 2]) * VariableSetting;
-							value5 = Convert.ToDouble(EffectArray[(respIndex * 15) + 3]) * firstFactor;
-							value7 = Convert.ToDouble(EffectArray[(respIndex * 15) + 4]) * VariableSetting;
+							value5 = Convert.ToDouble(EffectArray[(respIndex * 15) + 3]) * VariableSetting;
+							value7 = Convert.ToDouble(EffectArray[(respIndex * 15) + 4]) * firstFactor;
 							value11 = Convert.ToDouble(EffectArray[(respIndex * 15) + 6]) * VariableSetting * VariableSetting;
-							value13 = Convert.ToDouble(EffectArray[(respIndex * 15) + 7]) * VariableSetting * firstFactor;
-							value15 = Convert.ToDouble(EffectArray[(respIndex * 15) + 8]) * VariableSetting * VariableSetting;
-							value18 = Convert.ToDouble(EffectArray[(respIndex * 15) + 12]) * VariableSetting * firstFactor;
-							value19 = Convert.ToDouble(EffectArray[(respIndex * 15) + 13]) * VariableSetting * VariableSetting;
+							value13 = Convert.ToDouble(EffectArray[(respIndex * 15) + 7]) * VariableSetting * VariableSetting;
+							value15 = Convert.ToDouble(EffectArray[(respIndex * 15) + 8]) * VariableSetting * firstFactor;
+							value18 = Convert.ToDouble(EffectArray[(respIndex * 15) + 12]) * VariableSetting * VariableSetting;
+							value19 = Convert.ToDouble(EffectArray[(respIndex * 15) + 13]) * VariableSetting * firstFactor;
 							value20 = Convert.ToDouble(EffectArray[(respIndex * 15) + 14]) * firstFactor * VariableSetting;
 							value123 = value1 + value3 + value5 + value7 + value11 + value13 + value15 + value18 + value19 + value20 +value4;
 							value2 = Convert.ToDouble(EffectArray[(respIndex * 15) + 1]);
 							value6 = Convert.ToDouble(EffectArray[(respIndex * 15) + 5]) * VariableSetting;
 							value14 = Convert.ToDouble(EffectArray[(respIndex * 15) + 9]) * VariableSetting;
-							value16 = Convert.ToDouble(EffectArray[(respIndex * 15) + 10]) * firstFactor;
-							value17 = Convert.ToDouble(EffectArray[(respIndex * 15) + 11]) * VariableSetting;
+							value16 = Convert.ToDouble(EffectArray[(respIndex * 15) + 10]) * VariableSetting;
+							value17 = Convert.ToDouble(EffectArray[(respIndex * 15) + 11]) * firstFactor;
 							value445 = value2 + value6 + value14 + value16 + value17 ;
 						}	
 					}

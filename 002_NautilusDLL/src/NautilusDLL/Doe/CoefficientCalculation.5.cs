@@ -413,15 +413,11 @@ namespace NautilusDLL.Doe
                 }
                 else if (k == 1)
                 {
-                    dataPpointArrayCalculatedVariable.Clear();
-                    dataPpointArrayVariable.Clear();
                     dataPpointArrayCalculatedVariable = SpecificCalculateSecondVariable2;
                     dataPpointArrayVariable = SpecificFirstVariable2;
                 }
                 else if (k == 2)
                 {
-                    dataPpointArrayCalculatedVariable.Clear();
-                    dataPpointArrayVariable.Clear();
                     dataPpointArrayCalculatedVariable = SpecificCalculatedNominal;
                     dataPpointArrayVariable = SpecificNominal;
                 }

@@ -64,7 +64,7 @@ namespace NautilusDLL.Doe
 
 				tickmark.Clear();
 				ArrayList VarName = new ArrayList();
-				VarName = SortedArray;
+				VarName = new ArrayList(SortedArray);
 				VarName = sortArraylist(VarName, Security_Parameter);
 				
 				double max=0;
@@ -271,6 +271,7 @@ namespace NautilusDLL.Doe
 					double xbar = 0;
 					double dbsample = noOfSample;
 					ProcessVar.Rows.Add();
+					ProcessVar.AllowUserToAddRows = false;
 					for(int i=0;i<ProcessVar.Columns.Count;i++)
 					{
 						xbar = 0;
@@ -410,7 +411,7 @@ namespace NautilusDLL.Doe
 			ArrayList factorValue = new ArrayList();
 			if(parameter == Security_Parameter)
 			{
-				for( int i=0;i<factorsHighLow.Count;i=i+1)
+				for( int i=0;i<factorsHighLow.Count;i=i+2)
 					factorValue.Add((Convert.ToDouble(factorsHighLow[i]) + Convert.ToDouble(factorsHighLow[i+1]))/2);
 			}
 			else
