@@ -30,6 +30,9 @@
 -- tblAuxillaryTable and tblPostMoldShrinkage are created by the code only in Access databases (007 Queries.23.cs,
 -- Queries.14.cs), so they are here. fldHotRunnerVolume, fldReqMldOpenStroke (tblMoldDatabase) and fldPostMoldShrinkage
 -- (tblData) are the columns the upgrade adds with ALTER TABLE ... ADD ... Text; a new database has them already.
+-- tbl_Mold_Parts, tbl_Project_Mold_Index, tbl_User_Module_Rights, tbl_User_Modules and tbl_Common_Path are written by
+-- INSERTs without a column list, so their columns stand in the order of those VALUES. tbl_Process_Sheet_Mold_Index
+-- has no fld_Id: the joins with tbl_Process_Sheet name fld_Id unqualified.
 
 CREATE TABLE [dbo].[FractionalRuns2Factor] (
     [F1] int NULL,
