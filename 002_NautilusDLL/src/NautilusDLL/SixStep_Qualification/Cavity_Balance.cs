@@ -68,10 +68,9 @@ namespace NautilusDLL.SixStep_Qualification
                     minValu = Convert.ToDouble(tempSet[0]);
                     maxValu = Convert.ToDouble(tempSet[(tempSet.Count) - 1]);
 
-                    // The average divides by the stated number of cavities, not by the count of
-                    // non-blank entries. For example, weights 10 and 12 with 2 cavities give a
-                    // total of 22 and an average of 11.
-                    avgWeigh = totalWeigh / noofCavities;
+                    // The average divides by the count of non-blank entries. For example,
+                    // weights 10 and 12 give a total of 22 and an average of 11.
+                    avgWeigh = totalWeigh / tempSet.Count;
                     CavityBalance.Add(totalWeigh);
                     CavityBalance.Add(avgWeigh);
                     highLow = Math.Round((maxValu - minValu), 2);
