@@ -235,6 +235,7 @@ namespace Histogram
                             // Without class marks, the 1-based bin index stands in for the x
                             // value, so bins plot at 1, 2, 3 and so on.
                             dblClassMark = new double[(Information.UBound(intFrequency, 1) + 1)];
+                            binWidthToUse = 1;
                             for (int i = 0; i <= Information.UBound(intFrequency, 1); i++)
                             {
                                 if (intFrequency[i].ToString() == (double.NaN).ToString())
@@ -244,8 +245,8 @@ namespace Histogram
                                 }
 
                                 //MIDDLE POINT OF THE P.O.B - binwidth/2
-                                LowerVal[i] = intFrequency[i] - (binWidthToUse / 2);
-                                UpperVal[i] = intFrequency[i] + (binWidthToUse / 2);
+                                LowerVal[i] = (i + 1) - (binWidthToUse / 2);
+                                UpperVal[i] = (i + 1) + (binWidthToUse / 2);
                                 //we write the counter also in place of class mark becuase the class mark is not available
                                 dblClassMark[i] = i + 1;
                             }
@@ -408,9 +409,7 @@ namespace Histogram
                         // Points are added in array order, so Points[i] below always refers to bin
                         // i.
                         Chart1.Series["Histogram"].Points.AddXY(dblClassMark[i], intFrequency[i]);//MAKE AS BAR CHART
-                        // One tooltip applies to the whole series, so after the loop it shows the
-                        // last bin's frequency.
-                        Chart1.Series["Histogram"].ToolTip = intFrequency[i].ToString();
+                        Chart1.Series["Histogram"].Points[i].ToolTip = intFrequency[i].ToString();
 
                     }
                 }
@@ -427,20 +426,19 @@ namespace Histogram
                 if (!LSLAbsent)
                 {
 
-                    // The loop stops one short of the end because it reads LowerVal[i + 1].
-                    for (int i = 0; i <= Information.UBound(intFrequency, 1) - 1; i++)
+                    for (int i = 0; i <= Information.UBound(intFrequency, 1); i++)
                     {
                         //this is to make sure that we did not get any left POB which has NAN
                         if (LowerVal[i].ToString() != (double.NaN).ToString())
                         {
                             // Every bin whose lower edge lies below LSL is first made red. Only
-                            // the bin that holds LSL between its own lower edge and the next one
+                            // the bin that holds LSL between its own lower and upper edges
                             // is turned back to green.
                             if (LSL > LowerVal[i])
                             {
                                 Chart1.Series["Histogram"].Points[i].Color = Color.Red;
                             }
-                            if (LSL > LowerVal[i] & LSL < LowerVal[i + 1])
+                            if (LSL > LowerVal[i] & LSL < UpperVal[i])
                             {
                                 Chart1.Series["Histogram"].Points[i].Color = Color.LightGreen;
                             }
@@ -478,7 +476,7 @@ namespace Histogram
                 if (!LSLAbsent)
                 {
 
-                    for (int i = 0; i <= Information.UBound(intFrequency, 1) - 1; i++)
+                    for (int i = 0; i <= Information.UBound(intFrequency, 1); i++)
                     {
                         //this is to make sure that we did not get any left POB which has NAN
                         if (LowerVal[i].ToString() != (double.NaN).ToString())
@@ -488,7 +486,7 @@ namespace Histogram
                             }
                             // With inclusive bounds, an LSL lying exactly on a shared edge makes
                             // two neighbouring bins yellow.
-                            if (LSL >= LowerVal[i] & LSL <= LowerVal[i + 1])
+                            if (LSL >= LowerVal[i] & LSL <= UpperVal[i])
                             {
                                 Chart1.Series["Histogram"].Points[i].Color = Color.Yellow;
                             }
@@ -828,8 +826,8 @@ namespace Histogram
             double StDev;
             double x;
             double XInt;
-            double xMax = 0;
-            double xMin = 0;
+            double xMax = double.MinValue;
+            double xMin = double.MaxValue;
             double yMax = 0;
             double yMin = 0;
             double[] x_Values;
