@@ -17,6 +17,12 @@ namespace Example
             bool expired = new ReadRegisteryDLL.ReadRegisteryClass().ReadValues(@"Software\Example\Install",
                 @"SOFTWARE\Example\Unique", @"SOFTWARE\Example\Name", "InstallDate", "UniqueKey", "SoftwareKey", 30);
             Console.WriteLine("Trial expired: " + expired);
+
+            double psi = new NautilusDLL.Conversion.ConversionCalculation().CalculatePressure("bar", "psi", 100);
+            Console.WriteLine("100 bar in psi: " + psi);
+
+            double height = new Histogram.Histogram().calcNorm(11.1, 11.1, 0.8, 1, 10);
+            Console.WriteLine("Normal curve height at the mean (sigma 0.8, 10 values): " + height.ToString("0.0000"));
         }
     }
 }
