@@ -10,6 +10,11 @@ using Xunit;
 
 namespace Backend.Tests
 {
+    // Its tests answer dialogs found among the process's open forms, so they run alone.
+    [CollectionDefinition("Histogram dialogs", DisableParallelization = true)]
+    public class HistogramDialogs { }
+
+    [Collection("Histogram dialogs")]
     public class HistogramTests
     {
         static double[] Xs(Series s) { return s.Points.Select(p => p.XValue).ToArray(); }
