@@ -16,8 +16,8 @@ namespace ReplaceEXE
 	{
         #region Fields
         /// <summary>
-        /// This flag is never changed in this class, so closing this form always ends the whole
-        /// application.
+        /// Closing this form ends the whole application. The flag is cleared on the first close,
+        /// because Application.Exit raises FormClosing again under Mono.
         /// </summary>
         private bool exit = true;
         /// <summary>
@@ -98,6 +98,7 @@ namespace ReplaceEXE
         {
             if (exit)
             {
+                exit = false;
                 System.Windows.Forms.Application.Exit();
             }
             

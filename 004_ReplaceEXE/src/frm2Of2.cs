@@ -28,7 +28,8 @@ namespace ReplaceEXE
 
 		# region  Declaring Local variables
 		/// <summary>
-		/// Nothing shown changes this flag, so closing the form always exits the application.
+		/// Closing the form exits the application. The flag is cleared on the first close, because
+		/// Application.Exit raises FormClosing again under Mono.
 		/// </summary>
 		private bool exit = true;
 		private bool Ref_Doc_Flag = false;
@@ -88,6 +89,7 @@ namespace ReplaceEXE
 		{
 			if(exit)
 			{
+				exit = false;
 				Application.Exit();
 			}
 		}
