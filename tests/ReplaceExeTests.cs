@@ -1,0 +1,200 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.CSharp;
+using ReplaceEXE;
+using Xunit;
+
+namespace Backend.Tests
+{
+    // Its tests answer dialogs found among the process's open forms, so they run alone.
+    [CollectionDefinition("Update utility dialogs", DisableParallelization = true)]
+    public class UpdateUtilityDialogs { }
+
+    /// <summary>
+    /// 004_ReplaceEXE: the update utility started as a user starts it, with its message boxes
+    /// answered and its Close button pressed by a timer on the UI thread.
+    /// </summary>
+    [Collection("Update utility dialogs")]
+    public class ReplaceExeTests
+    {
+        [Fact]
+        public void SqlInstallIsUpdatedFromTheUpdateFolderAndTheFormClosesCleanly()
+        {
+            string temp = Path.Combine(Path.GetTempPath(), "replaceexe-" + Guid.NewGuid().ToString("N"));
+            string install = Path.Combine(temp, "Nautilus");
+            string update = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update");
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(install, "en"));
+                Directory.CreateDirectory(Path.Combine(install, "es"));
+                Directory.CreateDirectory(Path.Combine(update, "en"));
+                Directory.CreateDirectory(Path.Combine(update, "es"));
+                Directory.CreateDirectory(Path.Combine(update, "Visual Help"));
+                Versioned(Path.Combine(install, "Nautilus 8.exe"), "8.6.0.0");
+                Versioned(Path.Combine(update, "Nautilus 8.exe"), "8.7.0.0");
+                Versioned(Path.Combine(install, "Foo.dll"), "8.5.0.0");
+                Versioned(Path.Combine(update, "Foo.dll"), "8.7.0.0");
+                Versioned(Path.Combine(install, "Bar.dll"), "9.0.0.0");
+                Versioned(Path.Combine(update, "Bar.dll"), "7.9.0.0");
+                Versioned(Path.Combine(update, "en", "Foo.resources.dll"), "8.7.0.0");
+                Versioned(Path.Combine(update, "es", "Foo.resources.dll"), "8.7.0.0");
+                Write(Path.Combine(install, "readme.txt"), "installed", new DateTime(2020, 1, 1));
+                Write(Path.Combine(update, "readme.txt"), "update", DateTime.Now);
+                Write(Path.Combine(install, "old.txt"), "installed", DateTime.Now);
+                Write(Path.Combine(update, "old.txt"), "update", new DateTime(2020, 1, 1));
+                Write(Path.Combine(update, "new.txt"), "added", DateTime.Now);
+                Write(Path.Combine(install, "Nautilus.ini"), "[Info]", DateTime.Now);
+                Write(Path.Combine(update, "Nautilus.ini"), "[Update]", DateTime.Now);
+                Write(Path.Combine(update, "Nautilus.lic"), "key", DateTime.Now);
+                Write(Path.Combine(update, "en", "note.txt"), "en", DateTime.Now);
+                Write(Path.Combine(update, "es", "ayuda.txt"), "es", DateTime.Now);
+                Write(Path.Combine(update, "Visual Help", "help.pdf"), "help", DateTime.Now);
+
+                // No SQL Server listens on port 1: the schema upgrade and the version stamp each
+                // show their error in a message box, which the user answers.
+                var user = new User("Nautilus has been updated successfully to it's latest version.");
+                Program.Main(new[] { install, "127.0.0.1,1", "Nautilus", "sa", "secret" });
+                user.Stop();
+
+                Assert.Equal(2, user.Answered);
+                Assert.True(user.Closed);
+                Assert.Equal("8.7.0.0", Version(Path.Combine(install, "Nautilus 8.exe")).FileVersion);
+                Assert.Equal("8.7.0.0", Version(Path.Combine(install, "Foo.dll")).FileVersion);
+                Assert.Equal("9.0.0.0", Version(Path.Combine(install, "Bar.dll")).FileVersion);
+                Assert.Equal("update", File.ReadAllText(Path.Combine(install, "readme.txt")));
+                Assert.Equal("installed", File.ReadAllText(Path.Combine(install, "old.txt")));
+                Assert.Equal("added", File.ReadAllText(Path.Combine(install, "new.txt")));
+                Assert.Equal("[Info]", File.ReadAllText(Path.Combine(install, "Nautilus.ini")));
+                Assert.False(File.Exists(Path.Combine(install, "Nautilus.lic")));
+                Assert.True(File.Exists(Path.Combine(install, "en", "Foo.resources.dll")));
+                Assert.False(File.Exists(Path.Combine(install, "en", "note.txt")));
+                Assert.True(File.Exists(Path.Combine(install, "es", "Foo.resources.dll")));
+                Assert.Equal("es", File.ReadAllText(Path.Combine(install, "es", "ayuda.txt")));
+                Assert.Equal("help", File.ReadAllText(Path.Combine(install, "Visual Help", "help.pdf")));
+
+                string log = File.ReadAllText(Path.Combine(install, "_upadte_status.txt"));
+                Assert.Contains("Nautilus 8.exe Version 8.6.0.0 replaced with Version 8.7.0.0", log);
+                Assert.Contains("Foo.dll Version 8.5.0.0 replaced with Version 8.7.0.0", log);
+                Assert.Contains("Bar.dll      Same Version", log);
+                Assert.Contains("readme.txt       SUCCESS", log);
+                Assert.Contains("old.txt      NA", log);
+                Assert.Contains("new.txt copied successfully.", log);
+                Assert.Contains("help.pdf copied successfully.", log);
+                Assert.DoesNotContain("Nautilus.ini", log);
+                Assert.DoesNotContain("Nautilus.lic", log);
+                // Eleven numbered entries: 6 top-level files (.ini and .lic are not counted), en (2,
+                // note.txt numbered with no result line), es (2), Visual Help (1).
+                Assert.Contains("11.help.pdf      SUCCESS", log);
+            }
+            finally
+            {
+                if (Directory.Exists(update)) Directory.Delete(update, true);
+                if (Directory.Exists(temp)) Directory.Delete(temp, true);
+            }
+        }
+
+        [Fact]
+        public void AccessFormOpensWithItsIconAndClosesWithoutOverflow()
+        {
+            var form = new frm2Of2("Nautilus", Path.GetTempPath());
+            var user = new User("Nautilus 8 Update Utility");
+            Application.Run(form);
+            user.Stop();
+
+            Assert.True(user.Closed);
+            Assert.True(form.IsDisposed);
+            Assert.Equal("Update Utility for Nautilus- Step 2 of 2", user.Title);
+        }
+
+        static void Versioned(string path, string version)
+        {
+            var parameters = new CompilerParameters { OutputAssembly = path, GenerateExecutable = path.EndsWith(".exe") };
+            string source = "[assembly: System.Reflection.AssemblyVersion(\"" + version + "\")]\n"
+                + "[assembly: System.Reflection.AssemblyFileVersion(\"" + version + "\")]\n"
+                + "class P { static void Main() { } }\n";
+            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(parameters, source);
+            Assert.Empty(results.Errors);
+        }
+
+        static void Write(string path, string text, DateTime written)
+        {
+            File.WriteAllText(path, text);
+            File.SetLastWriteTime(path, written);
+        }
+
+        static System.Diagnostics.FileVersionInfo Version(string path)
+        {
+            return System.Diagnostics.FileVersionInfo.GetVersionInfo(path);
+        }
+
+        /// <summary>
+        /// A user at the screen: presses the button of each message box that opens, and presses
+        /// Close once the utility's form shows the given text (or after a minute, so a test that
+        /// goes wrong ends).
+        /// </summary>
+        class User
+        {
+            readonly Timer timer = new Timer { Interval = 300 };
+            readonly string waitFor;
+            int ticks;
+            public int Answered;
+            public bool Closed;
+            public string Title;
+
+            public User(string waitFor)
+            {
+                this.waitFor = waitFor;
+                timer.Tick += Look;
+                timer.Start();
+            }
+
+            public void Stop()
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+
+            void Look(object sender, EventArgs e)
+            {
+                List<Form> forms = Application.OpenForms.Cast<Form>().ToList();
+                Form box = forms.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (box != null)
+                {
+                    Answered++;
+                    Buttons(box).First().PerformClick();
+                    return;
+                }
+                Form utility = forms.FirstOrDefault(f => f.Visible && f.Text.StartsWith("Update Utility for"));
+                if (utility != null && !Closed && (Shows(utility, waitFor) || ++ticks > 200))
+                {
+                    Closed = true;
+                    Title = utility.Text;
+                    Buttons(utility).First(b => b.Text == "&Close").PerformClick();
+                }
+            }
+
+            static IEnumerable<Button> Buttons(Control parent)
+            {
+                foreach (Control c in parent.Controls)
+                {
+                    if (c is Button) yield return (Button)c;
+                    foreach (Button b in Buttons(c)) yield return b;
+                }
+            }
+
+            static bool Shows(Control parent, string text)
+            {
+                foreach (Control c in parent.Controls)
+                {
+                    if (c.Visible && c.Text == text) return true;
+                    if (Shows(c, text)) return true;
+                }
+                return false;
+            }
+        }
+    }
+}
