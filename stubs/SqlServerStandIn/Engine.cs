@@ -93,7 +93,8 @@ namespace SqlServerStandIn
             {
                 char c = i < sql.Length ? sql[i] : ';';
                 if (quote != '\0') { if (c == quote) quote = '\0'; continue; }
-                if (c == '\'' || c == '"') quote = c;
+                if (c == '-' && i + 1 < sql.Length && sql[i + 1] == '-') quote = '\n';   // comment to end of line
+                else if (c == '\'' || c == '"') quote = c;
                 else if (c == '[') quote = ']';
                 else if (c == ';')
                 {
@@ -244,6 +245,7 @@ namespace SqlServerStandIn
                     {
                         Column c = TypeOf(r.GetDataTypeName(i));
                         c.Name = r.GetName(i);
+                        c.Identity = r.GetDataTypeName(i) == "INTEGER";   // only the IDENTITY rewrite declares INTEGER
                         cols.Add(c);
                     }
                     var rows = new List<object[]>();

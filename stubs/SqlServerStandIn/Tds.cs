@@ -16,6 +16,7 @@ namespace SqlServerStandIn
         public string Name;
         public ColType Type;
         public byte Precision = 18, Scale;
+        public bool Identity;
         public Column(string name, ColType type) { Name = name; Type = type; }
     }
 
@@ -100,7 +101,7 @@ namespace SqlServerStandIn
             w.Write((ushort)cols.Count);
             foreach (var c in cols)
             {
-                w.Write(0); w.Write((ushort)0x0009);  // user type, flags: nullable, updatable
+                w.Write(0); w.Write((ushort)(c.Identity ? 0x0011 : 0x0009));  // user type, flags: nullable, identity or updatable
                 switch (c.Type)
                 {
                     case ColType.Int: w.Write((byte)0x26); w.Write((byte)4); break;
