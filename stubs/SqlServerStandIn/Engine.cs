@@ -10,6 +10,16 @@ using Mono.Data.Sqlite;
 
 namespace SqlServerStandIn
 {
+    /// <summary>SQL Server's default comparison of text columns: case and trailing blanks do not count.</summary>
+    [SqliteFunction(Name = "SQLSERVER", FuncType = FunctionType.Collation)]
+    class SqlServerCollation : SqliteFunction
+    {
+        public override int Compare(string a, string b)
+        {
+            return string.Compare(a.TrimEnd(' '), b.TrimEnd(' '), StringComparison.OrdinalIgnoreCase);
+        }
+    }
+
     class Engine : IDisposable
     {
         const RegexOptions I = RegexOptions.IgnoreCase | RegexOptions.Singleline;
@@ -18,11 +28,14 @@ namespace SqlServerStandIn
         string bulkTable;
         public int TranCount;
 
+        static Engine() { SqliteFunction.RegisterFunction(typeof(SqlServerCollation)); }
+
         public Engine(string file, string catalog)
         {
             con = new SqliteConnection("Data Source=" + file);
             con.Open();
             Exec("PRAGMA busy_timeout = 10000");
+            Exec("PRAGMA journal_mode = WAL");   // readers do not block a writer, as under read committed
             Exec("CREATE TEMP VIEW information_schema_tables AS SELECT '" + catalog.Replace("'", "''") + "' AS TABLE_CATALOG, "
                 + "'dbo' AS TABLE_SCHEMA, name COLLATE NOCASE AS TABLE_NAME, 'BASE TABLE' AS TABLE_TYPE "
                 + "FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite%'");
@@ -202,7 +215,7 @@ namespace SqlServerStandIn
             if (m.Success)
                 sql = "SELECT " + m.Groups[1].Value + sql.Substring(m.Length) + " LIMIT " + m.Groups[2].Value;
             if (Regex.IsMatch(sql, @"^(CREATE|ALTER)\s+TABLE", I))
-                sql = Regex.Replace(sql, @"(?<=[\w\]""]\s+)(n?varchar|n?char|n?text)\b(\s*\(\s*\d+\s*\))?", "$0 COLLATE NOCASE", I);
+                sql = Regex.Replace(sql, @"(?<=[\w\]""]\s+)(n?varchar|n?char|n?text)\b(\s*\(\s*\d+\s*\))?", "$0 COLLATE SQLSERVER", I);
             // An INSERT without a column list leaves out the identity column, as SQL Server does.
             m = Regex.Match(sql, @"^INSERT\s+(INTO\s+)?(?<t>\[[^\]]+\]|[\w""]+)\s+VALUES\s*\(", I);
             if (m.Success)

@@ -144,6 +144,7 @@ namespace SqlServerStandIn
             if ((flags & 0x01) != 0)                                   // SYN
             {
                 sessions[sid] = new Session { Id = sid, Smp = true };
+                if (Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") != null) Console.Error.WriteLine("SMP session " + sid);
                 return;
             }
             if (!sessions.TryGetValue(sid, out s)) return;
