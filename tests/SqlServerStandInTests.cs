@@ -129,10 +129,11 @@ namespace Backend.Tests
         [Fact]
         public void tbl_6Step_List_SQL_creates_the_table_and_seeds_it_once_by_bulk_copy()
         {
+            // The shared connection is open while the creator opens its own, as in the SQL upgrade.
+            q.Check_Connection();
             q.tbl_6Step_List_SQL();
             q.tbl_6Step_List_SQL();
 
-            q.Check_Connection();
             string[] expected = { "Viscosity", "CavityBalance", "Pressure", "Process", "GateCold", "GatePackAndHold", "GateHot", "CoolingTime", "SharedViscosity" };
             using (DbDataReader r = q.Get_Command("SELECT fld_ID, fld_Type, fld_Description FROM tbl_6Step_List ORDER BY fld_ID").ExecuteReader())
             {

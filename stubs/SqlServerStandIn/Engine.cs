@@ -32,10 +32,10 @@ namespace SqlServerStandIn
 
         public Engine(string file, string catalog)
         {
-            con = new SqliteConnection("Data Source=" + file);
+            // WAL: readers do not block a writer, as under read committed.
+            con = new SqliteConnection("Data Source=" + file + ";Journal Mode=WAL");
             con.Open();
             Exec("PRAGMA busy_timeout = 10000");
-            Exec("PRAGMA journal_mode = WAL");   // readers do not block a writer, as under read committed
             Exec("CREATE TEMP VIEW information_schema_tables AS SELECT '" + catalog.Replace("'", "''") + "' AS TABLE_CATALOG, "
                 + "'dbo' AS TABLE_SCHEMA, name COLLATE NOCASE AS TABLE_NAME, 'BASE TABLE' AS TABLE_TYPE "
                 + "FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite%'");
@@ -388,12 +388,14 @@ namespace SqlServerStandIn
             Match x;
             if ((x = Regex.Match(m, @"no such table: (\S+)")).Success)
                 return new KeyValuePair<int, string>(208, "Invalid object name '" + x.Groups[1].Value + "'.");
-            if ((x = Regex.Match(m, @"no such column: (\S+)")).Success)
-                return new KeyValuePair<int, string>(207, "Invalid column name '" + x.Groups[1].Value + "'.");
+            if ((x = Regex.Match(m, @"no such column: (\S+)|has no column named (\S+)")).Success)
+                return new KeyValuePair<int, string>(207, "Invalid column name '" + x.Groups[1].Value + x.Groups[2].Value + "'.");
             if ((x = Regex.Match(m, "near \"(.*?)\": syntax error")).Success)
                 return new KeyValuePair<int, string>(102, "Incorrect syntax near '" + x.Groups[1].Value + "'.");
             if ((x = Regex.Match(m, @"table (\S+) already exists")).Success)
                 return new KeyValuePair<int, string>(2714, "There is already an object named '" + x.Groups[1].Value + "' in the database.");
+            if ((x = Regex.Match(m, @"duplicate column name: (\S+)")).Success)
+                return new KeyValuePair<int, string>(2705, "Column names in each table must be unique. Column name '" + x.Groups[1].Value + "' is specified more than once.");
             if (m.Contains("Insufficient parameters"))
                 return new KeyValuePair<int, string>(137, "Must declare the scalar variable.");
             return new KeyValuePair<int, string>(50000, m);
