@@ -116,6 +116,7 @@ namespace SqlServerStandIn
                     start = i + 1;
                 }
             }
+            if (quote != '\0' && sql.Substring(start).Trim().Length > 0) list.Add(sql.Substring(start).Trim());   // ends inside a comment
             return list;
         }
 
