@@ -23,6 +23,9 @@ namespace Example
 
             double height = new Histogram.Histogram().calcNorm(11.1, 11.1, 0.8, 1, 10);
             Console.WriteLine("Normal curve height at the mean (sigma 0.8, 10 values): " + height.ToString("0.0000"));
+
+            string encoded = SQL_Access_Module.Nautilus_SQL_Queries.base64Encode("secret");
+            Console.WriteLine("Base64 of \"secret\": " + encoded + ", back: " + SQL_Access_Module.Nautilus_SQL_Queries.base64Decode(encoded));
         }
     }
 }
