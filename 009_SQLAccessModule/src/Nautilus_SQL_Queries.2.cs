@@ -24,7 +24,7 @@ namespace SQL_Access_Module
                 con.Open();
             // Only the command is built here; nothing is removed until the caller executes it. The
             // id is an int, so the concatenated text holds digits only.
-            SqlCommand deleteSql = new SqlCommand("DELETE * FROM tblMaterialDatabase WHERE fldMaterialIDPK = " + MaterialIDPK, con);
+            SqlCommand deleteSql = new SqlCommand("DELETE FROM tblMaterialDatabase WHERE fldMaterialIDPK = " + MaterialIDPK, con);
             return deleteSql;
         }
 
@@ -407,7 +407,7 @@ namespace SQL_Access_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             // This builds the delete command for a single mold id, and the caller executes it.
-            SqlCommand deleteSql = new SqlCommand("DELETE * FROM tblMoldDatabase WHERE fldMoldIDPK = " + MoldIDPK, con);
+            SqlCommand deleteSql = new SqlCommand("DELETE FROM tblMoldDatabase WHERE fldMoldIDPK = " + MoldIDPK, con);
             return deleteSql;
         }
 
