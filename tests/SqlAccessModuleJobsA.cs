@@ -140,7 +140,9 @@ namespace Backend.Tests
             Scalar("INSERT INTO tblConditionalFormating(fldConditionID) VALUES(@p0)", 1);
             string cf = U("CF");
             q.updateConditionalFormatting(cf, "Mold").ExecuteNonQuery();
+            q.updateConditionalFormatting(cf + "m", "Machine").ExecuteNonQuery();
             Assert.Equal(cf, Scalar("SELECT fldMoldCFID FROM tblConditionalFormating"));
+            Assert.Equal(cf + "m", Scalar("SELECT fldMachineCFID FROM tblConditionalFormating"));
             // Another type gets a command with no text and no connection.
             Assert.Throws<InvalidOperationException>(() => q.updateConditionalFormatting(cf, "Material").ExecuteNonQuery());
             q.CloseConnection();
