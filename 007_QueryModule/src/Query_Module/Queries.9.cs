@@ -586,13 +586,13 @@ namespace Query_Module
             // The connection is closed before returning, whatever state it was in on entry.
             con.Close();
 
-            // Returns 0 when the number is free in both tables and 1 when either table already
+            // Returns 1 when the number is free in both tables and 0 when either table already
             // uses it.
             if (num <= 0 && numVPS <= 0)
-                return 0;
+                return 1;
 
             else
-                return 1;
+                return 0;
         }
 
         public int is_uniqueParts(string moldNo)
