@@ -376,7 +376,7 @@ namespace Query_Module
 
                 // Visual sheets share the name and id space with process sheets, so the same
                 // number and id are tried against both tables.
-                string str1 = "delete from tblVisualProcessSheet where fldSessionName= @fldSessionName and fld_Id = @fld_Id";
+                string str1 = "delete from tblVisualProcessSheet where fldSessionName= @fldSessionName and fldID = @fld_Id";
                 DbCommand cmdDtls1 = Get_Command(str1);
                 Set_Parameter(cmdDtls1, "@fldSessionName", ProcessSheetNo);
                 Set_Parameter(cmdDtls1, "@fld_Id", Process_Sheet_ID);
