@@ -23,6 +23,10 @@ namespace Example
 
             double height = new Histogram.Histogram().calcNorm(11.1, 11.1, 0.8, 1, 10);
             Console.WriteLine("Normal curve height at the mean (sigma 0.8, 10 values): " + height.ToString("0.0000"));
+
+            string password = Query_Module.Queries.base64Encode("secret");
+            Console.WriteLine("Nautilus.ini [ServerDetails] Password for \"secret\": " + password + " (reads back as \""
+                + Query_Module.Queries.base64Decode(password) + "\")");
         }
     }
 }
