@@ -46,7 +46,7 @@ namespace Backend.Tests
             return port;
         }
 
-        static readonly string IniBeside = AppDomain.CurrentDomain.BaseDirectory + "Nautilus.ini";
+        protected static readonly string IniBeside = AppDomain.CurrentDomain.BaseDirectory + "Nautilus.ini";
 
         protected void WriteIni(string datasource)
         {
@@ -192,6 +192,20 @@ namespace Backend.Tests
                 listener.BeginAcceptTcpClient(Refuse, listener);
             }
             catch (Exception) { }
+        }
+
+        [Fact]
+        public void empty_ini_password_is_sent_empty_and_one_not_in_Base64_stops_the_constructor()
+        {
+            try
+            {
+                File.WriteAllText(IniBeside, "[ServerDetails]\r\nDatasource=127.0.0.1," + Port + "\r\nCatalog=Nautilus\r\nUserid=sa\r\nPassword=\r\n");
+                new Queries("SQL").Check_Connection();
+                Assert.Contains(";Password=;", Queries.connStr);
+                File.WriteAllText(IniBeside, "[ServerDetails]\r\nDatasource=127.0.0.1," + Port + "\r\nPassword=not base64!\r\n");
+                Assert.StartsWith("Error in base64Decode", Assert.Throws<Exception>(() => new Queries("SQL")).Message);
+            }
+            finally { DeleteIni(); }
         }
 
         [Fact]
