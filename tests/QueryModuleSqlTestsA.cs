@@ -34,7 +34,8 @@ namespace Backend.Tests
         {
             SqlConnection.ClearAllPools();
             server.Stop();
-            File.Delete(dataFile);
+            foreach (string suffix in new[] { "", "-wal", "-shm" })
+                File.Delete(dataFile + suffix);
         }
 
         protected static int FreePort()
