@@ -26,6 +26,9 @@ namespace Example
 
             string encoded = SQL_Access_Module.Nautilus_SQL_Queries.base64Encode("secret");
             Console.WriteLine("Base64 of \"secret\": " + encoded + ", back: " + SQL_Access_Module.Nautilus_SQL_Queries.base64Decode(encoded));
+            string password = Query_Module.Queries.base64Encode("secret");
+            Console.WriteLine("Nautilus.ini [ServerDetails] Password for \"secret\": " + password + " (reads back as \""
+                + Query_Module.Queries.base64Decode(password) + "\")");
         }
     }
 }

@@ -376,7 +376,7 @@ namespace Query_Module
 
                 // Visual sheets share the name and id space with process sheets, so the same
                 // number and id are tried against both tables.
-                string str1 = "delete from tblVisualProcessSheet where fldSessionName= @fldSessionName and fld_Id = @fld_Id";
+                string str1 = "delete from tblVisualProcessSheet where fldSessionName= @fldSessionName and fldID = @fld_Id";
                 DbCommand cmdDtls1 = Get_Command(str1);
                 Set_Parameter(cmdDtls1, "@fldSessionName", ProcessSheetNo);
                 Set_Parameter(cmdDtls1, "@fld_Id", Process_Sheet_ID);
@@ -586,13 +586,13 @@ namespace Query_Module
             // The connection is closed before returning, whatever state it was in on entry.
             con.Close();
 
-            // Returns 0 when the number is free in both tables and 1 when either table already
+            // Returns 1 when the number is free in both tables and 0 when either table already
             // uses it.
             if (num <= 0 && numVPS <= 0)
-                return 0;
+                return 1;
 
             else
-                return 1;
+                return 0;
         }
 
         public int is_uniqueParts(string moldNo)
