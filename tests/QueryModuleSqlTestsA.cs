@@ -833,6 +833,7 @@ namespace Backend.Tests
             Assert.Equal(new object[] { "ann" }, Col(q.GetVPSDataDetails(vps), "fldUser"));
             Assert.Equal(new object[] { 20260304 }, Col(q.GetVPSDataDetails("VPS-1", "M-100"), "fldSessionDate"));
             Assert.Equal(new object[] { "VPS-1" }, Col(q.readVisualProcessSheets("M-100"), "fldSessionName"));
+            Assert.Equal(new object[] { "VPS-1" }, Col(q.readVisualProcessSheet(vps, "M-100"), "fldSessionName"));
             Assert.Equal(new object[] { "P-1" }, Col(q.selectConvertedPPS("M-100"), "fldMachineNumber"));
             Assert.Equal(new object[] { 2 }, Col(q.readVPSDtails(mold), "fld_Row_Order"));
             Assert.Equal(new object[] { 40.0 }, Col(q.readDataVPS("VPS-1", vps), "fldScrewDiameter"));

@@ -161,8 +161,9 @@ namespace Query_Module
         {
             if (con.State == ConnectionState.Closed)
                 con.Open();
-            DbCommand cmdDtls = Get_Command("SELECT DISTINCT fldID, fldSessionName, fldUser, fldVPSData, fldSessionDate, fldSessionModifiedDate FROM tblMoldDatabase, tblVisualProcessSheet, tblMachineDatabase, tbl_Process_Sheet_Mold_Index WHERE tbl_Process_Sheet_Mold_Index.fld_Machine_Id = tblMachineDatabase.fldMachineIDPK AND tbl_Process_Sheet_Mold_Index.fld_Process_Sheet_Id = tblVisualProcessSheet.fldID AND tbl_Process_Sheet_Mold_Index.fld_Mold_Id = tblMoldDatabase.fldMoldIDPK AND fldMoldNumber = @fldMoldNumber AND tblVisualProcessSheet.fldID = tbl_Process_Sheet_Mold_Index.fld_Id ORDER BY fldSessionModifiedDate DESC");
+            DbCommand cmdDtls = Get_Command("SELECT DISTINCT fldID, fldSessionName, fldUser, fldVPSData, fldSessionDate, fldSessionModifiedDate FROM tblMoldDatabase, tblVisualProcessSheet, tblMachineDatabase, tbl_Process_Sheet_Mold_Index WHERE tbl_Process_Sheet_Mold_Index.fld_Machine_Id = tblMachineDatabase.fldMachineIDPK AND tbl_Process_Sheet_Mold_Index.fld_Process_Sheet_Id = tblVisualProcessSheet.fldID AND tbl_Process_Sheet_Mold_Index.fld_Mold_Id = tblMoldDatabase.fldMoldIDPK AND fldMoldNumber = @fldMoldNumber AND tblVisualProcessSheet.fldID = @fldID ORDER BY fldSessionModifiedDate DESC");
             Set_Parameter(cmdDtls, "@fldMoldNumber", moldNumber);
+            Set_Parameter(cmdDtls, "@fldID", Process_Sheet_ID);
 
             readDtls = cmdDtls.ExecuteReader();
             return readDtls;
