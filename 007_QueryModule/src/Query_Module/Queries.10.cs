@@ -196,8 +196,14 @@ namespace Query_Module
         {
             if (con.State == ConnectionState.Closed)
                 con.Open();
-            var command = this.Get_Command("INSERT INTO tbl_6Step_Custom_Chart_Axis(fld_id,fld_6Step_Session_Id,fld_x_Min,fld_X_Max,fld_X_Inc,fld_Y_Min,fld_Y_Max,fld_Y_Inc) VALUES(@fld_Type)");
+            var command = this.Get_Command("INSERT INTO tbl_6Step_Custom_Chart_Axis(fld_6Step_Session_Id,fld_x_Min,fld_X_Max,fld_X_Inc,fld_Y_Min,fld_Y_Max,fld_Y_Inc) VALUES(@fld_6Step_Session_Id,@fld_X_Min,@fld_X_Max,@fld_X_Inc,@fld_Y_Min,@fld_Y_Max,@fld_Y_Inc)");
             Set_Parameter(command, "@fld_6Step_Session_Id", fld_6Step_Session_Id, DbType.Int32);
+            Set_Parameter(command, "@fld_X_Min", fld_X_Min, DbType.Decimal);
+            Set_Parameter(command, "@fld_X_Max", fld_X_Max, DbType.Decimal);
+            Set_Parameter(command, "@fld_X_Inc", fld_X_Inc, DbType.Decimal);
+            Set_Parameter(command, "@fld_Y_Min", fld_Y_Min, DbType.Decimal);
+            Set_Parameter(command, "@fld_Y_Max", fld_Y_Max, DbType.Decimal);
+            Set_Parameter(command, "@fld_Y_Inc", fld_Y_Inc, DbType.Decimal);
          
             return command;
         }

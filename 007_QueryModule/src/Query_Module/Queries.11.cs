@@ -200,7 +200,7 @@ namespace Query_Module
             // exists for that index.
             DbCommand cmd = Get_Command("UPDATE tblCoolingTimeStudyHeader SET fldColHeader = @fldColHeader WHERE fld6StepProcessStudyId = @6StepProcessStudyId  AND fldColIndex=@fldColIndex");
             Set_Parameter(cmd, "@fldColHeader", ColHeader, DbType.String);
-            Set_Parameter(cmd, "@fld6StepProcessStudyId", SixStepProcessStudyId, DbType.Int32);
+            Set_Parameter(cmd, "@6StepProcessStudyId", SixStepProcessStudyId, DbType.Int32);
             Set_Parameter(cmd, "@fldColIndex", ColIndex, DbType.Int32);
             return cmd;
         }

@@ -494,15 +494,15 @@ namespace Query_Module
                     TableList.Add("tbl_Back_Pressure_Data_SQL", "tbl_Back_Pressure_Data_SQL");
                     TableList.Add("tbl_Screw_Rotation_Header_SQL", "tbl_Screw_Rotation_Header_SQL");
                     TableList.Add("tbl_ScrewRotation_Comments_SQL", "tbl_ScrewRotation_Comments_SQL");
-                    TableList.Add("tbl_Screw_Rotation_Barrel_Settings", "tbl_Screw_Rotation_Barrel_Settings"); 
-                    TableList.Add("tbl_Screw_Rotation_Data", "tbl_Screw_Rotation_Data");
-                    TableList.Add("tbl_6Step_Custom_Chart_Axis", "tbl_6Step_Custom_Chart_Axis");
-                    TableList.Add("tbl_6Step_List", "tbl_6Step_List");
-                    TableList.Add("tbl_Melt_Preperation_Custom_Chart_Axis", "tbl_Melt_Preperation_Custom_Chart_Axis");
-                    TableList.Add("tbl_Melt_Preperation_List", "tbl_Melt_Preperation_List");
-                    TableList.Add("Tbl_6Step_CstomSaving_Cavity_GetSeal", "Tbl_6Step_CstomSaving_Cavity_GetSeal");
-                    TableList.Add("tblVisualProcessSheet", "tblVisualProcessSheet");
-                    TableList.Add("tblVersion", "tblVersion");
+                    TableList.Add("tbl_Screw_Rotation_Barrel_Settings_SQL", "tbl_Screw_Rotation_Barrel_Settings_SQL"); 
+                    TableList.Add("tbl_Screw_Rotation_Data_SQL", "tbl_Screw_Rotation_Data_SQL");
+                    TableList.Add("tbl_6Step_Custom_Chart_Axis_SQL", "tbl_6Step_Custom_Chart_Axis_SQL");
+                    TableList.Add("tbl_6Step_List_SQL", "tbl_6Step_List_SQL");
+                    TableList.Add("tbl_Melt_Preperation_Custom_Chart_Axis_SQL", "tbl_Melt_Preperation_Custom_Chart_Axis_SQL");
+                    TableList.Add("tbl_Melt_Preperation_List_SQL", "tbl_Melt_Preperation_List_SQL");
+                    TableList.Add("Tbl_6Step_CstomSaving_Cavity_GetSeal_SQL", "Tbl_6Step_CstomSaving_Cavity_GetSeal_SQL");
+                    TableList.Add("tblVisualProcessSheet_SQL", "tblVisualProcessSheet_SQL");
+                    TableList.Add("tblVersion_SQL", "tblVersion_SQL");
                     TableList.Add("tblLoadSensitivityTestSQL", "tblLoadSensitivityTestSQL");
                    
                    
@@ -510,6 +510,7 @@ namespace Query_Module
                     // on con.
                     if (!Check_tbl_Referred_Document_tbl_Session_Lock_Exists())
                     {
+                        sqlcon = new SqlConnection(connStr);
                         if (sqlcon.State == ConnectionState.Closed)
                         {
                             sqlcon.Open();
@@ -604,7 +605,19 @@ namespace Query_Module
             FileVersionInfo MyFileVersionInfo = FileVersionInfo.GetVersionInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Nautilus 8.exe"));
 
             string N8Version = MyFileVersionInfo.ProductMajorPart.ToString() + "." + MyFileVersionInfo.ProductMinorPart.ToString();
-            UpdateNewExesVersionToDB(N8Version);
+            try
+            {
+                if (con.State == ConnectionState.Closed)
+                    con.Open();
+                Get_Command("DELETE FROM tblVersion").ExecuteNonQuery();
+                DbCommand VersionCmd = Get_Command("INSERT INTO tblVersion VALUES(@Version)");
+                Set_Parameter(VersionCmd, "@Version", N8Version, DbType.String);
+                VersionCmd.ExecuteNonQuery();
+            }
+            catch (Exception exc)
+            {
+                System.Windows.Forms.MessageBox.Show(exc.ToString());
+            }
 
             return UpdateSQLDatabaseSuccessfully;
 

@@ -171,7 +171,7 @@ namespace Query_Module
                   }
                SqlCommand objSQLIcmd = new SqlCommand("BEGIN " +
                                                           "ALTER TABLE tblLoadSensitivityTest " +
-                                                          "ALTER COLUMN fldRowNo Number" +
+                                                          "ALTER COLUMN fldRowNo float " +
                                                           "END", AccessConn);
                objSQLIcmd.ExecuteNonQuery();
               }

@@ -54,7 +54,7 @@ namespace Query_Module
             // returned unexecuted.
             System.Data.Common.DbCommand cmd = Get_Command("INSERT INTO tblQualityDocument(fldMoldID,fldDate,fldFileName,fldDescription,fldType) VALUES(@fldMoldID,@fldDate,@fldFileName,@fldDescription,@fldType)", con);
             Set_Parameter(cmd, "@fldMoldID", MoldID, System.Data.DbType.Int32);
-            Set_Parameter(cmd, "@fldDate", Date, System.Data.DbType.Int32);
+            Set_Parameter(cmd, "@fldDate", Date, System.Data.DbType.Date);
             Set_Parameter(cmd, "@fldFileName", FileName, System.Data.DbType.String);
             Set_Parameter(cmd, "@fldDescription", Description, System.Data.DbType.String);
             Set_Parameter(cmd, "@fldType", type, System.Data.DbType.String);
