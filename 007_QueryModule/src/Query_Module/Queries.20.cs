@@ -21,10 +21,8 @@ namespace Query_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
             // MoldID is an int, so putting it straight into the SQL text cannot change the
-            // statement. The file name comes from the caller and is passed as a parameter. "DELETE
-            // * FROM" is the Jet/Access form; the methods ending in Sql use the plain "DELETE
-            // FROM" form.
-            DbCommand command = Get_Command("DELETE * FROM tblQualityDocument WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
+            // statement. The file name comes from the caller and is passed as a parameter.
+            DbCommand command = Get_Command("DELETE FROM tblQualityDocument WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
             Set_Parameter(command, "@fldFileName", FileName, DbType.String);
             return command;
         }
@@ -391,7 +389,7 @@ namespace Query_Module
         {
             if (con.State == ConnectionState.Closed)
                 con.Open();
-            DbCommand command = Get_Command("DELETE * FROM tblCavityLayout WHERE fldMoldIDPK = " + MoldID.ToString(), con);
+            DbCommand command = Get_Command("DELETE FROM tblCavityLayout WHERE fldMoldIDPK = " + MoldID.ToString(), con);
             return command;
         }
         public DbCommand deleteMoldTempCavityLayout(int MoldID, int PlateCnt)

@@ -44,7 +44,7 @@ namespace Query_Module
                 con.Open();
             // This removes every attachment row with this file name for the mold, whatever its
             // type.
-            System.Data.Common.DbCommand cmd = Get_Command("DELETE * FROM tblOtherRelatedAttachmentsIQ WHERE fldFileName = @fldFileName AND fldMoldID=@fldMoldID");
+            System.Data.Common.DbCommand cmd = Get_Command("DELETE FROM tblOtherRelatedAttachmentsIQ WHERE fldFileName = @fldFileName AND fldMoldID=@fldMoldID");
             Set_Parameter(cmd, "@fldFileName", FileName, System.Data.DbType.String);
             Set_Parameter(cmd, "@fldMoldID", MoldID, System.Data.DbType.String);
             return cmd;

@@ -32,7 +32,7 @@ namespace Query_Module
                 con.Open();
             // This builds a delete for the water lines of every plate of the mold, and returns it
             // unexecuted.
-            System.Data.Common.DbCommand cmd = Get_Command("DELETE * FROM tblMoldTempMapWaterLine WHERE fldMoldIDPK = " + MoldID.ToString(), con);
+            System.Data.Common.DbCommand cmd = Get_Command("DELETE FROM tblMoldTempMapWaterLine WHERE fldMoldIDPK = " + MoldID.ToString(), con);
             return cmd;
         }
 

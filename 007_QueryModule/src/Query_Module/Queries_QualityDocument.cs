@@ -73,7 +73,7 @@ namespace Query_Module
                 con.Open();
             // The file name is bound as a parameter while the mold id is placed in the text. Only
             // one Set_Parameter call is therefore needed.
-            System.Data.Common.DbCommand cmd = Get_Command("DELETE * FROM tblOtherRelatedAttachmentsChecklist WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
+            System.Data.Common.DbCommand cmd = Get_Command("DELETE FROM tblOtherRelatedAttachmentsChecklist WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
             Set_Parameter(cmd, "@fldFileName", FileName, System.Data.DbType.String);
             return cmd;
         }
@@ -90,7 +90,7 @@ namespace Query_Module
                 con.Open();
             // This removes every row with this file name for the mold from the inspection
             // checklist.
-            System.Data.Common.DbCommand cmd = Get_Command("DELETE * FROM tblMoldInspectionChecklist WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
+            System.Data.Common.DbCommand cmd = Get_Command("DELETE FROM tblMoldInspectionChecklist WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
             Set_Parameter(cmd, "@fldFileName", FileName, System.Data.DbType.String);
             return cmd;
         }
@@ -106,7 +106,7 @@ namespace Query_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             // The table name is abbreviated here as tblMoldQualChecklist.
-            System.Data.Common.DbCommand cmd = Get_Command("DELETE * FROM tblMoldQualChecklist WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
+            System.Data.Common.DbCommand cmd = Get_Command("DELETE FROM tblMoldQualChecklist WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
             Set_Parameter(cmd, "@fldFileName", FileName, System.Data.DbType.String);
             return cmd;
         }
@@ -122,7 +122,7 @@ namespace Query_Module
                 con.Open();
             // There is no mold filter, so every knowledgebase row with this file name is removed
             // across all molds.
-            System.Data.Common.DbCommand cmd = Get_Command("DELETE * FROM tblKnowledgebaseDocument WHERE fldFileName = @fldFileName", con);
+            System.Data.Common.DbCommand cmd = Get_Command("DELETE FROM tblKnowledgebaseDocument WHERE fldFileName = @fldFileName", con);
             Set_Parameter(cmd, "@fldFileName", FileName, System.Data.DbType.String);
             return cmd;
         }
@@ -138,7 +138,7 @@ namespace Query_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             // This deletes from the same table that SelectDocMoldSetupOperator reads.
-            System.Data.Common.DbCommand cmd = Get_Command("DELETE * FROM tblMoldSetupOperatorIQ WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
+            System.Data.Common.DbCommand cmd = Get_Command("DELETE FROM tblMoldSetupOperatorIQ WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
             Set_Parameter(cmd, "@fldFileName", FileName, System.Data.DbType.String);
             return cmd;
         }
@@ -154,7 +154,7 @@ namespace Query_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             // The delete matches on file name and mold, and the mold id is embedded as digits.
-            System.Data.Common.DbCommand cmd = Get_Command("DELETE * FROM tblORAQualDoc WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
+            System.Data.Common.DbCommand cmd = Get_Command("DELETE FROM tblORAQualDoc WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
             Set_Parameter(cmd, "@fldFileName", FileName, System.Data.DbType.String);
             return cmd;
         }
@@ -170,7 +170,7 @@ namespace Query_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             // This removes every row with this file name for the mold from tblPPAPQualDoc.
-            System.Data.Common.DbCommand cmd = Get_Command("DELETE * FROM tblPPAPQualDoc WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
+            System.Data.Common.DbCommand cmd = Get_Command("DELETE FROM tblPPAPQualDoc WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
             Set_Parameter(cmd, "@fldFileName", FileName, System.Data.DbType.String);
             return cmd;
         }
@@ -186,7 +186,7 @@ namespace Query_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             // This removes every row with this file name for the mold from tblIQOQPQQualDoc.
-            System.Data.Common.DbCommand cmd = Get_Command("DELETE * FROM tblIQOQPQQualDoc WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
+            System.Data.Common.DbCommand cmd = Get_Command("DELETE FROM tblIQOQPQQualDoc WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
             Set_Parameter(cmd, "@fldFileName", FileName, System.Data.DbType.String);
             return cmd;
         }
@@ -202,7 +202,7 @@ namespace Query_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             // This removes every row with this file name for the mold from tblProcessSheetQualDoc.
-            System.Data.Common.DbCommand cmd = Get_Command("DELETE * FROM tblProcessSheetQualDoc WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
+            System.Data.Common.DbCommand cmd = Get_Command("DELETE FROM tblProcessSheetQualDoc WHERE fldFileName = @fldFileName AND fldMoldID=" + MoldID.ToString(), con);
             Set_Parameter(cmd, "@fldFileName", FileName, System.Data.DbType.String);
             return cmd;
         }
