@@ -158,12 +158,38 @@ namespace SqlServerStandIn
                 else if (o != null) o.Done(done, status, 0, 0);
                 return;
             }
+            else if ((m = Regex.Match(stmt, @"^BEGIN\s+(?!TRAN)(?<b>.*)\bEND$", I)).Success)
+            {
+                foreach (string inner in Split(m.Groups["b"].Value))
+                    Statement(inner, ps, o, more, done);
+                return;
+            }
+            else if ((m = Regex.Match(stmt, @"^ALTER\s+TABLE\s+(?<t>\S+)\s+ALTER\s+COLUMN\s+(?<c>\S+)\s+(?<d>.+?)$", I)).Success)
+                AlterColumn(Unquote(m.Groups["t"].Value), Unquote(m.Groups["c"].Value), m.Groups["d"].Value);
             else
             {
                 Run(Translate(stmt), ps, o, status, done);
                 return;
             }
             if (o != null) o.Done(done, status, 0, 0);
+        }
+
+        // SQLite has no ALTER COLUMN: the table is built again with the column's new declared type.
+        void AlterColumn(string table, string column, string type)
+        {
+            string create;
+            using (var cmd = new SqliteCommand("SELECT sql FROM sqlite_master WHERE type = 'table' AND name = @n COLLATE NOCASE", con))
+            {
+                cmd.Parameters.AddWithValue("@n", table);
+                create = cmd.ExecuteScalar() as string;
+            }
+            if (create == null) throw new Exception("no such table: " + table);
+            var col = new Regex(@"(?<=[(,]\s*)(\[" + Regex.Escape(column) + @"\]|""" + Regex.Escape(column) + @"""|" + Regex.Escape(column) + @")\s+\w+(\s*\([\d\s,]*\))?", I);
+            if (!col.IsMatch(create)) throw new Exception("no such column: " + column);
+            Exec("ALTER TABLE [" + table + "] RENAME TO [" + table + "__altered]");
+            Exec(col.Replace(create, "$1 " + type, 1));
+            Exec("INSERT INTO [" + table + "] SELECT * FROM [" + table + "__altered]");
+            Exec("DROP TABLE [" + table + "__altered]");
         }
 
         bool TableExists(string name)
