@@ -8,7 +8,8 @@ namespace Backend.Tests
     /// <summary>
     /// A user at the screen (under Xvfb): while it lives, each message box that the code shows on this
     /// thread is read (its text kept in Texts) and answered with its first button. Create it on the test's
-    /// thread before the call that may show a box; the box's own modal loop runs the timer.
+    /// thread before the call that may show a box; the box's own modal loop runs the timer. Boxes of other
+    /// threads are left alone.
     /// </summary>
     public sealed class DialogAnswerer : IDisposable
     {
@@ -25,7 +26,7 @@ namespace Backend.Tests
         {
             foreach (Form form in Application.OpenForms)
             {
-                if (form.GetType().Name != "MessageBoxForm" || !form.Visible) continue;
+                if (form.GetType().Name != "MessageBoxForm" || !form.Visible || form.InvokeRequired) continue;
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 Texts.Add(text == null ? form.Text : (string)text.GetValue(form));
                 foreach (Control c in form.Controls)

@@ -113,7 +113,7 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void database_without_tbl_Mold_parts_is_left_alone_and_the_version_error_is_shown()
+        public void database_without_tbl_Mold_parts_is_left_alone_and_missing_tables_show_their_errors()
         {
             // Not an N8 database: the upgrade returns false before creating anything. tblVersion is missing too,
             // so the version write shows its error, which the user closes.
@@ -128,8 +128,11 @@ namespace Backend.Tests
                     Scalar(q, "DROP TABLE tbl_Mold_Parts");
                     Assert.False(q.UpdateNautilusDatabaseForSQL());
                     Assert.Single(user.Texts);
-                    Assert.Contains("Invalid object name 'tblVersion'", user.Texts[0]);
+                    Assert.Contains("Invalid object name 'tblVersion'.", user.Texts[0]);
                     Assert.Equal(0, Tables(q));
+                    // Without the melt preparation tables the duplicate check shows its error and reports no duplicate.
+                    Assert.False(q.CheckForDuplicateSessionName("MP 1"));
+                    Assert.StartsWith("Error while checking for duplicates: Invalid object name 'tbl_Melt_Preperation_Session_Details'.", user.Texts[1]);
                     // tblLoadSensitivityTestSQL alone lets its error through to the caller.
                     Scalar(q, "DROP TABLE tblLoadSensitivityTest");
                     Assert.Throws<SqlException>(() => q.tblLoadSensitivityTestSQL());
