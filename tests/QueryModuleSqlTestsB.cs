@@ -239,6 +239,15 @@ namespace Backend.Tests
             Assert.Equal(6, q.GetRowCntLoadSensitivityTest(eq));
             Assert.Equal(900.0, Convert.ToDouble(Only(q.openLoadSensitivityTest(eq, 1), "fldPeakPressureMold")));
 
+            // Dynamic check ring: 15 rows until a header says otherwise.
+            Assert.Equal(15, q.GetRowCntDynamicCheckRing(eq));
+            q.insertDynamicCheckRingHeader(eq, 4, 0, "Shot").ExecuteNonQuery();
+            Assert.Equal(1, q.updateDynamicCheckRingHeader(eq, 0, "Shot no").ExecuteNonQuery());
+            q.insertDynamicCheckRingData(eq, "Ring", double.NaN, 1, 0, 20.5).ExecuteNonQuery();
+            Assert.Equal(4, q.GetRowCntDynamicCheckRing(eq));
+            Assert.Equal("Shot no", Only(q.openDynamicCheckRingHeader(eq), "fldColHeader"));
+            Assert.Equal(DBNull.Value, Only(q.openDynamicCheckRingData(eq, 1, 0), "fldAcceptableMinVariation"));
+
             // Saving a comment replaces the one of the same record and tab.
             q.Save_EquipmentQualificationTabs_Comments(eq, 2, "first").ExecuteNonQuery();
             q.Save_EquipmentQualificationTabs_Comments(eq, 2, "second").ExecuteNonQuery();
@@ -246,6 +255,8 @@ namespace Backend.Tests
 
             q.deleteInjSpeedLinearity(eq).ExecuteNonQuery();
             q.deleteLoadSensitivityTest(eq).ExecuteNonQuery();
+            q.deleteDynamicCheckRingData(eq).ExecuteNonQuery();
+            q.deleteDynamicCheckRingHeader(eq).ExecuteNonQuery();
             q.deleteEquipmentQual(eq).ExecuteNonQuery();
             Assert.Equal(0, q.GetRowCntLoadSensitivityTest(eq));
             Assert.False(q.CheckSessionNamePresent_EquQual("EQ 1", 7601));
@@ -326,6 +337,14 @@ namespace Backend.Tests
                 Assert.Equal(0, Rows(kinds[i].Item2(mold)));
                 Assert.Equal(1, Rows(kinds[i].Item2(mold + 100)));
             }
+            // Descriptions change by mold or machine, file name and type; equipment documents also go by type.
+            q.insertDocOtherRelatedAttachments(7990, date, "f", "d", "t").ExecuteNonQuery();
+            Assert.Equal(0, q.updateDocOtherRelatedAttachments(7990, "f", "new", "u").ExecuteNonQuery());
+            Assert.Equal(1, q.updateDocOtherRelatedAttachments(7990, "f", "new", "t").ExecuteNonQuery());
+            Assert.Equal("new", Only(q.SelectDocOtherRelatedAttachments(7990), "fldDescription"));
+            q.insertDocEquipmentQualification(7991, date, "g", "d", "manual").ExecuteNonQuery();
+            Assert.Equal(1, q.updateDocEquipmentQualification(7991, "g", "new", "manual").ExecuteNonQuery());
+            Assert.Equal(1, q.deleteDocAllEquipmentQualificationType("manual", 7991).ExecuteNonQuery());
             q.insertDocKnowledgebase(date, "kb.txt", "note", "txt").ExecuteNonQuery();
             Assert.Equal(1, q.deleteDocAllKnowledgebase("kb.txt").ExecuteNonQuery());
         }
