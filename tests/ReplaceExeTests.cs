@@ -1,11 +1,15 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Microsoft.CSharp;
 using ReplaceEXE;
+using SqlServerStandIn;
 using Xunit;
 
 namespace Backend.Tests
@@ -21,12 +25,22 @@ namespace Backend.Tests
     [Collection("Update utility dialogs")]
     public class ReplaceExeTests
     {
+        static readonly string SchemaFile = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../schema/NautilusSchema.sql"));
+
         [Fact]
         public void SqlInstallIsUpdatedFromTheUpdateFolderAndTheFormClosesCleanly()
         {
             string temp = Path.Combine(Path.GetTempPath(), "replaceexe-" + Guid.NewGuid().ToString("N"));
             string install = Path.Combine(temp, "Nautilus");
             string update = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update");
+            // The SQL Server stand-in on a free port, with a new database holding the schema.
+            var server = new TdsServer();
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Directory.CreateDirectory(temp);
+            server.Start(port, Path.Combine(temp, "Nautilus.db"), SchemaFile);
             try
             {
                 Directory.CreateDirectory(Path.Combine(install, "en"));
@@ -54,14 +68,25 @@ namespace Backend.Tests
                 Write(Path.Combine(update, "es", "ayuda.txt"), "es", DateTime.Now);
                 Write(Path.Combine(update, "Visual Help", "help.pdf"), "help", DateTime.Now);
 
-                // No SQL Server listens on port 1: the schema upgrade and the version stamp each
-                // show their error in a message box, which the user answers.
                 var user = new User("Nautilus has been updated successfully to it's latest version.");
-                Program.Main(new[] { install, "127.0.0.1,1", "Nautilus", "sa", "secret" });
+                Program.Main(new[] { install, "127.0.0.1," + port, "Nautilus", "sa", "secret" });
                 user.Stop();
 
-                Assert.Equal(2, user.Answered);
+                Assert.Equal(0, user.Answered);
                 Assert.True(user.Closed);
+                // The upgrade created the missing tables and seeded the two lists; the version
+                // stamp holds major.minor of the installed Nautilus 8.exe, now 8.7.0.0.
+                using (var con = new SqlConnection("Data Source=127.0.0.1," + port + ";Initial Catalog=Nautilus;User ID=sa;Password=secret"))
+                {
+                    con.Open();
+                    foreach (string table in new[] { "tbl_Referred_Document", "tbl_Session_Lock", "tbl_Pack_Hold_Data", "tbl_Screw_Rotation_Data",
+                        "Tbl_6Step_CstomSaving_Cavity_GetSeal", "tblVisualProcessSheet" })
+                        Assert.Equal(0, Scalar(con, "SELECT COUNT(*) FROM " + table));
+                    Assert.Equal("1 Viscosity,2 CavityBalance,3 Pressure,4 Process,5 GateCold,6 GatePackAndHold,7 GateHot,8 CoolingTime,9 SharedViscosity",
+                        Rows(con, "SELECT fld_Type, fld_Description FROM tbl_6Step_List ORDER BY fld_ID"));
+                    Assert.Equal("1 ScrewRotationSpeed,2 BackPressure", Rows(con, "SELECT fld_Type, fld_Description FROM tbl_Melt_Preperation_List ORDER BY fld_ID"));
+                    Assert.Equal("8.7", Rows(con, "SELECT fldVersion FROM tblVersion"));
+                }
                 Assert.Equal("8.7.0.0", Version(Path.Combine(install, "Nautilus 8.exe")).FileVersion);
                 Assert.Equal("8.7.0.0", Version(Path.Combine(install, "Foo.dll")).FileVersion);
                 Assert.Equal("9.0.0.0", Version(Path.Combine(install, "Bar.dll")).FileVersion);
@@ -92,6 +117,8 @@ namespace Backend.Tests
             }
             finally
             {
+                SqlConnection.ClearAllPools();
+                server.Stop();
                 if (Directory.Exists(update)) Directory.Delete(update, true);
                 if (Directory.Exists(temp)) Directory.Delete(temp, true);
             }
@@ -124,6 +151,21 @@ namespace Backend.Tests
         {
             File.WriteAllText(path, text);
             File.SetLastWriteTime(path, written);
+        }
+
+        static int Scalar(SqlConnection con, string sql)
+        {
+            return (int)new SqlCommand(sql, con).ExecuteScalar();
+        }
+
+        // The rows of a query, columns joined by a space and rows by a comma.
+        static string Rows(SqlConnection con, string sql)
+        {
+            var rows = new List<string>();
+            using (SqlDataReader r = new SqlCommand(sql, con).ExecuteReader())
+                while (r.Read())
+                    rows.Add(string.Join(" ", Enumerable.Range(0, r.FieldCount).Select(i => Convert.ToString(r[i]))));
+            return string.Join(",", rows);
         }
 
         static System.Diagnostics.FileVersionInfo Version(string path)
