@@ -125,6 +125,48 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void FailedCopyIsLoggedAsNotCopiedAndAnOldLogBesideTheInstallFolderIsKept()
+        {
+            string temp = Path.Combine(Path.GetTempPath(), "replaceexe-" + Guid.NewGuid().ToString("N"));
+            string install = Path.Combine(temp, "Nautilus");
+            string update = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update");
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(install, "en"));
+                Directory.CreateDirectory(Path.Combine(install, "es"));
+                Directory.CreateDirectory(Path.Combine(update, "en"));
+                Directory.CreateDirectory(Path.Combine(update, "es"));
+                Versioned(Path.Combine(install, "Nautilus 8.exe"), "8.6.0.0");
+                Versioned(Path.Combine(update, "en", "Foo.resources.dll"), "8.7.0.0");
+                // The installed help.txt is older than the update's but in use, so its copy fails.
+                Write(Path.Combine(install, "help.txt"), "installed", new DateTime(2020, 1, 1));
+                Write(Path.Combine(update, "help.txt"), "help", DateTime.Now);
+                // Another program's file next to the install folder, not the utility's log.
+                Write(Path.Combine(temp, "Nautilus_upadte_status.txt"), "other", DateTime.Now);
+
+                // No SQL Server listens on port 1: the schema upgrade and the version stamp each
+                // show their error in a message box, which the user answers; the copy goes on.
+                var user = new User("Nautilus has been updated successfully to it's latest version.");
+                using (new FileStream(Path.Combine(install, "help.txt"), FileMode.Open, FileAccess.Read, FileShare.None))
+                    Program.Main(new[] { install, "127.0.0.1,1", "Nautilus", "sa", "secret" });
+                user.Stop();
+
+                Assert.Equal(2, user.Answered);
+                Assert.True(user.Closed);
+                Assert.Equal("other", File.ReadAllText(Path.Combine(temp, "Nautilus_upadte_status.txt")));
+                string log = File.ReadAllText(Path.Combine(install, "_upadte_status.txt"));
+                Assert.Contains("1.help.txt      NA", log);
+                Assert.DoesNotContain("help.txt copied successfully.", log);
+                Assert.Contains("2.Foo.resources.dll      SUCCESS", log);
+            }
+            finally
+            {
+                if (Directory.Exists(update)) Directory.Delete(update, true);
+                if (Directory.Exists(temp)) Directory.Delete(temp, true);
+            }
+        }
+
+        [Fact]
         public void AccessFormOpensWithItsIconAndClosesWithoutOverflow()
         {
             var form = new frm2Of2("Nautilus", Path.GetTempPath());

@@ -327,11 +327,10 @@ namespace ReplaceEXE
                 // Only top-level files of the Update folder are read here. The en, es and Visual
                 // Help subfolders are copied by the separate loops below.
                 System.IO.FileInfo[] fileInfoArray = objDI.GetFiles("*.*");
-                // This check runs before the backslash is added, so it looks at a different path
-                // than the one the StreamWriter below opens. The StreamWriter overwrites any
-                // existing file at its own path.
-                if (System.IO.File.Exists(defaultPath + "_upadte_status.txt"))
-                    System.IO.File.Delete(defaultPath + "_upadte_status.txt");
+                // An old log in the install folder is deleted; the StreamWriter below opens the
+                // same path.
+                if (System.IO.File.Exists(Path.Combine(defaultPath, "_upadte_status.txt")))
+                    System.IO.File.Delete(Path.Combine(defaultPath, "_upadte_status.txt"));
                 // A trailing backslash is added so the plain concatenations below, such as the
                 // status log and "Visual Help", land inside the install folder. Substring is safe
                 // here because the check above guarantees defaultPath is not empty.
@@ -474,7 +473,9 @@ namespace ReplaceEXE
                         result.Add("NA");
                         messages.Add("2");
                         tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      NA");
-                        tw.WriteLine(fileInfo.Name + " copied successfully.");
+                        tw.WriteLine(fileInfo.Name + " not copied.");
+                        count++;
+                        tw.WriteLine(Environment.NewLine);
                     }
 				}
                 // The Update\en folder must exist, or GetFiles throws. This loop has no per-file
