@@ -4,12 +4,9 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using Microsoft.CSharp;
 using ReplaceEXE;
-using SqlServerStandIn;
 using Xunit;
 
 namespace Backend.Tests
@@ -23,9 +20,15 @@ namespace Backend.Tests
     /// answered and its Close button pressed by a timer on the UI thread.
     /// </summary>
     [Collection("Update utility dialogs")]
-    public class ReplaceExeTests
+    public class ReplaceExeTests : IClassFixture<SqlServerStandInFixture>
     {
-        static readonly string SchemaFile = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../schema/NautilusSchema.sql"));
+        // The SQL Server stand-in with a new database holding the schema, for this class alone.
+        readonly SqlServerStandInFixture sql;
+
+        public ReplaceExeTests(SqlServerStandInFixture sql)
+        {
+            this.sql = sql;
+        }
 
         [Fact]
         public void SqlInstallIsUpdatedFromTheUpdateFolderAndTheFormClosesCleanly()
@@ -33,14 +36,6 @@ namespace Backend.Tests
             string temp = Path.Combine(Path.GetTempPath(), "replaceexe-" + Guid.NewGuid().ToString("N"));
             string install = Path.Combine(temp, "Nautilus");
             string update = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update");
-            // The SQL Server stand-in on a free port, with a new database holding the schema.
-            var server = new TdsServer();
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Directory.CreateDirectory(temp);
-            server.Start(port, Path.Combine(temp, "Nautilus.db"), SchemaFile);
             try
             {
                 Directory.CreateDirectory(Path.Combine(install, "en"));
@@ -69,14 +64,15 @@ namespace Backend.Tests
                 Write(Path.Combine(update, "Visual Help", "help.pdf"), "help", DateTime.Now);
 
                 var user = new User("Nautilus has been updated successfully to it's latest version.");
-                Program.Main(new[] { install, "127.0.0.1," + port, "Nautilus", "sa", "secret" });
+                var db = new SqlConnectionStringBuilder(sql.ConnectionString);
+                Program.Main(new[] { install, db.DataSource, db.InitialCatalog, db.UserID, db.Password });
                 user.Stop();
 
                 Assert.Equal(0, user.Answered);
                 Assert.True(user.Closed);
                 // The upgrade created the missing tables and seeded the two lists; the version
                 // stamp holds major.minor of the installed Nautilus 8.exe, now 8.7.0.0.
-                using (var con = new SqlConnection("Data Source=127.0.0.1," + port + ";Initial Catalog=Nautilus;User ID=sa;Password=secret"))
+                using (var con = new SqlConnection(sql.ConnectionString))
                 {
                     con.Open();
                     foreach (string table in new[] { "tbl_Referred_Document", "tbl_Session_Lock", "tbl_Pack_Hold_Data", "tbl_Screw_Rotation_Data",
@@ -117,8 +113,6 @@ namespace Backend.Tests
             }
             finally
             {
-                SqlConnection.ClearAllPools();
-                server.Stop();
                 if (Directory.Exists(update)) Directory.Delete(update, true);
                 if (Directory.Exists(temp)) Directory.Delete(temp, true);
             }
