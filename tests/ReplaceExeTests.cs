@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -19,8 +20,16 @@ namespace Backend.Tests
     /// answered and its Close button pressed by a timer on the UI thread.
     /// </summary>
     [Collection("Update utility dialogs")]
-    public class ReplaceExeTests
+    public class ReplaceExeTests : IClassFixture<SqlServerStandInFixture>
     {
+        // The SQL Server stand-in with a new database holding the schema, for this class alone.
+        readonly SqlServerStandInFixture sql;
+
+        public ReplaceExeTests(SqlServerStandInFixture sql)
+        {
+            this.sql = sql;
+        }
+
         [Fact]
         public void SqlInstallIsUpdatedFromTheUpdateFolderAndTheFormClosesCleanly()
         {
@@ -54,14 +63,26 @@ namespace Backend.Tests
                 Write(Path.Combine(update, "es", "ayuda.txt"), "es", DateTime.Now);
                 Write(Path.Combine(update, "Visual Help", "help.pdf"), "help", DateTime.Now);
 
-                // No SQL Server listens on port 1: the schema upgrade and the version stamp each
-                // show their error in a message box, which the user answers.
                 var user = new User("Nautilus has been updated successfully to it's latest version.");
-                Program.Main(new[] { install, "127.0.0.1,1", "Nautilus", "sa", "secret" });
+                var db = new SqlConnectionStringBuilder(sql.ConnectionString);
+                Program.Main(new[] { install, db.DataSource, db.InitialCatalog, db.UserID, db.Password });
                 user.Stop();
 
-                Assert.Equal(2, user.Answered);
+                Assert.Equal(0, user.Answered);
                 Assert.True(user.Closed);
+                // The upgrade created the missing tables and seeded the two lists; the version
+                // stamp holds major.minor of the installed Nautilus 8.exe, now 8.7.0.0.
+                using (var con = new SqlConnection(sql.ConnectionString))
+                {
+                    con.Open();
+                    foreach (string table in new[] { "tbl_Referred_Document", "tbl_Session_Lock", "tbl_Pack_Hold_Data", "tbl_Screw_Rotation_Data",
+                        "Tbl_6Step_CstomSaving_Cavity_GetSeal", "tblVisualProcessSheet" })
+                        Assert.Equal(0, Scalar(con, "SELECT COUNT(*) FROM " + table));
+                    Assert.Equal("1 Viscosity,2 CavityBalance,3 Pressure,4 Process,5 GateCold,6 GatePackAndHold,7 GateHot,8 CoolingTime,9 SharedViscosity",
+                        Rows(con, "SELECT fld_Type, fld_Description FROM tbl_6Step_List ORDER BY fld_ID"));
+                    Assert.Equal("1 ScrewRotationSpeed,2 BackPressure", Rows(con, "SELECT fld_Type, fld_Description FROM tbl_Melt_Preperation_List ORDER BY fld_ID"));
+                    Assert.Equal("8.7", Rows(con, "SELECT fldVersion FROM tblVersion"));
+                }
                 Assert.Equal("8.7.0.0", Version(Path.Combine(install, "Nautilus 8.exe")).FileVersion);
                 Assert.Equal("8.7.0.0", Version(Path.Combine(install, "Foo.dll")).FileVersion);
                 Assert.Equal("9.0.0.0", Version(Path.Combine(install, "Bar.dll")).FileVersion);
@@ -98,6 +119,48 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void FailedCopyIsLoggedAsNotCopiedAndAnOldLogBesideTheInstallFolderIsKept()
+        {
+            string temp = Path.Combine(Path.GetTempPath(), "replaceexe-" + Guid.NewGuid().ToString("N"));
+            string install = Path.Combine(temp, "Nautilus");
+            string update = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update");
+            try
+            {
+                Directory.CreateDirectory(Path.Combine(install, "en"));
+                Directory.CreateDirectory(Path.Combine(install, "es"));
+                Directory.CreateDirectory(Path.Combine(update, "en"));
+                Directory.CreateDirectory(Path.Combine(update, "es"));
+                Versioned(Path.Combine(install, "Nautilus 8.exe"), "8.6.0.0");
+                Versioned(Path.Combine(update, "en", "Foo.resources.dll"), "8.7.0.0");
+                // The installed help.txt is older than the update's but in use, so its copy fails.
+                Write(Path.Combine(install, "help.txt"), "installed", new DateTime(2020, 1, 1));
+                Write(Path.Combine(update, "help.txt"), "help", DateTime.Now);
+                // Another program's file next to the install folder, not the utility's log.
+                Write(Path.Combine(temp, "Nautilus_upadte_status.txt"), "other", DateTime.Now);
+
+                // No SQL Server listens on port 1: the schema upgrade and the version stamp each
+                // show their error in a message box, which the user answers; the copy goes on.
+                var user = new User("Nautilus has been updated successfully to it's latest version.");
+                using (new FileStream(Path.Combine(install, "help.txt"), FileMode.Open, FileAccess.Read, FileShare.None))
+                    Program.Main(new[] { install, "127.0.0.1,1", "Nautilus", "sa", "secret" });
+                user.Stop();
+
+                Assert.Equal(2, user.Answered);
+                Assert.True(user.Closed);
+                Assert.Equal("other", File.ReadAllText(Path.Combine(temp, "Nautilus_upadte_status.txt")));
+                string log = File.ReadAllText(Path.Combine(install, "_upadte_status.txt"));
+                Assert.Contains("1.help.txt      NA", log);
+                Assert.DoesNotContain("help.txt copied successfully.", log);
+                Assert.Contains("2.Foo.resources.dll      SUCCESS", log);
+            }
+            finally
+            {
+                if (Directory.Exists(update)) Directory.Delete(update, true);
+                if (Directory.Exists(temp)) Directory.Delete(temp, true);
+            }
+        }
+
+        [Fact]
         public void AccessFormOpensWithItsIconAndClosesWithoutOverflow()
         {
             var form = new frm2Of2("Nautilus", Path.GetTempPath());
@@ -124,6 +187,21 @@ namespace Backend.Tests
         {
             File.WriteAllText(path, text);
             File.SetLastWriteTime(path, written);
+        }
+
+        static int Scalar(SqlConnection con, string sql)
+        {
+            return (int)new SqlCommand(sql, con).ExecuteScalar();
+        }
+
+        // The rows of a query, columns joined by a space and rows by a comma.
+        static string Rows(SqlConnection con, string sql)
+        {
+            var rows = new List<string>();
+            using (SqlDataReader r = new SqlCommand(sql, con).ExecuteReader())
+                while (r.Read())
+                    rows.Add(string.Join(" ", Enumerable.Range(0, r.FieldCount).Select(i => Convert.ToString(r[i]))));
+            return string.Join(",", rows);
         }
 
         static System.Diagnostics.FileVersionInfo Version(string path)
