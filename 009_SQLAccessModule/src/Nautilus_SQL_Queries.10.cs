@@ -21,8 +21,7 @@ namespace SQL_Access_Module
 
         /// <summary>
         /// Reads the stored row count for one equipment qualification. A row whose fldRowCnt is
-        /// NULL gives 10. When no row matches, ExecuteScalar returns null and Convert.ToInt32(null)
-        /// gives 0, so the caller sees 0 rather than 10.
+        /// NULL, or no row at all, gives 10.
         /// </summary>
         public int GetRowCntLoadSensitivityTest(int EquipmentQual)
         {
@@ -30,9 +29,7 @@ namespace SQL_Access_Module
                 con.Open();
             SqlCommand command = new SqlCommand("SELECT fldRowCnt FROM tblLoadSensitivityTest WHERE fldEquipmentQual = " + EquipmentQual, con);
             object result = command.ExecuteScalar();
-            // Only a NULL column value reaches this branch. A missing row is the null case handled
-            // by the conversion below.
-            if (result == DBNull.Value)
+            if (result == DBNull.Value || result == null)
                 return 10;
             return Convert.ToInt32(result);
         }

@@ -40,7 +40,7 @@ namespace SQL_Access_Module
 
                 // The sheet id is found from the old number (51), not the new one (0), because the
                 // row still carries the old number until the update below runs.
-                int processSheetId = this.get_ProcessSheetId(Convert.ToString(data[51]));
+                int processSheetId = this.get_processSheetIdFrom_Mold(Convert.ToString(data[51]), Convert.ToString(data[40]));
                 string machine_No = Convert.ToString(data[39]);
                 int machineId = this.get_MachineId(machine_No);
                 // The connection is shared by the class, so it is opened only when closed. A

@@ -789,6 +789,7 @@ namespace SQL_Access_Module
         {
             // replace ' with ~~
             expdesc = expdesc.Replace("'", "~~");
+            expname = expname.Replace("'", "~~");
 
             //Check the connection state
             if (con.State == System.Data.ConnectionState.Closed)
