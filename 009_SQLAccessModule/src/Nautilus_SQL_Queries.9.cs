@@ -264,16 +264,15 @@ namespace SQL_Access_Module
 
         public int checkColPostMoldShrinkage()
         {
-            string[] strNull=new string[3];
+            string[] strNull=new string[4];
             strNull[2]="tblData";
+            strNull[3]="fldPostMoldShrinkage";
 
             if (con.State == ConnectionState.Closed)
                     con.Open();
-            // The GetSchema "Tables" restrictions are catalog, owner, table name and table type.
-            // Only the name is set, so this returns the number of tables called tblData across all
-            // owners. It is 0 when the table is absent and can be above 1 if several schemas hold
-            // one.
-            DataTable tabValue = con.GetSchema("Tables",strNull);
+            // The GetSchema "Columns" restrictions are catalog, owner, table name and column name,
+            // so this returns 1 when tblData has the fldPostMoldShrinkage column and 0 when not.
+            DataTable tabValue = con.GetSchema("Columns",strNull);
             return tabValue.Rows.Count;
         }
 
