@@ -148,6 +148,14 @@ namespace SqlServerStandIn
                 o.Done(done, (ushort)(status | TokenWriter.DoneCount), TokenWriter.CmdSelect, 0);
                 return;
             }
+            else if (Regex.IsMatch(stmt, @"^exec(ute)?\s+sys\.sp_columns_managed\s+@Catalog\s*,\s*@Owner\s*,\s*@Table\s*,\s*@Column\b", I))
+            {
+                // SqlConnection.GetSchema("Columns", restrictions): one row per column of the table.
+                Run("SELECT @Catalog AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, @Table AS TABLE_NAME, name AS COLUMN_NAME, cid + 1 AS ORDINAL_POSITION, "
+                    + "dflt_value AS COLUMN_DEFAULT, CASE WHEN \"notnull\" THEN 'NO' ELSE 'YES' END AS IS_NULLABLE, type AS DATA_TYPE "
+                    + "FROM pragma_table_info(@Table) WHERE @Column IS NULL OR name = @Column COLLATE NOCASE", ps, o, status, done);
+                return;
+            }
             else if ((m = Regex.Match(stmt, @"^insert\s+bulk\s+(?<t>(\[[^\]]+\]|[^\s(\[]+)(\.(\[[^\]]+\]|[^\s(\[]+))?)", I)).Success)
                 bulkTable = Unquote(m.Groups["t"].Value);
             else if ((m = Regex.Match(stmt, @"^IF\s+NOT\s+EXISTS\s*\(\s*SELECT\s+\*\s+FROM\s+sys\.objects\s+WHERE\s+object_id\s*=\s*OBJECT_ID\s*\(\s*N?'(?<t>[^']+)'\s*\).*?\)\s*(BEGIN\b(?<b>.*)\bEND|(?<b>[a-z].*))$", I)).Success)
