@@ -20,6 +20,19 @@ namespace SqlServerStandIn
         }
     }
 
+    /// <summary>SQL Server's conversion of text written to a date column (us_english: month/day/year).</summary>
+    [SqliteFunction(Name = "SQLSERVER_DATETIME", Arguments = 1, FuncType = FunctionType.Scalar)]
+    class SqlServerDateTime : SqliteFunction
+    {
+        public override object Invoke(object[] args)
+        {
+            DateTime d;
+            string s = args[0] as string;
+            if (s == null || !DateTime.TryParse(s, CultureInfo.GetCultureInfo("en-US"), DateTimeStyles.None, out d)) return args[0];
+            return d.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+        }
+    }
+
     class Engine : IDisposable
     {
         const RegexOptions I = RegexOptions.IgnoreCase | RegexOptions.Singleline;
@@ -28,7 +41,11 @@ namespace SqlServerStandIn
         string bulkTable;
         public int TranCount;
 
-        static Engine() { SqliteFunction.RegisterFunction(typeof(SqlServerCollation)); }
+        static Engine()
+        {
+            SqliteFunction.RegisterFunction(typeof(SqlServerCollation));
+            SqliteFunction.RegisterFunction(typeof(SqlServerDateTime));
+        }
 
         public Engine(string file, string catalog)
         {
@@ -53,8 +70,25 @@ namespace SqlServerStandIn
                 foreach (string batch in Regex.Split(File.ReadAllText(schemaFile), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
                     foreach (string stmt in Split(batch))
                         e.Statement(stmt, null, null, false, 0xFD);
+                e.DateTriggers();
                 e.Commit();
             }
+        }
+
+        /// <summary>Text written to a date or datetime column is stored as the date it spells, so that it
+        /// orders and compares as a date, as SQL Server converts it on the way in.</summary>
+        void DateTriggers()
+        {
+            var cols = new List<string[]>();
+            using (var cmd = new SqliteCommand("SELECT m.name, p.name FROM sqlite_master m, pragma_table_info(m.name) p "
+                + "WHERE m.type = 'table' AND lower(p.type) LIKE '%date%'", con))
+            using (var r = cmd.ExecuteReader())
+                while (r.Read()) cols.Add(new[] { r.GetString(0), r.GetString(1) });
+            foreach (var c in cols)
+                foreach (string ev in new[] { "INSERT", "UPDATE OF [" + c[1] + "]" })
+                    Exec("CREATE TRIGGER [" + c[0] + "_" + c[1] + "_" + ev.Substring(0, 6) + "] AFTER " + ev + " ON [" + c[0] + "] "
+                        + "WHEN typeof(NEW.[" + c[1] + "]) = 'text' BEGIN UPDATE [" + c[0] + "] SET [" + c[1] + "] = "
+                        + "SQLSERVER_DATETIME(NEW.[" + c[1] + "]) WHERE rowid = NEW.rowid; END");
         }
 
         void Exec(string sql)
