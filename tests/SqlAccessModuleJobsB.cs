@@ -103,6 +103,34 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void Process_sheets_of_a_mold_are_listed_last_modified_first_and_read_by_number()
+        {
+            string mold = U("M"), machine = U("X"), older = U("PS"), newer = U("PS");
+            Mold(mold); Machine(machine);
+            var q = Q();
+            var sheet = Sheet(newer, machine, mold, 46.5, null);
+            sheet[50] = new DateTime(2026, 3, 5);
+            q.insert_IntoProcessSheet(sheet);
+            sheet = Sheet(older, machine, mold, 45.5, null);
+            sheet[50] = new DateTime(2025, 12, 1);
+            q.insert_IntoProcessSheet(sheet);
+            using (var r = q.readProcessSheet_by_DESC(mold))
+            {
+                r.Read(); Assert.Equal(newer, r["fld_Number"]);
+                r.Read(); Assert.Equal(older, r["fld_Number"]);
+            }
+            using (var r = q.readData_forProcessSheet(older)) { r.Read(); Assert.Equal(35.0, Convert.ToDouble(r["fldScrewDiameter"])); }
+            using (var r = q.readData_forAllMachines(older)) { r.Read(); Assert.Equal(45.5, Convert.ToDouble(r["fld_Shot_Size"])); }
+            using (var r = q.readUnits_forProcessSheet(newer)) { r.Read(); Assert.Equal("u36", r["fld_Cooling_Time_Unit"]); }
+            using (var r = q.readMachineId())
+            {
+                bool listed = false;
+                while (r.Read()) listed |= machine.Equals(r["fldMachineNumber"]);
+                Assert.True(listed);
+            }
+        }
+
+        [Fact]
         public void Process_sheet_number_is_unique_per_mold_only_and_NaN_reading_is_stored_as_NULL()
         {
             string moldA = U("M"), moldB = U("M"), machine = U("X"), no = U("PS");
@@ -420,6 +448,7 @@ namespace Backend.Tests
             using (var r = q.readQuantResp(exp, 1, 1)) { Assert.True(r.Read()); Assert.True(r.Read()); Assert.False(r.Read()); }
             using (var r = q.readQualResponseChart(exp, 1, 1, 1)) { r.Read(); Assert.Equal(3.0, Convert.ToDouble(r["qualvalue"])); }
             using (var r = q.readExperimentName(mold)) { r.Read(); Assert.Equal(name, r["expname"]); }
+            using (var r = q.readExperimentName_by_DESC(mold)) { r.Read(); Assert.Equal(exp, r["expid"]); Assert.False(r.Read()); }
         }
 
         [Fact]
@@ -508,6 +537,7 @@ namespace Backend.Tests
             Assert.False(q.checkQualitySessionExist("QC_001", mold + 1));
             Assert.Equal(3, q.getMaxRownumber(id));
             using (var r = q.readQuality_Mold(mold)) { r.Read(); Assert.Equal(id, r["fldQualityID"]); }
+            using (var r = q.readQuality_Mold_by_DESC(mold)) { r.Read(); Assert.Equal("QC_001", r["fldSessionName"]); }
             using (var r = q.readAttributeData(id)) { r.Read(); Assert.Equal("OK", r["fldAttributeData"]); }
             using (var r = q.readSampleSizes(id)) { r.Read(); Assert.Equal(30, r["fldSampleSizeStatAnalysis"]); }
             Assert.Equal(true, Scalar("SELECT fldStatisticalAnalysis FROM tblData WHERE fldQualityID=@p0", id));
