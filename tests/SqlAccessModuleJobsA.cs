@@ -12,38 +12,46 @@ namespace Backend.Tests
     // The caller sets the public static connStr before it creates the class. MultipleActiveResultSets=True is
     // set because the code keeps readers open on its one connection and Insert_Project_Mold_index needs two
     // of its own at once. Every test makes its own rows under names of its own.
-    [Collection("SqlServer")]
-    public class SqlAccessModuleJobsA
+    // The caller's side shared by the 009 job tests: the stand-in fixture, the class as a caller creates
+    // it, unique names, and plain SQL to set up or read back rows.
+    public abstract class SqlAccessModuleCase
     {
-        readonly SqlServerStandInFixture db;
+        protected readonly SqlServerStandInFixture db;
         static int seq;
 
-        public SqlAccessModuleJobsA(SqlServerStandInFixture db) { this.db = db; }
+        protected SqlAccessModuleCase(SqlServerStandInFixture db) { this.db = db; }
 
-        Nautilus_SQL_Queries Q()
+        // The caller sets the public static connection string before it creates the class.
+        protected Nautilus_SQL_Queries Q()
         {
             Nautilus_SQL_Queries.connStr = db.ConnectionString + "MultipleActiveResultSets=True;";
             return new Nautilus_SQL_Queries();
         }
 
-        static string U(string s) { return s + Interlocked.Increment(ref seq) + Guid.NewGuid().ToString("N").Substring(0, 6); }
+        protected static string U(string s) { return s + Interlocked.Increment(ref seq) + "_" + Guid.NewGuid().ToString("N").Substring(0, 6); }
 
-        object Scalar(string sql, params object[] values)
+        protected object Scalar(string sql, params object[] values)
         {
-            using (var c = new SqlConnection(db.ConnectionString))
+            using (var c = new SqlConnection(db.ConnectionString + "MultipleActiveResultSets=True;"))
             {
                 c.Open();
                 var cmd = new SqlCommand(sql, c);
                 for (int i = 0; i < values.Length; i++)
                     cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                return cmd.ExecuteScalar();
+                return sql.StartsWith("SELECT") ? cmd.ExecuteScalar() : cmd.ExecuteNonQuery();
             }
         }
 
-        int Count(string table, string where, params object[] values)
+        protected int Count(string table, string where, params object[] values)
         {
             return Convert.ToInt32(Scalar("SELECT COUNT(*) FROM " + table + " WHERE " + where, values));
         }
+    }
+
+    [Collection("SqlServer")]
+    public class SqlAccessModuleJobsA : SqlAccessModuleCase
+    {
+        public SqlAccessModuleJobsA(SqlServerStandInFixture db) : base(db) { }
 
         // A material, mold and machine as the caller adds them: the class's insert command, then its id.
         static int AddMaterial(Nautilus_SQL_Queries q, string id, double gravity)

@@ -13,33 +13,9 @@ namespace Backend.Tests
     // the code keeps readers open on its one connection, and insert/update_ProcessSheet, select_All_Machines and
     // delete_DataFrom_Process_sheet need two of their own at once. Every test makes its own molds and machines.
     [Collection("SqlServer")]
-    public class SqlAccessModuleJobsB
+    public class SqlAccessModuleJobsB : SqlAccessModuleCase
     {
-        readonly SqlServerStandInFixture db;
-        static int seq;
-
-        public SqlAccessModuleJobsB(SqlServerStandInFixture db) { this.db = db; }
-
-        // The caller sets the public static connection string before it creates the class.
-        Nautilus_SQL_Queries Q()
-        {
-            Nautilus_SQL_Queries.connStr = db.ConnectionString + "MultipleActiveResultSets=True;";
-            return new Nautilus_SQL_Queries();
-        }
-
-        static string U(string s) { return s + Interlocked.Increment(ref seq) + "_" + Guid.NewGuid().ToString("N").Substring(0, 6); }
-
-        object Scalar(string sql, params object[] values)
-        {
-            using (var c = new SqlConnection(db.ConnectionString + "MultipleActiveResultSets=True;"))
-            {
-                c.Open();
-                var cmd = new SqlCommand(sql, c);
-                for (int i = 0; i < values.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                return sql.StartsWith("SELECT") ? cmd.ExecuteScalar() : cmd.ExecuteNonQuery();
-            }
-        }
+        public SqlAccessModuleJobsB(SqlServerStandInFixture db) : base(db) { }
 
         int Mold(string number)
         {
@@ -56,10 +32,6 @@ namespace Backend.Tests
             return Convert.ToInt32(Scalar("SELECT fldMachineIDPK FROM tblMachineDatabase WHERE fldMachineNumber=@p0", number));
         }
 
-        int Count(string table, string where, params object[] values)
-        {
-            return Convert.ToInt32(Scalar("SELECT COUNT(*) FROM " + table + " WHERE " + where, values));
-        }
 
         // Process sheet list as the update/insert read it: 0 number, 1-18 readings, 19-36 units, 37/38 cycle
         // time and unit, 39 machine, 40 mold, 41 user, 42 notes, 43 date, 44-46 readings, 47-49 units,
