@@ -46,6 +46,17 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void Tornado_redrawn_on_the_same_chart_lists_only_its_own_factors()
+        {
+            var calc = new CoefficientCalculation();
+            var chart = new Chart();
+            chart.Legends.Add("LabelSeries");
+            calc.DrawTornado_Chart(List(3, -1, 0.5), new ArrayList { "Speed", "Temp" }, 2, chart, "t", P);
+            calc.DrawTornado_Chart(List(1, 2, 0.5), new ArrayList { "Hold", "Pack" }, 2, chart, "t", P);
+            Assert.Equal(new[] { "A = Hold", "B = Pack" }, chart.Legends["LabelSeries"].CustomItems.Select(i => i.Name));
+        }
+
+        [Fact]
         public void Mean_and_tornado_refuse_a_wrong_parameter_and_an_empty_list()
         {
             var calc = new CoefficientCalculation();
@@ -219,6 +230,35 @@ namespace Backend.Tests
             Assert.Equal(new double[] { -1, 0, 1 }, D(f1));
             Assert.Equal(new double[] { 2, 1, 0 }, D(c2));
             Assert.Equal(new double[] { -1, 0, 1 }, D(f2));
+        }
+
+        [Fact]
+        public void Process_window_samples_both_ends_of_the_coded_range_for_any_line_count()
+        {
+            var calc = new CoefficientCalculation();
+            // y = x1 + x2 with 3 lines: levels -2, -2/3, 2/3, 2, each sampled at -1, -0.33, 0.33, 1.
+            ArrayList effects = List(1, 1, 0), ybar = List(0);
+            ArrayList second, first, levels, y, firstY;
+            calc.CalculateContourCoordinate(0, 0, 1, 0, "", 3, 2, effects, ybar, out second, out first, out levels, out y, out firstY, P);
+            Assert.Equal(4, levels.Count);
+            Assert.Equal(new double[] { -1, -0.33, 0.33, 1 }, D(first).Take(4));
+            Assert.Equal(16, first.Count);
+
+            ArrayList f1, c1, f2, c2, fn, cn;
+            calc.CalculateUSL_LSL(0, 0, 1, ybar, -1, 1, 0, 0, effects, 2, null, 3, false, out f1, out c1, out f2, out c2, out fn, out cn);
+            Assert.Equal(new double[] { -1, -0.33, 0.33, 1 }, D(f1));
+            Assert.Equal(new double[] { 0, -0.67, -1.33, -2 }, D(c1).Select(v => System.Math.Round(v, 2)));
+        }
+
+        [Fact]
+        public void Contour_line_entering_the_window_in_its_last_interval_is_drawn()
+        {
+            var calc = new CoefficientCalculation();
+            var chart = new Chart();
+            // One line sampled at -1, 0, 1: the solved value 5, 3, 0.5 enters -1..1 only between 0 and 1.
+            calc.DrawDynamicLines("1", 0, chart, 0, 1, List(-1, 0, 1), 1, List(5, 3, 0.5), false, 0, false, false, List(0), List(20, 200), List(10, 100));
+            Assert.Equal(new double[] { 0, 1 }, Xs(chart.Series["S1-1"]));
+            Assert.Equal(new double[] { 3, 0.5 }, Ys(chart.Series["S1-1"]));
         }
 
         [Fact]

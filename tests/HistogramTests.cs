@@ -102,6 +102,21 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void Each_call_on_one_histogram_judges_only_its_own_arrays()
+        {
+            var h = new Histogram.Histogram();
+            var chart = new Chart();
+            double[] counts = { 2, 5, 3 }, marks = { 10, 11, 12 };
+            Assert.Equal(1, h.ShowChart(chart, null, marks, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, 1, false, false, false, "LSL", "USL"));
+            Assert.Equal(0, h.ShowChart(chart, counts, marks, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, 1, false, false, false, "LSL", "USL"));
+            Assert.Equal(new double[] { 2, 5, 3 }, Ys(chart.Series["Histogram"]));
+
+            Assert.Equal(1, h.ShowChart(chart, counts, null, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, 1, false, false, false, "LSL", "USL"));
+            Assert.Equal(0, h.ShowChart(chart, counts, marks, double.NaN, double.NaN, double.NaN, double.NaN, double.NaN, 1, false, false, false, "LSL", "USL"));
+            Assert.Equal(new double[] { 10, 11, 12 }, Xs(chart.Series["Histogram"]));
+        }
+
+        [Fact]
         public void LSL_in_the_last_bin_marks_that_bin_and_those_below()
         {
             var chart = new Chart();

@@ -21,6 +21,15 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void Ticks_start_at_a_nice_0_when_the_range_holds_it()
+        {
+            var nice = new NiceNum();
+            // 13..100 with 100 values: interval 10, the start searched in [-12, 13] finds 0, and the
+            // first tick moves up to 10 so that the first class holds data.
+            Assert.Equal(new decimal[] { 10, 20, 30, 40, 50, 60, 70, 80, 90, 100, 110 }, D(nice.Ticks(13, 100, true, false, 100)));
+        }
+
+        [Fact]
         public void Interval_follows_the_chosen_rule()
         {
             // range 87, optR 100: Sturges k = 8 gives interval 10 (the comment's example);

@@ -32,8 +32,7 @@ namespace Histogram
         //All the *Absent variables like dblClassMarkAbsent, LSLAbsent,USLAbsent,MeanAbsent are the Variables used to check whether the values passed to the Dll are NaN or not(i.e. incase of NAN we set the Respective Value to True
         private double theMAX, frqMax;
         /// <summary>
-        /// These flags are never reset at the start of ShowChart, so a true value set by an earlier
-        /// call stays in force unless a later check sets it again.
+        /// ShowChart clears these flags at its start, so each call judges only its own arguments.
         /// </summary>
         private bool intFrequencyAbsent, dblClassMarkAbsent, dblLowerAbsent, dblUpperAbsent, LSLAbsent, USLAbsent, MeanAbsent, StDev_WAbsent, StDev_OAbsent;
 
@@ -57,6 +56,7 @@ namespace Histogram
 
             try
             {
+                intFrequencyAbsent = dblClassMarkAbsent = MeanAbsent = StDev_WAbsent = false;
                 if (LSL != double.NaN)
                 {
                     //If the USL and LSL values are not NaN then we set this Variable to False ELSE we set This to true only if the Values are NaN

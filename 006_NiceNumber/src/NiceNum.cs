@@ -286,7 +286,7 @@ namespace NiceNumber
         private double calculateNicenum(double min, double max, int allP)
         {
             int[] numberTable = new int[] { 10, 5, 2, 4, 8, 3, 6, 9, 7, 1 };
-            double axisTickCount, exponentN, exponentEnd, axisTickNum, axisTickTest, niceMinAxisTick = 0, min_100, nInt, fixedTmpValue = 0;
+            double axisTickCount, exponentN, exponentEnd, axisTickNum, axisTickTest, niceMinAxisTick = double.NaN, min_100, nInt, fixedTmpValue = 0;
             ArrayList tmpArray = new ArrayList();
 
             if (allP > 0)
@@ -408,8 +408,9 @@ namespace NiceNumber
                 }
             }
 
-            // A match of exactly 0 is treated as "none found" and also falls back to rounded min.
-            if (tmpArray.Count > 0 && niceMinAxisTick == 0)
+            // Multiples were listed but none matched a factor: fall back to rounded min too. A
+            // match of exactly 0 is kept.
+            if (tmpArray.Count > 0 && double.IsNaN(niceMinAxisTick))
             {
                 if (Math.Abs(allP - 1) > 15)
                 {

@@ -48,10 +48,10 @@ namespace NautilusDLL.Doe
             // rowIndex walks factorArr two entries per corner, taking 0, 2, 4 and 6. It is never
             // reset, which works only because at most one pair branch runs per call.
             int rowIndex = 0;
-            // Variable is the coded level of the stepped factor and the counter of every sampling
-            // loop. It is rounded in place on each pass, so the rounded value is what the next
-            // step adds to.
+            // Variable is the coded level of the stepped factor in every sampling loop. It is
+            // worked out afresh from the loop's sampleIndex on each pass and then rounded.
             double Variable = 0;
+            int sampleIndex = 0;
 
             // Result1 to Result4 are the four corner responses. The _p1 and _p2 locals split the
             // response into p1 + p2 * w, where w is the level of the factor being solved.
@@ -136,7 +136,7 @@ namespace NautilusDLL.Doe
                     // lists come back empty. noOfContourLines must be positive. A count of 0
                     // raises no exception: the step becomes Infinity or NaN and the result is one
                     // level at Min, sampled only at -1. With a negative count and Max above Min,
-                    // the sampling loop never ends.
+                    // the level loop never ends.
                     if (contourStep == 0)
                         return;
 
@@ -155,14 +155,11 @@ namespace NautilusDLL.Doe
                                 // One sampling pass runs per level. Variable steps from -1 by 2 /
                                 // pValue, cutting the axis into noOfContourLines equal parts; with
                                 // 4 lines the points are -1, -0.5, 0, 0.5 and 1.
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
-                                    // Rounding the counter in place stops binary drift from piling
-                                    // up, but each step is then added to the rounded value. With 3
-                                    // lines the step is 0.6667 and the points are -1, -0.33 and
-                                    // 0.34. The next value, 1.0067, fails the test, so +1 is not
-                                    // sampled. With 4 lines the step is exact and both ends are
-                                    // reached.
+                                    // Each point is -1 + sampleIndex * 2 / pValue, rounded to two
+                                    // places, so both ends are sampled. With 3 lines the points are
+                                    // -1, -0.33, 0.33 and 1.
                                     Variable = System.Math.Round(Variable, 2);
 
                                     // First series: factor 0 is stepped and factor 1 is solved. p1
@@ -351,7 +348,7 @@ namespace NautilusDLL.Doe
                             {
                                 // Factor 0 is stepped, factor 1 is solved, and factor 2 is held at
                                 // VariableSetting.
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -421,7 +418,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -489,7 +486,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -724,7 +721,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -803,7 +800,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -875,7 +872,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -948,7 +945,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -1020,7 +1017,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -1093,7 +1090,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -1470,7 +1467,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -1555,7 +1552,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -1635,7 +1632,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -1714,7 +1711,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -1794,7 +1791,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -1873,7 +1870,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -1952,7 +1949,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -2030,7 +2027,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -2113,7 +2110,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 
@@ -2196,7 +2193,7 @@ namespace NautilusDLL.Doe
                             x_value_lhs_fin = Min;
                             while (x_value_lhs_fin <= Max)
                             {
-                                for (Variable = -1; Variable <= 1; Variable += (2 / pValue))
+                                for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
                                     Variable = System.Math.Round(Variable, 2);
 

@@ -44,12 +44,12 @@ namespace NautilusDLL.Doe
 			// steps -1, -0.5, 0, 0.5, 1. When it is 0, the step is infinite and only -1 is
 			// computed.
 			double stepValue = Convert.ToDouble(noOfContourLines);
+			int sampleIndex = 0;
 			// -1 to 1			
-			for (firstFactor = -1; firstFactor <= 1; firstFactor = firstFactor + (2.0 / stepValue))
+			for (sampleIndex = 0, firstFactor = -1; sampleIndex <= stepValue; sampleIndex++, firstFactor = -1 + sampleIndex * (2.0 / stepValue))
 			{
-				// Rounding to two decimals at each step changes where later steps fall. With 3
-				// lines the steps are -1, -0.33 and 0.34. The next step is 1.01, which ends the
-				// loop, so 1 itself is not reached.
+				// Each step is worked out from sampleIndex and rounded to two decimals. With 3
+				// lines the steps are -1, -0.33, 0.33 and 1.
 				firstFactor = Math.Round(firstFactor , 2);
 				// EffectArray holds one block of coefficients per response, starting at respIndex
 				// times the block size. The block size is 3 for two factors, 6 for three, 10 for

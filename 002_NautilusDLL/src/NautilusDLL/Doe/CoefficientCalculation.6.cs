@@ -21,13 +21,13 @@ namespace NautilusDLL.Doe
 		private string IdentifyIncrement_Decrement(int prevInc,int forInc,System.Collections.ArrayList CalculateSecondVariableMultiResp)
 		{
 			string returnValue="";
-			// The loop runs to forInc inclusive, but the count+1<forInc guard means the pair
-			// ending at forInc is never compared.
+			// forInc is the block's last index, inclusive, so the pair ending at forInc is
+			// compared too.
 			for(int count=prevInc;count<=forInc;count++)
 			{
 				// A step that enters the -1..1 range from outside sets the direction, and continue
 				// skips the in-range check for that step.
-				if(count+1<forInc && Inrange(Convert.ToDouble(CalculateSecondVariableMultiResp[count+1]))&& !Inrange(Convert.ToDouble(CalculateSecondVariableMultiResp[count])))
+				if(count+1<=forInc && Inrange(Convert.ToDouble(CalculateSecondVariableMultiResp[count+1]))&& !Inrange(Convert.ToDouble(CalculateSecondVariableMultiResp[count])))
 				{
 					if(Convert.ToDouble(CalculateSecondVariableMultiResp[count+1])>Convert.ToDouble(CalculateSecondVariableMultiResp[count]))
 						returnValue = "Increment";
@@ -37,7 +37,7 @@ namespace NautilusDLL.Doe
 					// qualifying pair, not the first.
 					continue;
 				}
-				if(count+1<forInc && Inrange(Convert.ToDouble(CalculateSecondVariableMultiResp[count]))&& Inrange(Convert.ToDouble(CalculateSecondVariableMultiResp[count+1])))
+				if(count+1<=forInc && Inrange(Convert.ToDouble(CalculateSecondVariableMultiResp[count]))&& Inrange(Convert.ToDouble(CalculateSecondVariableMultiResp[count+1])))
 				{
 					if(Convert.ToDouble(CalculateSecondVariableMultiResp[count+1])>Convert.ToDouble(CalculateSecondVariableMultiResp[count]))
 						returnValue = "Increment";
@@ -74,8 +74,8 @@ namespace NautilusDLL.Doe
 		public string IdentifyIncrement_Decrement_LSB_USB_NOM_Multipleresponse(int prevInc,int forInc,System.Collections.ArrayList MultipleResponse)
 		{
 			string returnValue="";
-			// As in the private version, the last pair before forInc is excluded by
-			// count+1<forInc.
+			// Here forInc is an exclusive end (the caller passes the list's count), so
+			// count+1<forInc stops at the last element.
 			for(int count=prevInc;count<=forInc;count++)
 			{
 				if(count+1<forInc && Inrange(Convert.ToDouble(MultipleResponse[count+1]))&& !Inrange(Convert.ToDouble(MultipleResponse[count])))

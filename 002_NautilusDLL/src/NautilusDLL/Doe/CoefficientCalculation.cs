@@ -50,6 +50,7 @@ namespace NautilusDLL.Doe
 			{
 				ParetoChart.Series.Clear();
 				ParetoChart.Titles.Clear();
+				ParetoChart.Legends["LabelSeries"].CustomItems.Clear();
 				ParetoChart.Titles.Add(chartTitle);
 
 				// This doubles every value in the caller's list in place, so the caller sees the
