@@ -395,6 +395,12 @@ namespace Backend.Tests
             Assert.False(q.CheckSessionNamePresentMeltPreparation("MP 1", 8102));
             Assert.True(q.CheckForDuplicateSessionName("MP 1"));
             Assert.Equal(id, q.GetMeltPreparationId(8101, "MP 1"));
+            // The table is made by the upgrade; its dates order as dates, newest first.
+            q.saveMeltPreparationIndex(id + 1, 8101, 12, new DateTime(2026, 12, 13), "MP 2", new DateTime(2026, 12, 20)).ExecuteNonQuery();
+            q.Set_Modified_Date("tbl_Melt_Preperation_Session_Details", "fld_Melt_Preparation_Study_ID", id, new DateTime(2027, 1, 2));
+            using (DbDataReader r = q.readMeltPreparation_by_DESC(8101))
+                Assert.True(r.Read() && "MP 1".Equals(r["fld_Session_Name"]));
+            q.deleteMeltPreparationIndex(id + 1).ExecuteNonQuery();
 
             q.Save_tbl_Screw_Rotation_Header(id, 230, double.NaN, "rpm").ExecuteNonQuery();
             q.Save_tbl_Screw_Rotation_Header_Comments(id, "steady").ExecuteNonQuery();

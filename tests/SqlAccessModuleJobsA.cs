@@ -174,7 +174,7 @@ namespace Backend.Tests
                 Assert.Equal("min", r["fldMaxResidenceTimeUnit"]);
             }
 
-            q.UpdateMaterialDtls(pk, id, "PA66", "Other", 1.2, 240, 300, 270, 60, 90, 75, 80, 2, 4, 12,
+            q.UpdateMaterialDtls(pk, id, "PA66", "Röhm", 1.2, 240, 300, 270, 60, 90, 75, 80, 2, 4, 12,
                 "C", "C", "C", "C", "C", "C", "C", "hr", "hr", "min").ExecuteNonQuery();
             using (var r = q.readSpecificGravity(id))
             {
@@ -182,12 +182,14 @@ namespace Backend.Tests
                 Assert.Equal(1.2, r.GetDouble(0));
                 Assert.Equal(12.0, r.GetDouble(1));
             }
-            using (var r = q.searchMaterialBaseResin("PA66"))
-            {
-                bool found = false;
-                while (r.Read()) found |= (string)r["fldMaterialID"] == id;
-                Assert.True(found);
-            }
+            // LIKE ignores the case of every letter, as under SQL Server's default collation.
+            foreach (Func<SqlDataReader> search in new Func<SqlDataReader>[] { () => q.searchMaterialBaseResin("PA66"), () => q.searchMaterialManufacturer("RÖHM%") })
+                using (var r = search())
+                {
+                    bool found = false;
+                    while (r.Read()) found |= (string)r["fldMaterialID"] == id;
+                    Assert.True(found);
+                }
 
             q.deleteMaterialDtls(pk).ExecuteNonQuery();
             Assert.Equal(-1, q.GetMaterialID(id));
@@ -273,12 +275,14 @@ namespace Backend.Tests
                 Assert.True(r.Read() && (string)r["fldMoldNumber"] == number);
             using (var r = q.readAllDtlsForGivenPartDescMoldDtls(desc))
                 Assert.True(r.Read() && (string)r["fldMoldNumber"] == number);
-            using (var r = q.searchNumber_Mold("32.5"))
-            {
-                bool found = false;
-                while (r.Read()) found |= (string)r["fldMoldNumber"] == number;
-                Assert.True(found);
-            }
+            // Numbers match LIKE as the text they convert to: the float cycle time 32.5 and the int 2 bases.
+            foreach (string text in new[] { "32.5", "2" })
+                using (var r = q.searchNumber_Mold(text))
+                {
+                    bool found = false;
+                    while (r.Read()) found |= (string)r["fldMoldNumber"] == number;
+                    Assert.True(found);
+                }
             using (var r = q.searchString_Mold(number))
                 Assert.True(r.Read() && (int)r["fldMoldIDPK"] == pk);
             using (var r = q.searchMoldMoldNumber(number.Substring(0, 4) + "%"))
@@ -513,6 +517,10 @@ namespace Backend.Tests
                 Assert.Equal("ACME Ltd", r["fld_customer"]);
                 Assert.Equal(new DateTime(2026, 4, 2), r["fld_start_date"]);
             }
+            // A cleared date box stores 1900-01-01, as SQL Server does with blank text.
+            q.Update_Project_Details(pk, id, name, "ACME Ltd", "Lee", "", "second");
+            using (var r = q.Get_Project_Details(pk))
+                Assert.True(r.Read() && new DateTime(1900, 1, 1).Equals(r["fld_start_date"]));
             bool listed = false;
             using (var r = q.Existing_Project_Details().ExecuteReader())
                 while (r.Read()) listed |= (int)r["fld_project_primary_key"] == pk;

@@ -1,6 +1,7 @@
 // SQL Server stand-in (TDS server for the tests): runs the T-SQL that the project sends on SQLite
-// (Debian's Mono.Data.Sqlite), rewriting only what the project's SQL needs, and writes the results
-// as TDS tokens with the column types that the schema declares.
+// (Debian's Mono.Data.Sqlite), rewriting only what the project's SQL needs, compares text, matches LIKE
+// and stores dates as SQL Server does, and writes the results as TDS tokens with the column types that
+// the schema declares.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,7 +21,8 @@ namespace SqlServerStandIn
         }
     }
 
-    /// <summary>SQL Server's conversion of text written to a date column (us_english: month/day/year).</summary>
+    /// <summary>SQL Server's conversion of text written to a date column (us_english: month/day/year;
+    /// blank text is 1900-01-01).</summary>
     [SqliteFunction(Name = "SQLSERVER_DATETIME", Arguments = 1, FuncType = FunctionType.Scalar)]
     class SqlServerDateTime : SqliteFunction
     {
@@ -28,8 +30,28 @@ namespace SqlServerStandIn
         {
             DateTime d;
             string s = args[0] as string;
+            if (s != null && s.Trim().Length == 0) return "1900-01-01 00:00:00.000";
             if (s == null || !DateTime.TryParse(s, CultureInfo.GetCultureInfo("en-US"), DateTimeStyles.None, out d)) return args[0];
             return d.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+        }
+    }
+
+    /// <summary>SQL Server's LIKE (x LIKE pattern calls like(pattern, x)): a number is compared as the text it
+    /// converts to (float 8.0 gives '8', six digits at most), and case does not count for any letter, as
+    /// under the default collation.</summary>
+    [SqliteFunction(Name = "like", Arguments = 2, FuncType = FunctionType.Scalar)]
+    class SqlServerLike : SqliteFunction
+    {
+        public override object Invoke(object[] args)
+        {
+            if (args[0] == null || args[0] is DBNull || args[1] == null || args[1] is DBNull) return null;
+            string pattern = Regex.Escape(Text(args[0])).Replace("%", ".*").Replace("_", ".");
+            return Regex.IsMatch(Text(args[1]), "^" + pattern + "$", RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant) ? 1L : 0L;
+        }
+
+        static string Text(object v)
+        {
+            return v is double ? ((double)v).ToString("G6", CultureInfo.InvariantCulture) : Convert.ToString(v, CultureInfo.InvariantCulture);
         }
     }
 
@@ -45,6 +67,7 @@ namespace SqlServerStandIn
         {
             SqliteFunction.RegisterFunction(typeof(SqlServerCollation));
             SqliteFunction.RegisterFunction(typeof(SqlServerDateTime));
+            SqliteFunction.RegisterFunction(typeof(SqlServerLike));
         }
 
         public Engine(string file, string catalog)
@@ -70,25 +93,21 @@ namespace SqlServerStandIn
                 foreach (string batch in Regex.Split(File.ReadAllText(schemaFile), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
                     foreach (string stmt in Split(batch))
                         e.Statement(stmt, null, null, false, 0xFD);
-                e.DateTriggers();
                 e.Commit();
             }
         }
 
-        /// <summary>Text written to a date or datetime column is stored as the date it spells, so that it
-        /// orders and compares as a date, as SQL Server converts it on the way in.</summary>
-        void DateTriggers()
+        /// <summary>Text written to a date or datetime column of the table is stored as the date it spells, so
+        /// that it orders and compares as a date, as SQL Server converts it on the way in. Run whenever a
+        /// table is created or rebuilt.</summary>
+        void DateTriggers(string table)
         {
-            var cols = new List<string[]>();
-            using (var cmd = new SqliteCommand("SELECT m.name, p.name FROM sqlite_master m, pragma_table_info(m.name) p "
-                + "WHERE m.type = 'table' AND lower(p.type) LIKE '%date%'", con))
-            using (var r = cmd.ExecuteReader())
-                while (r.Read()) cols.Add(new[] { r.GetString(0), r.GetString(1) });
-            foreach (var c in cols)
-                foreach (string ev in new[] { "INSERT", "UPDATE OF [" + c[1] + "]" })
-                    Exec("CREATE TRIGGER [" + c[0] + "_" + c[1] + "_" + ev.Substring(0, 6) + "] AFTER " + ev + " ON [" + c[0] + "] "
-                        + "WHEN typeof(NEW.[" + c[1] + "]) = 'text' BEGIN UPDATE [" + c[0] + "] SET [" + c[1] + "] = "
-                        + "SQLSERVER_DATETIME(NEW.[" + c[1] + "]) WHERE rowid = NEW.rowid; END");
+            foreach (var c in TableColumns(table))
+                if (c[1].ToLowerInvariant().Contains("date"))
+                    foreach (string ev in new[] { "INSERT", "UPDATE OF [" + c[0] + "]" })
+                        Exec("CREATE TRIGGER [" + table + "_" + c[0] + "_" + ev.Substring(0, 6) + "] AFTER " + ev + " ON [" + table + "] "
+                            + "WHEN typeof(NEW.[" + c[0] + "]) = 'text' BEGIN UPDATE [" + table + "] SET [" + c[0] + "] = "
+                            + "SQLSERVER_DATETIME(NEW.[" + c[0] + "]) WHERE rowid = NEW.rowid; END");
         }
 
         void Exec(string sql)
@@ -104,7 +123,6 @@ namespace SqlServerStandIn
         public void Batch(string sql, List<KeyValuePair<string, object>> ps, TokenWriter o, bool rpc)
         {
             byte done = rpc ? (byte)0xFF : (byte)0xFD;
-            if (Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") != null) Console.Error.WriteLine("SQL: " + sql);
             try
             {
                 if (Regex.IsMatch(sql, @"sp_tablecollations|FMTONLY", I))
@@ -211,6 +229,8 @@ namespace SqlServerStandIn
             else
             {
                 Run(Translate(stmt), ps, o, status, done);
+                if ((m = Regex.Match(stmt, @"^CREATE\s+TABLE\s+(?<t>[^(]+?)\s*\(", I)).Success)
+                    DateTriggers(Unquote(m.Groups["t"].Value));
                 return;
             }
             if (o != null) o.Done(done, status, 0, 0);
@@ -232,6 +252,7 @@ namespace SqlServerStandIn
             Exec(col.Replace(create, "$1 " + type, 1));
             Exec("INSERT INTO [" + table + "] SELECT * FROM [" + table + "__altered]");
             Exec("DROP TABLE [" + table + "__altered]");
+            DateTriggers(table);
         }
 
         bool TableExists(string name)
@@ -275,30 +296,10 @@ namespace SqlServerStandIn
             sql = Regex.Replace(sql, @"\[dbo\]\.|\bdbo\.", "", I);
             sql = Regex.Replace(sql, @"\(\s*max\s*\)", "", I);
             sql = Regex.Replace(sql, @"\bint\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)(\s+NOT\s+NULL)?(\s+PRIMARY\s+KEY)?", "INTEGER PRIMARY KEY AUTOINCREMENT", I);
-            sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')", I);
-            sql = Regex.Replace(sql, @"@@IDENTITY|\bSCOPE_IDENTITY\s*\(\s*\)", "last_insert_rowid()", I);
-            sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", I);
             sql = Regex.Replace(sql, @"\bINFORMATION_SCHEMA\.TABLES\b", "information_schema_tables", I);
             sql = Regex.Replace(sql, @"(?<![\w.])(\d+)(?=(and|or)\b)", "$1 ", I);
-            Match m = Regex.Match(sql, @"^SELECT\s+(DISTINCT\s+)?TOP\s*\(?\s*(\d+)\s*\)?\s+", I);
-            if (m.Success)
-                sql = "SELECT " + m.Groups[1].Value + sql.Substring(m.Length) + " LIMIT " + m.Groups[2].Value;
             if (Regex.IsMatch(sql, @"^(CREATE|ALTER)\s+TABLE", I))
                 sql = Regex.Replace(sql, @"(?<=[\w\]""]\s+)(n?varchar|n?char|n?text)\b(\s*\(\s*\d+\s*\))?", "$0 COLLATE SQLSERVER", I);
-            // An INSERT without a column list leaves out the identity column, as SQL Server does.
-            m = Regex.Match(sql, @"^INSERT\s+(INTO\s+)?(?<t>\[[^\]]+\]|[\w""]+)\s+VALUES\s*\(", I);
-            if (m.Success)
-            {
-                var cols = TableColumns(Unquote(m.Groups["t"].Value));
-                if (cols.Exists(c => c[2] == "1" && c[1].ToUpperInvariant() == "INTEGER"))
-                {
-                    var names = new List<string>();
-                    foreach (var c in cols)
-                        if (!(c[2] == "1" && c[1].ToUpperInvariant() == "INTEGER")) names.Add("[" + c[0] + "]");
-                    int at = m.Groups["t"].Index + m.Groups["t"].Length;
-                    sql = sql.Substring(0, at) + " (" + string.Join(", ", names) + ")" + sql.Substring(at);
-                }
-            }
             return sql;
         }
 

@@ -41,9 +41,7 @@ namespace SqlServerStandIn
         public TokenWriter() { w = new BinaryWriter(Stream, Encoding.Unicode); }
 
         public void Byte(byte b) { w.Write(b); }
-        public void UShort(int v) { w.Write((ushort)v); }
         public void Int(int v) { w.Write(v); }
-        public void Long(long v) { w.Write(v); }
         public void Bytes(byte[] b) { w.Write(b); }
         public void BVarChar(string s) { s = s ?? ""; w.Write((byte)s.Length); w.Write(Encoding.Unicode.GetBytes(s)); }
         public void UsVarChar(string s) { w.Write((ushort)s.Length); w.Write(Encoding.Unicode.GetBytes(s)); }
@@ -185,22 +183,17 @@ namespace SqlServerStandIn
             var t = new TypeInfo { Type = R.ReadByte() };
             switch (t.Type)
             {
-                case 0x30: case 0x32: t.Length = 1; break;                    // INT1, BIT
-                case 0x34: t.Length = 2; break;                               // INT2
-                case 0x38: case 0x3A: case 0x3B: case 0x7A: t.Length = 4; break; // INT4, DATETIM4, FLT4, MONEY4
-                case 0x3C: case 0x3D: case 0x3E: case 0x7F: t.Length = 8; break; // MONEY, DATETIME, FLT8, INT8
                 case 0x28: break;                                             // DATEN
-                case 0x29: case 0x2A: case 0x2B: t.Scale = R.ReadByte(); break; // TIMEN, DATETIME2N, DATETIMEOFFSETN
-                case 0x6A: case 0x6C: case 0x37: case 0x3F:                   // DECIMALN, NUMERICN
+                case 0x6A: case 0x6C:                                         // DECIMALN, NUMERICN
                     t.Length = R.ReadByte(); R.ReadByte(); t.Scale = R.ReadByte(); break;
-                case 0x24: case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F:
+                case 0x26: case 0x68: case 0x6D: case 0x6F:                   // INTN, BITN, FLTN, DATETIMN
                     t.Length = R.ReadByte(); break;
-                case 0xA5: case 0xAD:                                         // BIGVARBINARY, BIGBINARY
+                case 0xA5:                                                    // BIGVARBINARY
                     t.Length = R.ReadUInt16(); t.Plp = t.Length == 0xFFFF; break;
-                case 0xA7: case 0xAF: case 0xE7: case 0xEF:                   // BIGVARCHAR, BIGCHAR, NVARCHAR, NCHAR
+                case 0xA7: case 0xE7:                                         // BIGVARCHAR, NVARCHAR
                     t.Length = R.ReadUInt16(); t.Plp = t.Length == 0xFFFF;
                     byte[] collation = R.ReadBytes(5);
-                    t.Encoding = (t.Type == 0xE7 || t.Type == 0xEF) ? Encoding.Unicode : CodePage(collation);
+                    t.Encoding = t.Type == 0xE7 ? Encoding.Unicode : CodePage(collation);
                     break;
                 default:
                     throw new NotSupportedException("Type 0x" + t.Type.ToString("X2") + " is not supported.");
@@ -216,7 +209,7 @@ namespace SqlServerStandIn
         /// <summary>A value of the given type as a .NET value (null for NULL).</summary>
         public object ReadValue(TypeInfo t)
         {
-            if (t.Plp || t.Type == 0xA5 || t.Type == 0xAD || t.Type == 0xA7 || t.Type == 0xAF || t.Type == 0xE7 || t.Type == 0xEF)
+            if (t.Type == 0xA5 || t.Type == 0xA7 || t.Type == 0xE7)
             {
                 byte[] data;
                 if (t.Plp)
@@ -236,40 +229,17 @@ namespace SqlServerStandIn
                 }
                 return t.Encoding == null ? (object)data : t.Encoding.GetString(data);
             }
-            int len = t.Length;
-            bool fixedLen = t.Type == 0x30 || t.Type == 0x32 || t.Type == 0x34 || t.Type == 0x38 || t.Type == 0x3A
-                || t.Type == 0x3B || t.Type == 0x7A || t.Type == 0x3C || t.Type == 0x3D || t.Type == 0x3E || t.Type == 0x7F;
-            if (!fixedLen)
-            {
-                len = R.ReadByte();
-                if (len == 0) return null;
-            }
+            int len = R.ReadByte();
+            if (len == 0) return null;
             switch (t.Type)
             {
-                case 0x32: case 0x68: return R.ReadByte() != 0;
-                case 0x3B: case 0x3E: case 0x6D: return len == 4 ? R.ReadSingle() : R.ReadDouble();
-                case 0x3C: case 0x7A: case 0x6E:
-                    if (len == 4) return R.ReadInt32() / 10000m;
-                    long hi = R.ReadInt32(); long lo = R.ReadUInt32();
-                    return ((hi << 32) | lo) / 10000m;
-                case 0x3A: case 0x3D: case 0x6F:
-                    if (len == 4) return new DateTime(1900, 1, 1).AddDays(R.ReadUInt16()).AddMinutes(R.ReadUInt16());
+                case 0x68: return R.ReadByte() != 0;
+                case 0x6D: return len == 4 ? R.ReadSingle() : R.ReadDouble();
+                case 0x6F:
                     int days = R.ReadInt32(); uint ticks = R.ReadUInt32();
                     return new DateTime(1900, 1, 1).AddDays(days).AddTicks((long)Math.Round(ticks * (double)TimeSpan.TicksPerSecond / 300));
                 case 0x28: return ReadDate();
-                case 0x29: case 0x2A: case 0x2B:
-                    {
-                        int timeLen = t.Scale <= 2 ? 3 : t.Scale <= 4 ? 4 : 5;
-                        byte[] tb = R.ReadBytes(timeLen);
-                        long units = 0;
-                        for (int i = timeLen - 1; i >= 0; i--) units = (units << 8) | tb[i];
-                        for (int s = t.Scale; s < 7; s++) units *= 10;
-                        if (t.Type == 0x29) return new DateTime(units);
-                        var r = ReadDate().AddTicks(units);
-                        if (t.Type == 0x2B) r = r.AddMinutes(R.ReadInt16());
-                        return r;
-                    }
-                case 0x6A: case 0x6C: case 0x37: case 0x3F:
+                case 0x6A: case 0x6C:
                     {
                         bool positive = R.ReadByte() == 1;
                         byte[] b = new byte[16];
@@ -277,7 +247,6 @@ namespace SqlServerStandIn
                         var d = new decimal(BitConverter.ToInt32(b, 0), BitConverter.ToInt32(b, 4), BitConverter.ToInt32(b, 8), !positive, t.Scale);
                         return d;
                     }
-                case 0x24: return new Guid(R.ReadBytes(16)).ToString();
                 default:
                     switch (len)
                     {

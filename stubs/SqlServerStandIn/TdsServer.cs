@@ -1,7 +1,7 @@
 // SQL Server stand-in (TDS server for the tests): listens on 127.0.0.1, speaks the parts of TDS 7.4 that
 // System.Data.SqlClient sends for the project's calls (PRELOGIN without encryption, LOGIN7, SQL batches,
-// RPC sp_executesql, transaction manager requests, bulk load, attention) and MARS through SMP framing,
-// and hands the SQL on to SQLite (Engine). Written from [MS-TDS] and [MC-SMP].
+// RPC sp_executesql, transaction manager requests, bulk load and the attention that follows it) and MARS
+// through SMP framing, and hands the SQL on to SQLite (Engine). Written from [MS-TDS] and [MC-SMP].
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -144,7 +144,6 @@ namespace SqlServerStandIn
             if ((flags & 0x01) != 0)                                   // SYN
             {
                 sessions[sid] = new Session { Id = sid, Smp = true };
-                if (Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") != null) Console.Error.WriteLine("SMP session " + sid);
                 return;
             }
             if (!sessions.TryGetValue(sid, out s)) return;
@@ -211,7 +210,7 @@ namespace SqlServerStandIn
                 case 0x03: Rpc(message, o); break;
                 case 0x0E: TransactionRequest(message, o); break;
                 case 0x07: BulkLoad(message, o); break;
-                case 0x06: o.Done(0xFD, TokenWriter.DoneAttn, 0, 0); break;
+                case 0x06: o.Done(0xFD, TokenWriter.DoneAttn, 0, 0); break;   // attention: SqlBulkCopy sends one after the load
                 default: throw new NotSupportedException("Packet type " + type + " is not supported.");
             }
         }
