@@ -71,17 +71,21 @@ namespace Backend.Tests
 
             // Saved where the user says, in the format of the name's extension.
             string dir = NewDirectory();
-            var user = new User(Path.Combine(dir, "histogram.png"));
+            var user = new DialogAnswerer { SaveAs = Path.Combine(dir, "histogram.png") };
             using (user)
                 h.SaveImageToDisk(chart);
-            Assert.Empty(user.Messages);
+            Assert.Empty(user.Texts);
             byte[] png = File.ReadAllBytes(Path.Combine(dir, "histogram.png"));
             Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4));
 
-            // Copied: the chart is rendered to a bitmap (it must decode) and handed to the
-            // clipboard. Mono's X11 clipboard carries text only, so under Xvfb no image can be read
-            // back from it (GetImage gives null, GetDataObject no formats).
+            // Copied: the chart is rendered to a bitmap of its size and put on the clipboard. Mono's
+            // X11 clipboard hands images to no reader (GetImage gives null), so the image is read
+            // back from the store the clipboard keeps in this process.
+            chart.Size = new Size(320, 240);
             h.CopyChart(chart);
+            object clipboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+                .GetField("Clipboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.Equal(new Size(320, 240), ((Image)clipboard.GetType().GetMethod("GetImage").Invoke(clipboard, null)).Size);
         }
 
         [Fact]
@@ -157,11 +161,11 @@ namespace Backend.Tests
             // A chart without its "Default" area: the error is shown to the user.
             var chart = new Chart();
             chart.ChartAreas.Clear();
-            var user = new User(null);
+            var user = new DialogAnswerer();
             using (user)
                 new Histogram.Histogram().ShowChart(chart, new double[] { 2, 5, 3 }, new double[] { 10, 11, 12 }, 10, 12, 11, 1, 1, 1,
                     false, false, false, "L", "U");
-            Assert.Contains("Default", user.Messages.Single());
+            Assert.Contains("Default", user.Texts.Single());
         }
 
         [Fact]
@@ -171,17 +175,17 @@ namespace Backend.Tests
             var chart = new Chart();
             string dir = NewDirectory();
 
-            var user = new User(Path.Combine(dir, "histogram.bmp"));
+            var user = new DialogAnswerer { SaveAs = Path.Combine(dir, "histogram.bmp") };
             using (user)
                 h.SaveImageToDisk(chart);
             Assert.Equal("BM", new string(File.ReadAllBytes(Path.Combine(dir, "histogram.bmp")).Take(2).Select(b => (char)b).ToArray()));
 
-            user = new User(Path.Combine(dir, "histogram.txt"));
+            user = new DialogAnswerer { SaveAs = Path.Combine(dir, "histogram.txt") };
             using (user)
                 h.SaveImageToDisk(chart);
-            Assert.Equal("This file format is not supported.", user.Messages.Single());
+            Assert.Equal("This file format is not supported.", user.Texts.Single());
 
-            using (new User(""))
+            using (new DialogAnswerer { SaveAs = "" })
                 h.SaveImageToDisk(chart);
             Assert.Equal(new[] { "histogram.bmp" }, Directory.GetFiles(dir).Select(Path.GetFileName));
         }
@@ -191,63 +195,6 @@ namespace Backend.Tests
             string dir = Path.Combine(Path.GetTempPath(), "histogram-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
-        }
-
-        /// <summary>
-        /// A user at the screen while a call runs: reads and presses OK on each message box, and
-        /// in a save dialog types the given file name and presses Save (an empty name: Cancel).
-        /// </summary>
-        sealed class User : IDisposable
-        {
-            readonly Timer timer = new Timer { Interval = 100 };
-            readonly string fileName;
-            public readonly List<string> Messages = new List<string>();
-
-            public User(string fileName)
-            {
-                this.fileName = fileName;
-                timer.Tick += Look;
-                timer.Start();
-            }
-
-            public void Dispose()
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-
-            void Look(object sender, EventArgs e)
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
-                {
-                    if (form.GetType().Name == "MessageBoxForm")
-                    {
-                        Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                        Controls(form).OfType<Button>().First().PerformClick();
-                    }
-                    else if (form.GetType().Name == "DialogForm")
-                    {
-                        List<Button> buttons = Controls(form).OfType<Button>().ToList();
-                        if (fileName == "")
-                        {
-                            buttons.First(b => b.Text.Replace("&", "") == "Cancel").PerformClick();
-                            return;
-                        }
-                        Controls(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
-                        buttons.First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-                    }
-                }
-            }
-
-            static IEnumerable<Control> Controls(Control parent)
-            {
-                foreach (Control c in parent.Controls)
-                {
-                    yield return c;
-                    foreach (Control child in Controls(c))
-                        yield return child;
-                }
-            }
         }
     }
 }

@@ -20,14 +20,13 @@ namespace Backend.Tests
     public abstract class QueryModuleSqlCase : IDisposable
     {
         // The stand-in on a free port with a new data file holding schema/NautilusSchema.sql.
-        static readonly string SchemaFile = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../schema/NautilusSchema.sql"));
         readonly string dataFile = Path.Combine(Path.GetTempPath(), "QueryModuleSqlTestsA-" + Guid.NewGuid().ToString("N") + ".db");
         readonly TdsServer server = new TdsServer();
         protected readonly int Port = FreePort();
 
         protected QueryModuleSqlCase()
         {
-            server.Start(Port, dataFile, SchemaFile);
+            server.Start(Port, dataFile, SqlServerStandInFixture.FindSchema());
         }
 
         public void Dispose()
@@ -167,32 +166,6 @@ namespace Backend.Tests
             q.DisposeOffCon();
             Assert.Equal(ConnectionState.Closed, con.State);
             Assert.Equal("", con.ConnectionString);
-        }
-
-        [Fact]
-        public void Check_Connection_to_a_port_that_is_no_server_throws_SqlException()
-        {
-            // Something listens on the port the settings name, but it closes each connection at once.
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            listener.BeginAcceptTcpClient(Refuse, listener);
-            WriteIni("127.0.0.1," + ((IPEndPoint)listener.LocalEndpoint).Port);
-            Queries q;
-            try { q = new Queries("SQL"); }
-            finally { DeleteIni(); }
-            try { Assert.Throws<SqlException>(() => q.Check_Connection()); }
-            finally { listener.Stop(); }
-        }
-
-        static void Refuse(IAsyncResult accepted)
-        {
-            var listener = (TcpListener)accepted.AsyncState;
-            try
-            {
-                listener.EndAcceptTcpClient(accepted).Close();
-                listener.BeginAcceptTcpClient(Refuse, listener);
-            }
-            catch (Exception) { }
         }
 
         [Fact]

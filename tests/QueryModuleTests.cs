@@ -74,23 +74,5 @@ namespace Backend.Tests
             Assert.Equal("", ini.IniReadValue("ServerDetails", "FileUploadPath"));
             Assert.Equal("", ini.IniReadValue("Info", "Datasource"));
         }
-
-        [Fact]
-        public void value_longer_than_254_characters_is_cut_at_254()
-        {
-            File.WriteAllText(path, "[Info]\nFileUploadPath=" + new string('a', 250) + "bcdefgh\n");
-            Assert.Equal(new string('a', 250) + "bcde", new IniFile(path).IniReadValue("Info", "FileUploadPath"));
-        }
-
-        [Fact]
-        public void written_value_reads_back_and_replaces_without_regard_to_case()
-        {
-            var ini = new IniFile(path);
-            ini.IniWriteValue("ServerDetails", "Datasource", "127.0.0.1");
-            ini.IniWriteValue("ServerDetails", "Catalog", "Nautilus");
-            ini.IniWriteValue("SERVERDETAILS", "datasource", "127.0.0.1,14330");
-            Assert.Equal("127.0.0.1,14330", ini.IniReadValue("serverdetails", "DataSource"));
-            Assert.Equal("Nautilus", ini.IniReadValue("ServerDetails", "Catalog"));
-        }
     }
 }

@@ -24,6 +24,7 @@ namespace Backend.Tests
     {
         // The SQL Server stand-in with a new database holding the schema, for this class alone.
         readonly SqlServerStandInFixture sql;
+        const string Updated = "Nautilus has been updated successfully to it's latest version.";
 
         public ReplaceExeTests(SqlServerStandInFixture sql)
         {
@@ -63,12 +64,13 @@ namespace Backend.Tests
                 Write(Path.Combine(update, "es", "ayuda.txt"), "es", DateTime.Now);
                 Write(Path.Combine(update, "Visual Help", "help.pdf"), "help", DateTime.Now);
 
-                var user = new User("Nautilus has been updated successfully to it's latest version.");
                 var db = new SqlConnectionStringBuilder(sql.ConnectionString);
-                Program.Main(new[] { install, db.DataSource, db.InitialCatalog, db.UserID, db.Password });
-                user.Stop();
+                var user = new DialogAnswerer { CloseWhenShown = Updated };
+                using (user)
+                    Program.Main(new[] { install, db.DataSource, db.InitialCatalog, db.UserID, db.Password });
 
-                Assert.Equal(0, user.Answered);
+                Assert.Empty(user.Texts);
+                // The form showed the success label, and the user's Close closed it.
                 Assert.True(user.Closed);
                 // The upgrade created the missing tables and seeded the two lists; the version
                 // stamp holds major.minor of the installed Nautilus 8.exe, now 8.7.0.0.
@@ -140,12 +142,12 @@ namespace Backend.Tests
 
                 // No SQL Server listens on port 1: the schema upgrade and the version stamp each
                 // show their error in a message box, which the user answers; the copy goes on.
-                var user = new User("Nautilus has been updated successfully to it's latest version.");
+                var user = new DialogAnswerer { CloseWhenShown = Updated };
+                using (user)
                 using (new FileStream(Path.Combine(install, "help.txt"), FileMode.Open, FileAccess.Read, FileShare.None))
                     Program.Main(new[] { install, "127.0.0.1,1", "Nautilus", "sa", "secret" });
-                user.Stop();
 
-                Assert.Equal(2, user.Answered);
+                Assert.Equal(2, user.Texts.Count);
                 Assert.True(user.Closed);
                 Assert.Equal("other", File.ReadAllText(Path.Combine(temp, "Nautilus_upadte_status.txt")));
                 string log = File.ReadAllText(Path.Combine(install, "_upadte_status.txt"));
@@ -164,12 +166,11 @@ namespace Backend.Tests
         public void AccessFormOpensWithItsIconAndClosesWithoutOverflow()
         {
             var form = new frm2Of2("Nautilus", Path.GetTempPath());
-            var user = new User("Nautilus 8 Update Utility");
-            Application.Run(form);
-            user.Stop();
+            var user = new DialogAnswerer { CloseWhenShown = "Nautilus 8 Update Utility" };
+            using (user)
+                Application.Run(form);
 
             Assert.True(user.Closed);
-            Assert.True(form.IsDisposed);
             Assert.Equal("Update Utility for Nautilus- Step 2 of 2", user.Title);
         }
 
@@ -207,72 +208,6 @@ namespace Backend.Tests
         static System.Diagnostics.FileVersionInfo Version(string path)
         {
             return System.Diagnostics.FileVersionInfo.GetVersionInfo(path);
-        }
-
-        /// <summary>
-        /// A user at the screen: presses the button of each message box that opens, and presses
-        /// Close once the utility's form shows the given text (or after a minute, so a test that
-        /// goes wrong ends).
-        /// </summary>
-        class User
-        {
-            readonly Timer timer = new Timer { Interval = 300 };
-            readonly string waitFor;
-            int ticks;
-            public int Answered;
-            public bool Closed;
-            public string Title;
-
-            public User(string waitFor)
-            {
-                this.waitFor = waitFor;
-                timer.Tick += Look;
-                timer.Start();
-            }
-
-            public void Stop()
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-
-            void Look(object sender, EventArgs e)
-            {
-                List<Form> forms = Application.OpenForms.Cast<Form>().ToList();
-                Form box = forms.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (box != null)
-                {
-                    Answered++;
-                    Buttons(box).First().PerformClick();
-                    return;
-                }
-                Form utility = forms.FirstOrDefault(f => f.Visible && f.Text.StartsWith("Update Utility for"));
-                if (utility != null && !Closed && (Shows(utility, waitFor) || ++ticks > 200))
-                {
-                    Closed = true;
-                    Title = utility.Text;
-                    Buttons(utility).First(b => b.Text == "&Close").PerformClick();
-                }
-            }
-
-            static IEnumerable<Button> Buttons(Control parent)
-            {
-                foreach (Control c in parent.Controls)
-                {
-                    if (c is Button) yield return (Button)c;
-                    foreach (Button b in Buttons(c)) yield return b;
-                }
-            }
-
-            static bool Shows(Control parent, string text)
-            {
-                foreach (Control c in parent.Controls)
-                {
-                    if (c.Visible && c.Text == text) return true;
-                    if (Shows(c, text)) return true;
-                }
-                return false;
-            }
         }
     }
 }

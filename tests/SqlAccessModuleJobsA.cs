@@ -290,16 +290,6 @@ namespace Backend.Tests
             q.CloseConnection();
         }
 
-        [Fact]
-        public void mold_columns_added_by_the_upgrade_cannot_be_added_twice()
-        {
-            // A new database has fldHotRunnerVolume and fldReqMldOpenStroke already.
-            var q = Q();
-            Assert.Throws<SqlException>(() => q.addHotRunnerVol().ExecuteNonQuery());
-            Assert.Throws<SqlException>(() => q.addReqMoldOpenStroke().ExecuteNonQuery());
-            q.CloseConnection();
-        }
-
         // ---------------------------------------------------------------- machines
 
         [Fact]

@@ -28,7 +28,7 @@ namespace Backend.Tests
             ConnectionString = "Data Source=127.0.0.1," + port + ";Initial Catalog=Nautilus;User ID=sa;Password=secret;";
         }
 
-        static string FindSchema()
+        internal static string FindSchema()
         {
             for (var d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
                 if (File.Exists(Path.Combine(d.FullName, "schema", "NautilusSchema.sql")))
