@@ -258,7 +258,8 @@ namespace Backend.Tests
             q.deleteDynamicCheckRingData(eq).ExecuteNonQuery();
             q.deleteDynamicCheckRingHeader(eq).ExecuteNonQuery();
             q.deleteEquipmentQual(eq).ExecuteNonQuery();
-            Assert.Equal(0, q.GetRowCntLoadSensitivityTest(eq));
+            // With no row left the grid falls back to its default 10 rows.
+            Assert.Equal(10, q.GetRowCntLoadSensitivityTest(eq));
             Assert.False(q.CheckSessionNamePresent_EquQual("EQ 1", 7601));
         }
 

@@ -432,6 +432,8 @@ namespace Backend.Tests
             q.UpdateExperiment(exp, mold, "O'Ring trial", "new", new DateTime(2026, 3, 5)).ExecuteNonQuery();
             Assert.Equal(exp, q.getExperimentId("O'Ring trial", mold));
             Assert.Equal(0, q.getExperimentId("O'Ring trial", mold + 1));
+            // A new experiment typed with the same name is a duplicate.
+            Assert.True(q.CheckSessionNamePresentDOE("O'Ring trial", mold));
         }
 
         [Fact]

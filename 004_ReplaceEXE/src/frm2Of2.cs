@@ -152,7 +152,8 @@ namespace ReplaceEXE
 				// throws.
 				FileInfo[] files = dInfo.GetFiles("*.*");
 
-				if(System.IO.File.Exists(txtExePath.Text.ToString() + "_upadte_status.txt")) System.IO.File.Delete(txtExePath.Text.ToString() + ".txt");
+				// An old log in the install folder is deleted; the StreamWriter below opens the same path.
+				if(System.IO.File.Exists(System.IO.Path.Combine(txtExePath.Text, "_upadte_status.txt"))) System.IO.File.Delete(System.IO.Path.Combine(txtExePath.Text, "_upadte_status.txt"));
 
 				string myLastString = txtExePath.Text.Substring(txtExePath.Text.Length - 1);
 				
@@ -295,11 +296,13 @@ namespace ReplaceEXE
 					{
 
 						// Any failure for one file is logged as NA and the loop goes on with the
-						// next file. The counter i is not advanced here.
+						// next file, which takes the next number.
 						result.Add("NA");
 						messages.Add("2");
 						verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name.ToString() + "      NA");
-						verUpgradeMaintainer.WriteLine(fi.Name + " copied successfully.");
+						verUpgradeMaintainer.WriteLine(fi.Name + " not copied.");
+						i++;
+						verUpgradeMaintainer.WriteLine(System.Environment.NewLine);
 						continue;
 					}
 				}//end of foreach loop

@@ -825,7 +825,8 @@ namespace SQL_Access_Module
             SqlCommand cmd = new SqlCommand("SELECT * FROM tblExperimentHeader WHERE expname = @expname " +
                                             "AND moldno=" + MoldIDPK, con);
             //Parameter Initialization
-            cmd.Parameters.Add("@expname", System.Data.SqlDbType.VarChar).Value = SessionName;
+            // The name is stored with ' turned into ~~, so it is looked up that way.
+            cmd.Parameters.Add("@expname", System.Data.SqlDbType.VarChar).Value = SessionName.Replace("'", "~~");
             readDtls = cmd.ExecuteReader();
 
             // if true the session is found

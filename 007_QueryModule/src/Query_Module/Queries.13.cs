@@ -859,9 +859,8 @@ namespace Query_Module
                 con.Open();
             DbCommand getRowCnt = Get_Command("SELECT fldRowCnt FROM tblLoadSensitivityTest WHERE fldEquipmentQual = " + EquipmentQual);
             object rowcnt = getRowCnt.ExecuteScalar();
-            // Only a NULL stored count gives the default of 10; with no rows ExecuteScalar returns
-            // null, which Convert.ToInt32 turns into 0.
-            if (rowcnt == DBNull.Value)
+            // No rows (null) or a NULL stored count both fall back to a grid of 10 rows.
+            if (rowcnt == DBNull.Value || rowcnt == null)
                 return 10;
             else
                 return Convert.ToInt32(rowcnt);
