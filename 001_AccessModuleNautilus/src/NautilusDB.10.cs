@@ -310,8 +310,8 @@ namespace AccessModule_Nautilus
             if (con.State == ConnectionState.Closed) con.Open();
             string type = "D";
 
-            // Rows are picked by quality session, but the insert below copies only the mold-level
-            // columns, so fldQualityID is not carried into the target row.
+            // Rows are picked by quality session, and the insert below carries fldQualityID into
+            // the target row along with the mold-level columns.
             OleDbCommand objSqlCmd = new OleDbCommand("Select * from tblQualityDocument where fldQualityID = @fldQualityID AND fldType = '" + type + "'",
                                         con);
             objSqlCmd.Parameters.Add("@fldQualityID", OleDbType.Integer).Value = qualityID;
@@ -319,11 +319,12 @@ namespace AccessModule_Nautilus
             if (conn.State == ConnectionState.Closed) conn.Open();
             while (readDtls.Read())
             {
-                // The same mold ID is written for every document of the session; nothing in this
-                // insert links the copied row to its session.
-                OleDbCommand sqlCommand = new OleDbCommand("INSERT INTO tblQualityDocument(fldMoldID,fldDate,fldFileName,fldDescription,fldType)" +
-                               " VALUES(@fldMoldID,@fldDate,@fldFileName,@fldDescription,@fldType)", conn);
+                // The same mold ID is written for every document of the session; fldQualityID
+                // links the copied row to its session.
+                OleDbCommand sqlCommand = new OleDbCommand("INSERT INTO tblQualityDocument(fldMoldID,fldQualityID,fldDate,fldFileName,fldDescription,fldType)" +
+                               " VALUES(@fldMoldID,@fldQualityID,@fldDate,@fldFileName,@fldDescription,@fldType)", conn);
                 sqlCommand.Parameters.Add("@fldMoldID", OleDbType.Integer).Value = readDtls["fldMoldID"];
+                sqlCommand.Parameters.Add("@fldQualityID", OleDbType.Integer).Value = readDtls["fldQualityID"];
                 sqlCommand.Parameters.Add("@fldDate", OleDbType.Date).Value = readDtls["fldDate"];
                 sqlCommand.Parameters.Add("@fldFileName", OleDbType.VarChar).Value = readDtls["fldFileName"];
                 sqlCommand.Parameters.Add("@fldDescription", OleDbType.VarChar).Value = readDtls["fldDescription"];
