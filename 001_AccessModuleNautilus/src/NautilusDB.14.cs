@@ -192,7 +192,7 @@ namespace AccessModule_Nautilus
 				myCmd2.Parameters.Add("@fldMoldID", OleDbType.Integer).Value = readDtls["fldMoldID"];
 				myCmd2.Parameters.Add("@fldSessionName", OleDbType.VarChar).Value = readDtls["fldSessionName"];
 				myCmd2.Parameters.Add("@date", OleDbType.VarChar).Value = readDtls["fld_Session_Date"];
-				myCmd2.Parameters.Add("@fld_Modified_Date", OleDbType.VarChar).Value = readDtls["fld_Session_Date"];
+				myCmd2.Parameters.Add("@fld_Modified_Date", OleDbType.VarChar).Value = readDtls["fld_Modified_Date"];
 				myCmd2.ExecuteNonQuery();
 			}
 			con.Close();
