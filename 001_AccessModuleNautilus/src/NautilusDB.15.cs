@@ -88,6 +88,7 @@ namespace AccessModule_Nautilus
             {
                 machineno = readquery.GetString(0);
             }
+            readquery.Close();
             return machineno;
         }
 
@@ -136,6 +137,7 @@ namespace AccessModule_Nautilus
                         {
                             mold_No = mold_readS.GetString(0);
                         }
+                        mold_readS.Close();
             return mold_No;
         }
 
@@ -159,6 +161,7 @@ namespace AccessModule_Nautilus
             {
                 Id = id_readS.GetInt32(0);
             }
+            id_readS.Close();
             return Id;
         }
 
@@ -178,6 +181,7 @@ namespace AccessModule_Nautilus
             {
                 mcid = mcId_readS.GetInt32(0);
             }
+            mcId_readS.Close();
             return mcid;
         }
 
@@ -204,7 +208,7 @@ namespace AccessModule_Nautilus
                 int Update_Flag_Val;
                 // This lookup uses the number stored now, not the new one, so it still finds the
                 // row before the rename below.
-                int id = get_ProcessSheetId(System.Convert.ToString(data[51]));
+                int id = get_processSheetIdFrom_Mold(System.Convert.ToString(data[51]), System.Convert.ToString(data[40]));
                 string machineNo = System.Convert.ToString(data[39]);
                 // An unknown machine number gives 0, and that 0 is then written into the link rows
                 // as the machine id.
@@ -423,6 +427,7 @@ namespace AccessModule_Nautilus
             {
                 uniqid = fldId_readS.GetInt32(0);
             }
+            fldId_readS.Close();
             return uniqid;
         }
 	}
