@@ -313,6 +313,7 @@ namespace AccessModule_Nautilus
                 {
                     Max_Id = read_MaxID.GetInt32(0);
                 }
+                read_MaxID.Close();
 
                 string machineno = Convert.ToString(data[39]);
 
@@ -365,8 +366,8 @@ namespace AccessModule_Nautilus
                 cmdInsert_IntotblJunctionTable.Parameters.Add("@rowOrder", OleDbType.Integer).Value = RowOrder;
 
                 cmdInsert_IntotblJunctionTable.ExecuteNonQuery();
-                // The connection is closed only on this path. Readers opened above on the shared
-                // con are not closed first.
+                // The connection is closed only on this path. The reader opened above on the shared
+                // con is closed before the link row is written.
                 con.Close();
 
                 return exec_result;
@@ -485,7 +486,7 @@ namespace AccessModule_Nautilus
 
         /// <summary>
         /// Returns the machine id of the first linked sheet with this number, or 0 when there is
-        /// none. The reader is never closed, so the shared connection stays busy.
+        /// none. The reader is closed before it returns.
         /// </summary>
         public int Get_MachineNumber(string fldNumber)
         {
@@ -509,6 +510,7 @@ namespace AccessModule_Nautilus
             {
                 machineNumber = readDtls.GetInt32(0);
             }
+            readDtls.Close();
             return machineNumber;
         }
 
@@ -534,8 +536,8 @@ namespace AccessModule_Nautilus
         }
 
         /// <summary>
-        /// Counts only machines with a non-null fldMachineNumber. The reader is left open on the
-        /// shared connection.
+        /// Counts only machines with a non-null fldMachineNumber. The reader is closed before it
+        /// returns.
         /// </summary>
         public int Count_Machine_numbers()
         {
@@ -557,14 +559,14 @@ namespace AccessModule_Nautilus
                 // expects.
                 numberofmachines = readDtls.GetInt32(0);
             }
+            readDtls.Close();
 
             return numberofmachines;
         }
 
         /// <summary>
         /// Uses its own connection so it can run while a reader is open on the shared one. It
-        /// returns the first match, or 0 when nothing matches. A NULL cushion makes GetDouble
-        /// throw.
+        /// returns the first match, or 0 when nothing matches or the cushion is NULL.
         /// </summary>
         public double disp_obt_cush(string process_sheetNo)
         {
@@ -584,7 +586,7 @@ namespace AccessModule_Nautilus
             cmdobt_cush.Parameters.AddWithValue("@fld_Number", process_sheetNo);
 
             OleDbDataReader readobt_cush = cmdobt_cush.ExecuteReader();
-            if (readobt_cush.Read())
+            if (readobt_cush.Read() && !readobt_cush.IsDBNull(0))
             {
                 obt_cushion = readobt_cush.GetDouble(0);
             }
