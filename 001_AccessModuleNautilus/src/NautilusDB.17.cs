@@ -21,8 +21,8 @@ namespace AccessModule_Nautilus
              string selectCmd = "select fldMaterialIDPK from tblMoldDatabase where fldMoldNumber=@fldMoldNumber";
              OleDbCommand selCmd = new OleDbCommand(selectCmd, con);
              selCmd.Parameters.AddWithValue("@fldMoldNumber", moldNo);
-             // The reader is never closed here, so con keeps an open reader after this call
-             // returns.
+             // The reader is closed before returning, so con keeps no open reader after this
+             // call returns.
              OleDbDataReader colorid = selCmd.ExecuteReader();
              string MatColorId = null ;
              // Only the first matching mould row is read. The result is null when no mould has
@@ -32,6 +32,7 @@ namespace AccessModule_Nautilus
                  // GetString throws if the column holds NULL or a non-text value.
                  MatColorId = colorid.GetString(0);
              }
+             colorid.Close();
              return MatColorId;
         }
 
@@ -102,6 +103,7 @@ namespace AccessModule_Nautilus
             {
                 count = reader.GetInt32(0);
             }
+            reader.Close();
 
             return count;
 
@@ -155,6 +157,7 @@ namespace AccessModule_Nautilus
                 {
                     cycle_unit = dr.GetString(0);
                 }
+                dr.Close();
             return cycle_unit;
         }
 
@@ -282,6 +285,7 @@ namespace AccessModule_Nautilus
             {
               incount = reader.GetInt32(0);
             }
+            reader.Close();
             return incount;
         }
 
@@ -385,6 +389,7 @@ namespace AccessModule_Nautilus
                 }
             }
             #endregion "Check the file in db"
+            reader.Close();
 
             return val;
         }
@@ -483,6 +488,7 @@ namespace AccessModule_Nautilus
             }
 
             #endregion "Check the file in db"
+            reader.Close();
             return val;
         }
 
@@ -663,6 +669,7 @@ namespace AccessModule_Nautilus
             {
                 val = readDtls.GetDouble(0);
             }
+            readDtls.Close();
             return val;
 
         }
@@ -718,6 +725,7 @@ namespace AccessModule_Nautilus
             {
                 str = Convert.ToString(Reader["fldMoldNumber"]);
             }
+            Reader.Close();
             return str;
         }
 
@@ -734,6 +742,7 @@ namespace AccessModule_Nautilus
             {
                 str = Convert.ToString(Reader["fld_Project_id"]);
             }
+            Reader.Close();
             return str;
         }
 
