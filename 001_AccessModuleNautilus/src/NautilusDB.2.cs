@@ -247,15 +247,17 @@ namespace AccessModule_Nautilus
             OleDbCommand cmd = new OleDbCommand("SELECT * FROM tblExperimentHeader WHERE expname = @expname AND moldno= @moldno", con);
             cmd.Parameters.AddWithValue("@expname", SessionName);
             cmd.Parameters.AddWithValue("@moldno", MoldIDPK);
-            readDtls = cmd.ExecuteReader();
-            // The reader stays open in the shared readDtls field after the check. It is not closed
-            // here.
-            if (readDtls.Read())
+            using (readDtls = cmd.ExecuteReader())
             {
-                return true;
+                // The reader is kept in the shared readDtls field and is closed when the check
+                // returns.
+                if (readDtls.Read())
+                {
+                    return true;
+                }
+                else
+                    return false;
             }
-            else
-                return false;
         }
         //Get insert, update and select queries transaction
         public OleDbTransaction transaction()
@@ -317,14 +319,16 @@ namespace AccessModule_Nautilus
             // caller adds wildcards.
             OleDbCommand cmd = new OleDbCommand("SELECT * FROM tblMaterialDatabase WHERE fldMaterialID LIKE @fldMaterialID", con);
             cmd.Parameters.Add("@fldMaterialID", OleDbType.VarChar).Value = MaterialID;
-            readDtls = cmd.ExecuteReader();
-            // true means at least one row matched. The row contents are not read.
-            if (readDtls.Read())
+            using (readDtls = cmd.ExecuteReader())
             {
-                return true;
+                // true means at least one row matched. The row contents are not read.
+                if (readDtls.Read())
+                {
+                    return true;
+                }
+                else
+                    return false;
             }
-            else
-                return false;
         }
         //Search Material Base Resin
         public OleDbDataReader searchMaterialBaseResin(String searchfor)
@@ -516,16 +520,18 @@ namespace AccessModule_Nautilus
             // result.
             OleDbCommand cmd = new OleDbCommand("SELECT fldMaterialIDPK FROM tblMaterialDatabase WHERE fldMaterialID=@fldMaterialID", con);
             cmd.Parameters.Add("@fldMaterialID", OleDbType.VarChar).Value = MaterialName;
-            readDtls = cmd.ExecuteReader();
-            if (readDtls.Read())
+            using (readDtls = cmd.ExecuteReader())
             {
-                // -1 is returned when no row has this material ID, so callers must test for it
-                // before using the key. With several matching rows, only the first row's key is
-                // returned.
-                return Convert.ToInt32(readDtls["fldMaterialIDPK"]);
+                if (readDtls.Read())
+                {
+                    // -1 is returned when no row has this material ID, so callers must test for it
+                    // before using the key. With several matching rows, only the first row's key is
+                    // returned.
+                    return Convert.ToInt32(readDtls["fldMaterialIDPK"]);
+                }
+                else
+                    return -1;
             }
-            else
-                return -1;
         }
         #endregion
     }
