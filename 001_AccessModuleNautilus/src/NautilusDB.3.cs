@@ -416,10 +416,11 @@ namespace AccessModule_Nautilus
             // One trailing space is appended, so "M7" is compared as "M7 ". A NULL cavity count
             // gives 0.
             GetCavityNumber.Parameters.Add("@fldMoldNumber", OleDbType.VarChar).Value = MoldNumber + " ";
-            if (GetCavityNumber.ExecuteScalar().Equals(DBNull.Value))
+            object cavities = GetCavityNumber.ExecuteScalar();
+            if (cavities == null || cavities.Equals(DBNull.Value))
                 return 0;
             else
-                return Convert.ToInt32(GetCavityNumber.ExecuteScalar());
+                return Convert.ToInt32(cavities);
         }
 
         /// <summary>
@@ -515,10 +516,12 @@ namespace AccessModule_Nautilus
             cmd.Parameters.AddWithValue("@fld_Part_Num", Part_Num);
             cmd.Parameters.AddWithValue("@MoldId", MoldId);
             dr = cmd.ExecuteReader();
+            bool partFound = dr.HasRows;
+            dr.Close();
             // The result is inverted: true means no part of this mold matches Part_Num, so the
             // number is free to use, and false means it already exists. Part_Num is used as a LIKE
             // pattern, so % and _ in it act as wildcards.
-            if (dr.HasRows == true)
+            if (partFound == true)
             {
                 return false;
             }
