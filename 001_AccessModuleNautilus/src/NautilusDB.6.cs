@@ -423,12 +423,14 @@ namespace AccessModule_Nautilus
         {
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
-            // Uses a local reader that is not stored in readDtls. It stays open after returning.
+            // Uses a local reader that is not stored in readDtls. It is closed before returning.
             OleDbCommand cmd = new OleDbCommand("SELECT fldMoldIDPK FROM tblCavityLayout WHERE fldMoldIDPK = " +
                                                         MoldIDPK + " AND fldPlateCnt = " + PlateID + "", con);
             OleDbDataReader rdr = cmd.ExecuteReader();
             rdr.Read();
-            if (rdr.HasRows)
+            bool hasRows = rdr.HasRows;
+            rdr.Close();
+            if (hasRows)
                 return true;
             else
                 return false;  
@@ -536,10 +538,9 @@ namespace AccessModule_Nautilus
         {
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
-            // The type is sent with one trailing space appended. Only rows whose stored fldType
-            // ends in that space match. Example: "Mold" is compared as "Mold ".
+            // The type is compared exactly as given, the same text used on insert and count.
             OleDbCommand cmd = new OleDbCommand("DELETE * FROM tblCustomFields WHERE fldCFID = " + fldCFID + " AND fldType= @fldType", con);
-            cmd.Parameters.Add("@fldType", OleDbType.VarChar).Value = type + " ";
+            cmd.Parameters.Add("@fldType", OleDbType.VarChar).Value = type;
             return cmd;
         }
 
