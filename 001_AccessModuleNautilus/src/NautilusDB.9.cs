@@ -146,7 +146,8 @@ namespace AccessModule_Nautilus
 
         /// <summary>
         /// Copies gate seal rows for one study. This is the only method here that wraps its work in
-        /// a try block, so an exception from the read or the inserts is not passed to the caller.
+        /// a try block; an exception from the read or the inserts closes the reader and destination
+        /// connection and is then passed to the caller.
         /// </summary>
         public void TransferOut_GateSealStudy(int sixstepprocessstudyid)
         {
@@ -187,6 +188,9 @@ namespace AccessModule_Nautilus
             }
             catch (Exception)
             {
+                if (readDtls != null) readDtls.Close();// Close reader
+                conn.Close();// Close SQL Connection
+                throw;
             }
         }
 
