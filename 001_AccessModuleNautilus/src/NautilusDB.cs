@@ -474,6 +474,7 @@ namespace AccessModule_Nautilus
                     expid = Convert.ToInt32(ocmdReader[0]);
                 
             }
+            ocmdReader.Close();
             return expid;
 
            
