@@ -60,7 +60,7 @@ namespace AccessModule_Nautilus
                     dbcmd.Parameters.Add("@fldMaxHydPressUnit", OleDbType.VarChar).Value = read_MachineDtls["fldMaxHydPressUnit"];
                     dbcmd.Parameters.Add("@fldMaxInjectionVelocity", OleDbType.Double).Value = read_MachineDtls["fldMaxInjectionVelocity"];
                     dbcmd.Parameters.Add("@fldMaxScrewRotationSpeed", OleDbType.Double).Value = read_MachineDtls["fldMaxScrewRotationSpeed"];
-                    dbcmd.Parameters.Add("@fldMaxScrewRotationSpeedUnit", OleDbType.Double).Value = read_MachineDtls["fldMaxScrewRotationSpeedUnit"];
+                    dbcmd.Parameters.Add("@fldMaxScrewRotationSpeedUnit", OleDbType.VarChar).Value = read_MachineDtls["fldMaxScrewRotationSpeedUnit"];
                     dbcmd.ExecuteNonQuery();
                 }
             }
@@ -206,7 +206,7 @@ namespace AccessModule_Nautilus
                 conn.Open();
             int sixstepprocessstudyID = 0;
             // The id is an int, so adding it to the SQL text only ever adds digits.
-            OleDbCommand dbcmd = new OleDbCommand("select fld6StepProcessStudyId from tbl6StepProcessStudyIndex where fld6StepProcessStudyId >= " + sixStepProcessStudyId_newwone, conn);
+            OleDbCommand dbcmd = new OleDbCommand("select fld6StepProcessStudyId from tbl6StepProcessStudyIndex where fld6StepProcessStudyId >= " + sixStepProcessStudyId_newwone + " order by fld6StepProcessStudyId desc", conn);
             OleDbDataReader read = dbcmd.ExecuteReader();
             while (read.Read())
             {
@@ -245,7 +245,7 @@ namespace AccessModule_Nautilus
             if (conn.State == ConnectionState.Closed)
                 conn.Open();
             int qualityID = 0;
-            OleDbCommand dbcmd = new OleDbCommand("select fldQualityID from tblQualityIndex where fldQualityID >= " + qualityId_newone, conn);
+            OleDbCommand dbcmd = new OleDbCommand("select fldQualityID from tblQualityIndex where fldQualityID >= " + qualityId_newone + " order by fldQualityID desc", conn);
             OleDbDataReader read = dbcmd.ExecuteReader();
             while (read.Read())
             {
