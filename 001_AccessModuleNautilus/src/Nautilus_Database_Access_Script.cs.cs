@@ -135,6 +135,7 @@ namespace AccessModule_Nautilus
 
             while (read.Read())
             {
+                plasticsparam = new ArrayList();
                 // The order of these Add calls is the positional contract with
                 // insert_IntoProcessSheet. It is 18 values, then 18 units, then cycle time and its
                 // unit, user, notes, date, and the injection-only and mold-side fields. Reordering
@@ -186,8 +187,8 @@ namespace AccessModule_Nautilus
                 plasticsparam.Add(read["fld_injOnly_Part_Wt_Unit"]);
                 plasticsparam.Add(read["fld_moldTemp_Aside_Unit"]);
                 plasticsparam.Add(read["fld_moldTemp_Bside_Unit"]);
-                // plasticsparam is never cleared, so each later row is appended after the earlier
-                // rows' values. The receiving method sees the list growing by 47 entries per row.
+                // plasticsparam is a fresh list for each row, so the receiving method sees only
+                // the current row's values.
                 insert_IntoProcessSheet(plasticsparam);
             }
         }
@@ -351,7 +352,7 @@ namespace AccessModule_Nautilus
             // are left for the caller to fill. OLE DB binds parameters by position, so they must
             // be added in that order.
             query = "Update tblQuant_Responses SET plustol=@plustol,minustol=@minustol,nom=@nom,quant_samplesize=@quant_samplesize where expid=" + Expid + " and quant_responseid=" + quant_respid + 
-                                                                                                     "and quant_responseorder=" + quant_resporder +
+                                                                                                     " and quant_responseorder=" + quant_resporder +
                                                                                                      " and quant_responsename='" + (quant_responame ?? "").Replace("'", "''") + "'";
             cmd = new OleDbCommand(query, con);
             return cmd;
@@ -366,7 +367,7 @@ namespace AccessModule_Nautilus
             // matches parameters by position and not by name. A null response name is matched as
             // the empty string.
             query = "Update tblQual_Responses SET most=@most,least=@least,qual_samplesize=@qual_samplesize where expid=" + Expid + " and qual_responseid=" + qual_respid +
-                                                                                                     "and qual_responseorder=" + qual_resporder +
+                                                                                                     " and qual_responseorder=" + qual_resporder +
                                                                                                      " and qual_responsename='" + (qual_responame ?? "").Replace("'", "''") + "'";
             cmd = new OleDbCommand(query, con);
             return cmd;
