@@ -52,6 +52,7 @@ namespace Backend.Tests
             // "sq inches" and "inches" accept a leading part of the name; MPa also ignores case.
             Assert.Equal(144, c.CalculateArea("sq feet", "sq in", 1), 9);
             Assert.Equal(645.16, c.CalculateArea("sq in", "sq mm", 1), 9);
+            Assert.Equal(3, c.CalculateArea("sq in", "sq in", 3), 9);
             Assert.Equal(25.4, c.CalculateDistance("in", "mm", 1), 9);
             Assert.Equal(145.04, c.CalculatePressure("mpa", "psi", 1), 9);
             Assert.Equal(6.9, c.CalculatePressure("psi", "MPA", 1000), 9);

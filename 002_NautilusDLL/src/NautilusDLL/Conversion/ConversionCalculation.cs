@@ -98,7 +98,7 @@ namespace NautilusDLL.Conversion
 				{
 					return result * 0.00064516;
 				}
-				else if(toUnit.Contains(Constants.sq_inches))
+				else if(Constants.sq_inches.StartsWith(toUnit))
 				{
 					return result;
 				}
