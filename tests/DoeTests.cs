@@ -144,6 +144,13 @@ namespace Backend.Tests
             Assert.Equal(new double[] { 5, 5, 1, 1 }, D(best));
             Assert.Equal(16, max[0], 10);
             Assert.Equal(4, min[0], 10);
+
+            // y = 10 + 0.5 x1 is in spec everywhere (9.5, 10, 10.5); the tie on count goes to the centred
+            // x1 = 5, scored by the nearer limit (1^2 against 0.5^2). x2 has no effect: the last one wins.
+            calc.calOptimizedGoldSpot(List(0, 0), List(10, 10), List(5, 5), List(0, 0), 2,
+                List(10), List(1), List(1), new ArrayList(), new ArrayList(),
+                List(10), List(0.5, 0, 0), 1, P, out max, out min, out maxQual, out minQual, out best);
+            Assert.Equal(new double[] { 5, 10, 1, 1 }, D(best));
         }
 
         [Fact]

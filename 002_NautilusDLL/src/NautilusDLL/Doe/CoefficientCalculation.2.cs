@@ -226,18 +226,18 @@ namespace NautilusDLL.Doe
                                                       double leftRange = (upper - Convert.ToDouble(response[j]));
                                                       double rightRange = (Convert.ToDouble(response[j]) - lower);
 
-                                                      // The larger of the two distances is squared and
+                                                      // The smaller of the two distances is squared and
                                                       // added, so the score grows as a response sits
                                                       // farther from the nearer limit. Example in [9.7,
                                                       // 10.5]: a response of 10.4 gives distances 0.1 and
-                                                      // 0.7 and adds 0.49. A response of 10.1 gives 0.4
+                                                      // 0.7 and adds 0.01. A response of 10.1 gives 0.4
                                                       // and 0.4 and adds 0.16.
                                                       if (leftRange <= rightRange)
                                                           //for points falling between lower and upper specs
-                                                          positive_double_attribute += Math.Pow(rightRange, 2);
+                                                          positive_double_attribute += Math.Pow(leftRange, 2);
 
                                                       else
-                                                          positive_double_attribute += Math.Pow(leftRange, 2);
+                                                          positive_double_attribute += Math.Pow(rightRange, 2);
                                                   }
                                               }
 
@@ -328,10 +328,10 @@ namespace NautilusDLL.Doe
                                                       double rightRange = (Convert.ToDouble(response[j]) - lower);
 
                                                       if (leftRange <= rightRange)
-                                                          positive_double_attribute += Math.Pow(rightRange, 2);
+                                                          positive_double_attribute += Math.Pow(leftRange, 2);
 
                                                       else
-                                                          positive_double_attribute += Math.Pow(leftRange, 2);
+                                                          positive_double_attribute += Math.Pow(rightRange, 2);
                                                   }
                                               }
 
@@ -391,7 +391,7 @@ namespace NautilusDLL.Doe
                               else
                               {
                                   //check if point falls platue region.
-                                  if (outer > Convert.ToInt16(optimizedGoldSpot[3]) || (outer == Convert.ToInt16(optimizedGoldSpot[3]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[2])))
+                                  if (outer > Convert.ToInt32(optimizedGoldSpot[3]) || (outer == Convert.ToInt32(optimizedGoldSpot[3]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[2])))
                                   {
                                       optimizedGoldSpot.Clear();
                                       optimizedGoldSpot.Add(var_minnumber);
@@ -532,10 +532,10 @@ namespace NautilusDLL.Doe
                                                               double rightRange = (Convert.ToDouble(response[j]) - lower);
 
                                                               if (leftRange <= rightRange)
-                                                                  positive_double_attribute += Math.Pow(rightRange, 2);
+                                                                  positive_double_attribute += Math.Pow(leftRange, 2);
 
                                                               else
-                                                                  positive_double_attribute += Math.Pow(leftRange, 2);
+                                                                  positive_double_attribute += Math.Pow(rightRange, 2);
                                                           }
                                                       }
 
@@ -613,10 +613,10 @@ namespace NautilusDLL.Doe
                                                               double rightRange = (Convert.ToDouble(response[j]) - lower);
 
                                                               if (leftRange <= rightRange)
-                                                                  positive_double_attribute += Math.Pow(rightRange, 2);
+                                                                  positive_double_attribute += Math.Pow(leftRange, 2);
 
                                                               else
-                                                                  positive_double_attribute += Math.Pow(leftRange, 2);
+                                                                  positive_double_attribute += Math.Pow(rightRange, 2);
                                                           }
                                                       }
                                                       if (positive_double_attribute >= MinPass)
@@ -669,8 +669,8 @@ namespace NautilusDLL.Doe
                                           // This uses the same ranking as the two-factor case: a
                                           // higher count wins, and a tie goes to an equal or
                                           // higher last-sample score, so the later point wins. It
-                                          // carries the same Int16 limit on the count.
-                                          if (outer > Convert.ToInt16(optimizedGoldSpot[4]) || (outer == Convert.ToInt16(optimizedGoldSpot[4]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[3])))
+                                          // reads the stored count back the same way.
+                                          if (outer > Convert.ToInt32(optimizedGoldSpot[4]) || (outer == Convert.ToInt32(optimizedGoldSpot[4]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[3])))
                                           {
                                               optimizedGoldSpot.Clear();
                                               optimizedGoldSpot.Add(var_minnumber);
@@ -824,10 +824,10 @@ namespace NautilusDLL.Doe
                                                                     double rightRange = (Convert.ToDouble(response[j]) - lower);
 
                                                                     if (leftRange <= rightRange)
-                                                                        positive_double_attribute += Math.Pow(rightRange, 2);
+                                                                        positive_double_attribute += Math.Pow(leftRange, 2);
 
                                                                     else
-                                                                        positive_double_attribute += Math.Pow(leftRange, 2);
+                                                                        positive_double_attribute += Math.Pow(rightRange, 2);
                                                                 }
                                                             }
 
@@ -896,10 +896,10 @@ namespace NautilusDLL.Doe
                                                                     double rightRange = (Convert.ToDouble(response[j]) - lower);
 
                                                                     if (leftRange <= rightRange)
-                                                                        positive_double_attribute += Math.Pow(rightRange, 2);
+                                                                        positive_double_attribute += Math.Pow(leftRange, 2);
 
                                                                     else
-                                                                        positive_double_attribute += Math.Pow(leftRange, 2);
+                                                                        positive_double_attribute += Math.Pow(rightRange, 2);
                                                                 }
                                                             }
                                                             // On equal scores the later sample replaces the
@@ -957,9 +957,9 @@ namespace NautilusDLL.Doe
                                             {
                                                 // More in-spec hits wins. A tie on hits goes to the
                                                 // equal or higher last-sample score, so the later
-                                                // point wins. Counts above 32767 make
-                                                // Convert.ToInt16 throw.
-                                                if (outer > Convert.ToInt16(optimizedGoldSpot[5]) || (outer == Convert.ToInt16(optimizedGoldSpot[5]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[4])))
+                                                // point wins. Counts are read back as
+                                                // Int32.
+                                                if (outer > Convert.ToInt32(optimizedGoldSpot[5]) || (outer == Convert.ToInt32(optimizedGoldSpot[5]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[4])))
                                                 {
                                                     optimizedGoldSpot.Clear();
                                                     optimizedGoldSpot.Add(var_minnumber);
@@ -1127,10 +1127,10 @@ namespace NautilusDLL.Doe
                                                                         double rightRange = (Convert.ToDouble(response[j]) - lower);
 
                                                                         if (leftRange <= rightRange)
-                                                                            positive_double_attribute += Math.Pow(rightRange, 2);
+                                                                            positive_double_attribute += Math.Pow(leftRange, 2);
 
                                                                         else
-                                                                            positive_double_attribute += Math.Pow(leftRange, 2);
+                                                                            positive_double_attribute += Math.Pow(rightRange, 2);
                                                                     }
                                                                 }
 
@@ -1199,10 +1199,10 @@ namespace NautilusDLL.Doe
                                                                         double rightRange = (Convert.ToDouble(response[j]) - lower);
 
                                                                         if (leftRange <= rightRange)
-                                                                            positive_double_attribute += Math.Pow(rightRange, 2);
+                                                                            positive_double_attribute += Math.Pow(leftRange, 2);
 
                                                                         else
-                                                                            positive_double_attribute += Math.Pow(leftRange, 2);
+                                                                            positive_double_attribute += Math.Pow(rightRange, 2);
                                                                     }
                                                                 }
                                                                 // On equal scores the later sample wins.
@@ -1263,9 +1263,9 @@ namespace NautilusDLL.Doe
                                                 {
                                                     // More in-spec hits wins, and a tie goes to an equal
                                                     // or higher last-sample score, so the later point
-                                                    // wins. A count above 32767 makes Convert.ToInt16
-                                                    // throw.
-                                                    if (outer > Convert.ToInt16(optimizedGoldSpot[6]) || (outer == Convert.ToInt16(optimizedGoldSpot[6]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[5])))
+                                                    // wins. The count is read back as an
+                                                    // Int32.
+                                                    if (outer > Convert.ToInt32(optimizedGoldSpot[6]) || (outer == Convert.ToInt32(optimizedGoldSpot[6]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[5])))
                                                     {
                                                         optimizedGoldSpot.Clear();
                                                         optimizedGoldSpot.Add(var_minnumber);
