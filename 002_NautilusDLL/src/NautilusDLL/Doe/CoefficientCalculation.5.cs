@@ -47,9 +47,9 @@ namespace NautilusDLL.Doe
                 {
                     if (limitStartCount + 1 < FirstVariableMultiResp.Count && Convert.ToDouble(FirstVariableMultiResp[limitStartCount + 1]) < Convert.ToDouble(FirstVariableMultiResp[limitStartCount]))
                         break;
-                    limitStartCount++;
-                    if (limitStartCount == FirstVariableMultiResp.Count)
+                    if (limitStartCount + 1 == FirstVariableMultiResp.Count)
                         break;
+                    limitStartCount++;
                 }
 
                 // Holds the inclusive end index of the block being drawn, while seriesCount holds
