@@ -173,9 +173,8 @@ namespace NautilusDLL.Tools
 
 		private double ResultReqTonnage(double InputProjectedArea, double InputNoOfCavities, double InputRunnerProjectedArea, double InputNoOfRunners, double InputTonsPerSqMaterial)
 		{
-			// Only the runner term is multiplied by tons per square unit; the cavity area term is
-			// not.
-			return InputProjectedArea * InputNoOfCavities + InputRunnerProjectedArea * InputNoOfRunners * InputTonsPerSqMaterial;
+			// Both the cavity and runner area terms are multiplied by tons per square unit.
+			return (InputProjectedArea * InputNoOfCavities + InputRunnerProjectedArea * InputNoOfRunners) * InputTonsPerSqMaterial;
 		}
 		
 		private double ResultPartsPerHour(double InputAvgCycleTime, int InputNoOfCavities)
