@@ -14,6 +14,8 @@ namespace Backend.Tests
             List<double> ticks = nice.Get_Nice_Ticks(0, 95, 5);
             Assert.Equal(new List<double> { 0, 20, 40, 60, 80, 100 }, ticks);
             Assert.Equal(20, nice.Get_Interval());
+            // Interval 0.1: each tick is the tenth it stands for, the last one exactly 1.
+            Assert.Equal(new List<double> { 0, 0.1, 0.2, 0.3, 0.4, 0.5, 0.6, 0.7, 0.8, 0.9, 1 }, nice.Get_Nice_Ticks(0, 1, 11));
         }
     }
 }

@@ -62,9 +62,10 @@ namespace Nice
                 // The extra half interval absorbs floating-point drift from repeated addition, so
                 // the niceMax tick is not dropped. For example, Min 0, Max 95 and 5 ticks give
                 // range 100, interval 20 and ticks 0, 20, …, 100.
+                int tickDecimals = (int)Math.Min(15, Math.Max(0, -Math.Floor(Math.Log10(Interval))));
                 for (double tickPos = niceMin; tickPos <= (niceMax + 0.5 * Interval); tickPos += Interval)
                 {
-                    Ticks.Add(tickPos);
+                    Ticks.Add(Math.Round(tickPos, tickDecimals));
 
                 }
                Get_Max_Decimal_Point(Ticks);
