@@ -30,6 +30,15 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void Ticks_of_equal_values_take_the_span_as_1()
+        {
+            // All values 5: range 1, interval 0.2; the class 4.9..5.1 holds them.
+            var nice = new NiceNum();
+            Assert.Equal(new decimal[] { 5, 5.2m }, D(nice.Ticks(5, 5, true, false, 16)));
+            Assert.Equal(new decimal[] { 4.9m, 5.1m }, D(nice.From(5, 5, true, false, 16)));
+        }
+
+        [Fact]
         public void Interval_follows_the_chosen_rule()
         {
             // range 87, optR 100: Sturges k = 8 gives interval 10 (the comment's example);

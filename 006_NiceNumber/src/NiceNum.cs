@@ -113,7 +113,7 @@ namespace NiceNumber
             // optR/4.
             validDistToStart = dataMin - System.Convert.ToDouble(optimalValueOfRange) * 0.25;
             double testValue = dataMin - validDistToStart;
-            // When dataMin equals dataMax the span is 0 and Log10(0) would be -infinity, so 1
+            // When optR is 0 the span is 0 and Log10(0) would be -infinity, so 1
             // stands in to keep the exponent finite.
             if (testValue == 0)
                 testValue = 1;
@@ -166,6 +166,10 @@ namespace NiceNumber
                 // Cube-root rule: k = round(cbrt(16n) + 0.5). For n = 100: 11.70 + 0.5, so k = 12.
                 maxAxisTickCount = System.Convert.ToInt32(Math.Round(Math.Pow(System.Convert.ToDouble(16 * dataCount), System.Convert.ToDouble(1.0 / 3.0)) + 0.5, 0));
             }
+
+            // A zero range is taken as 1, as in CalculateOptR, so that its logarithm stays finite.
+            if (minR == 0)
+                minR = 1;
 
             int tmpExp1, tmpExp2;
             int tmpMaxAxisTickCount = maxAxisTickCount;
@@ -221,6 +225,10 @@ namespace NiceNumber
 
             if (axisRange < 0)
                 axisRange = axisRange * (-1);
+
+            // A zero range (all values equal) is taken as 1 so that its logarithm stays finite.
+            if (axisRange == 0)
+                axisRange = 1;
 
             double tmpDenom = axisRange * 1.25;
             double minAxisExp = Math.Log10(axisRange);
