@@ -198,9 +198,9 @@ namespace Query_Module
             if (con.State == ConnectionState.Closed) con.Open();
             // The update matches on study and column index. It changes nothing when no header
             // exists for that index.
-            DbCommand cmd = Get_Command("UPDATE tblCoolingTimeStudyHeader SET fldColHeader = @fldColHeader WHERE fld6StepProcessStudyId = @6StepProcessStudyId  AND fldColIndex=@fldColIndex");
+            DbCommand cmd = Get_Command("UPDATE tblCoolingTimeStudyHeader SET fldColHeader = @fldColHeader WHERE fld6StepProcessStudyId = @fld6StepProcessStudyId  AND fldColIndex=@fldColIndex");
             Set_Parameter(cmd, "@fldColHeader", ColHeader, DbType.String);
-            Set_Parameter(cmd, "@6StepProcessStudyId", SixStepProcessStudyId, DbType.Int32);
+            Set_Parameter(cmd, "@fld6StepProcessStudyId", SixStepProcessStudyId, DbType.Int32);
             Set_Parameter(cmd, "@fldColIndex", ColIndex, DbType.Int32);
             return cmd;
         }
@@ -362,6 +362,7 @@ namespace Query_Module
                 if (dr[0] != DBNull.Value)
                     expid = Convert.ToInt32(dr[0]);
             }
+            dr.Close();
 
             return expid;
         }
