@@ -269,14 +269,21 @@ namespace Query_Module
             DbCommand result;
             result = Get_Command("SELECT * FROM tblExperimentHeader WHERE expname = @expname AND moldno=" + MoldIDPK);
             Set_Parameter(result, "@expname", SessionName, DbType.String);
-            // The reader is left open in readDtls after the check. The next read on this
-            // connection replaces it.
+            // The reader in readDtls is closed after the check, so the connection is free for the
+            // next read.
             readDtls = result.ExecuteReader();
             // Only the first row is needed, so one row or several duplicates give the same result.
-            if (readDtls.Read())
-                return true;
-            else
-                return false;
+            try
+            {
+                if (readDtls.Read())
+                    return true;
+                else
+                    return false;
+            }
+            finally
+            {
+                readDtls.Close();
+            }
         }
 
         /// <summary>
