@@ -257,6 +257,7 @@ namespace Query_Module
             {
                 count =res.GetInt32(0);
             }
+            res.Close();
             return count;
         }
         
@@ -339,6 +340,7 @@ namespace Query_Module
                     isexists = true;
                 }
             }
+            Rdr.Close();
             return isexists;
         }
         public void Save_Referred_Documents(int Project_PK, int Mold_PK, string File_Path, string Desc, DateTime date, string type)
@@ -402,6 +404,7 @@ namespace Query_Module
                     isexists = true;
                 }
             }
+            Rdr.Close();
             return isexists;
         }
         public void Delete_Referred_Document(int Project_Pk, int Mold_Pk, int Referred_Doc_PK)
@@ -487,6 +490,7 @@ namespace Query_Module
             // checked.
             readDtls.Read();
             Object ob = readDtls["ID"];
+            readDtls.Close();
             if(ob==DBNull.Value)
                 return 0;
             else
