@@ -403,8 +403,8 @@ namespace Query_Module
          {
              if (con.State == ConnectionState.Closed)
                  con.Open();
-             // Any exception from reading or inserting is caught and discarded. The caller sees no
-             // failure, and rows copied before the error stay in the target. If the exception
+             // Any exception from reading or inserting is caught and passed on to the caller.
+             // Rows copied before the error stay in the target. If the exception
              // happens inside the loop, the closing steps in the try block are skipped.
              try
              {
@@ -430,6 +430,7 @@ namespace Query_Module
              }
              catch (Exception)
              {
+                 throw;
              }
          }
 
@@ -443,7 +444,7 @@ namespace Query_Module
              if (con.State == ConnectionState.Closed)
                  con.Open();
 
-             // Errors are discarded here in the same way as in TransferOut_GateSealStudy.
+             // Errors are passed on to the caller here in the same way as in TransferOut_GateSealStudy.
              try
              {
                  DbCommand cmd = Get_Command("Select * from tblHotrunnerGatesealstudy where fld6StepProcessStudyId = @fld6StepProcessStudyId");
@@ -469,6 +470,7 @@ namespace Query_Module
              }
              catch (Exception)
              {
+                 throw;
              }
          }
 
