@@ -27,9 +27,9 @@ namespace Query_Module
             // another command at the same time.
             readDtls = getData.ExecuteReader();
 
-            // Leaving this using block disposes conn, so the state check after it finds the
-            // connection already closed.
-            using (conn )
+            // conn is closed after this block but not disposed, so later methods can open it
+            // again.
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -49,7 +49,10 @@ namespace Query_Module
                     insertData.ExecuteNonQuery();
                 }
             }
-            if (conn.State == ConnectionState.Open) conn.Close();
+            finally
+            {
+                if (conn.State == ConnectionState.Open) conn.Close();
+            }
 
             readDtls.Close();
         }
@@ -68,7 +71,7 @@ namespace Query_Module
 
             readDtls = getData.ExecuteReader();
 
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -86,7 +89,10 @@ namespace Query_Module
                     insertData.ExecuteNonQuery();
                 }
             }
-            if (conn.State == ConnectionState.Open) conn.Close();
+            finally
+            {
+                if (conn.State == ConnectionState.Open) conn.Close();
+            }
 
             readDtls.Close();
         }
@@ -104,7 +110,7 @@ namespace Query_Module
             Set_Parameter(getData, "@expid", expid);
 
             readDtls = getData.ExecuteReader();
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -120,7 +126,10 @@ namespace Query_Module
                     insertData.ExecuteNonQuery();
                 }
             }
-            if (conn.State == ConnectionState.Open) conn.Close();
+            finally
+            {
+                if (conn.State == ConnectionState.Open) conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -137,7 +146,7 @@ namespace Query_Module
             Set_Parameter(getData, "@expid", expid);
 
             readDtls = getData.ExecuteReader();
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -157,7 +166,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-            if (conn.State == ConnectionState.Open) conn.Close();
+            finally
+            {
+                if (conn.State == ConnectionState.Open) conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -175,7 +187,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
             Set_Parameter(getData, "@expid", expid);
 
             readDtls = getData.ExecuteReader();
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -191,7 +203,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-            if (conn.State == ConnectionState.Open) conn.Close();
+            finally
+            {
+                if (conn.State == ConnectionState.Open) conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -209,7 +224,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
             Set_Parameter(getData, "@expid", expid);
 
             readDtls = getData.ExecuteReader();
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -225,7 +240,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-            if (conn.State == ConnectionState.Open) conn.Close();
+            finally
+            {
+                if (conn.State == ConnectionState.Open) conn.Close();
+            }
             readDtls.Close();
         }
         /// <summary>
@@ -241,7 +259,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
             Set_Parameter(getData, "@expid", expid);
 
             readDtls = getData.ExecuteReader();
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -260,7 +278,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-            if (conn.State == ConnectionState.Open) conn.Close();
+            finally
+            {
+                if (conn.State == ConnectionState.Open) conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -297,7 +318,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
 
             readDtls = getData.ExecuteReader();
 
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -315,8 +336,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-            // conn is not closed here after the loop; leaving the using block has already disposed
-            // it.
+            finally
+            {
+                if (conn.State == ConnectionState.Open) conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -334,7 +357,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
 
             readDtls = getData.ExecuteReader();
 
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -349,7 +372,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -366,7 +392,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
 
             readDtls = getData.ExecuteReader();
 
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -379,7 +405,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -396,7 +425,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
 
             readDtls = getData.ExecuteReader();
 
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -410,7 +439,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -431,7 +463,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
 
             readDtls = getData.ExecuteReader();
 
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -447,7 +479,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -464,7 +499,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
 
             readDtls = getData.ExecuteReader();
 
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -482,7 +517,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -499,7 +537,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
 
             readDtls = getData.ExecuteReader();
 
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -514,8 +552,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -531,7 +571,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
 
             readDtls = getData.ExecuteReader();
 
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -560,8 +600,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-            
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
             readDtls.Close();
         }
 
@@ -579,7 +621,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
 
             readDtls = getData.ExecuteReader();
 
-            using (conn)
+            try
             {
                 conn.Open();
                 while (readDtls.Read())
@@ -594,8 +636,10 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     insertData.ExecuteNonQuery();
                 }
             }
-
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
             readDtls.Close();
         }
 
