@@ -106,13 +106,12 @@ namespace Query_Module
             // Each study id at or above the given value is moved up by exactly 10, so the given id
             // and the nine after it become free. For example, with ids 5, 6 and 7 and a new id of
             // 6, study 6 becomes 16 and 7 becomes 17, while 5 stays.
-            DbCommand cmd = Get_Command("select fld6StepProcessStudyId from tbl6StepProcessStudyIndex where fld6StepProcessStudyId >= " + sixStepProcessStudyId_newwone.ToString(), conn);
+            DbCommand cmd = Get_Command("select fld6StepProcessStudyId from tbl6StepProcessStudyIndex where fld6StepProcessStudyId >= " + sixStepProcessStudyId_newwone.ToString() + " order by fld6StepProcessStudyId desc", conn);
                 DbDataReader readerquality = cmd.ExecuteReader();
                 while (readerquality.Read())
                 {
-                    // Rows are read in whatever order the query returns, since no ORDER BY is
-                    // given. When ids within 10 of each other are both shifted, the id + 10 of one
-                    // can land on a value another row still holds until its own turn comes.
+                    // Rows are read from the highest id down, so the id + 10 of one row never
+                    // lands on a value another row still holds.
                     sixStepProcessStudyId = Convert.ToInt32(readerquality["fld6StepProcessStudyId"]);
                     // Every child table is repointed from the old id to old id + 10 before the
                     // index row itself is changed, so at no point do child rows refer to an id
@@ -149,7 +148,7 @@ namespace Query_Module
                 // Quality ids at or above the given value are moved up by 10 in the same way as
                 // the study ids. For example, quality id 3 with a new id of 3 becomes 13 in the
                 // index and in all seven child tables.
-                DbCommand cmd = Get_Command("select fldQualityID from tblQualityIndex where fldQualityID >= " + qualityId_newone.ToString(), conn);
+                DbCommand cmd = Get_Command("select fldQualityID from tblQualityIndex where fldQualityID >= " + qualityId_newone.ToString() + " order by fldQualityID desc", conn);
                 DbDataReader readerquality = cmd.ExecuteReader();
                 while (readerquality.Read())
                 {
