@@ -160,6 +160,7 @@ namespace Query_Module
             {
                 MoldNumber = Convert.ToString(readDtls["fldMoldNumber"]);
             }
+            readDtls.Close();
             return MoldNumber;
         }
 
@@ -181,6 +182,7 @@ namespace Query_Module
             {
                 Project_ID = Convert.ToString(readDtls["fld_Project_id"]);
             }
+            readDtls.Close();
             return Project_ID;
 
         }
