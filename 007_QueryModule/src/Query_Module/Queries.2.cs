@@ -240,13 +240,19 @@ namespace Query_Module
                 con.Open();
             DbCommand cmd = Get_Command("SELECT fldMaterialIDPK FROM tblMaterialDatabase WHERE fldMaterialID=@fldMaterialID");
             Set_Parameter(cmd, "@fldMaterialID", MaterialName, DbType.String);
-            // The reader is left open in the shared field after return; it needs closing before
-            // the connection runs another reader.
+            // The reader is closed before return, so the connection can run another reader.
             readDtls = cmd.ExecuteReader();
 
-            if (readDtls.Read())
-                return Convert.ToInt32(readDtls["fldMaterialIDPK"]);
-            else return -1;
+            try
+            {
+                if (readDtls.Read())
+                    return Convert.ToInt32(readDtls["fldMaterialIDPK"]);
+                else return -1;
+            }
+            finally
+            {
+                readDtls.Close();
+            }
         }
 
 
@@ -310,10 +316,17 @@ namespace Query_Module
             Set_Parameter(cmd, "@fldMoldNumber", MoldID, DbType.String);
             readDtls = cmd.ExecuteReader();
 
-            if (readDtls.Read())
-                return true;
-            else
-                return false;
+            try
+            {
+                if (readDtls.Read())
+                    return true;
+                else
+                    return false;
+            }
+            finally
+            {
+                readDtls.Close();
+            }
         }
 
         /// <summary>
@@ -328,10 +341,17 @@ namespace Query_Module
             DbCommand cmd = Get_Command("SELECT fld_Start_Cavity_Num FROM tbl_Mold_Parts WHERE MoldId = @fldMoldNumber");
             Set_Parameter(cmd, "@fldMoldNumber", MoldID, DbType.String);
             readDtls = cmd.ExecuteReader();
-            if (readDtls.Read())
-                return readDtls["fld_Start_Cavity_Num"].ToString();
-            else
-                return "1";
+            try
+            {
+                if (readDtls.Read())
+                    return readDtls["fld_Start_Cavity_Num"].ToString();
+                else
+                    return "1";
+            }
+            finally
+            {
+                readDtls.Close();
+            }
         }
 
         /// <summary>
