@@ -94,9 +94,10 @@ namespace Backend.Tests
                     Assert.Equal("8.2", Scalar(q, "SELECT fldVersion FROM tblVersion"));
 
                     // Again with a newer program: tables, rows and lists stay, the one version row is replaced.
+                    // Both shared tables exist now, so the upgrade reports false.
                     q.Save_Referred_Documents(1, 2, "/docs/a.pdf", "A", new DateTime(2026, 12, 1), "pdf");
                     BuildNautilus8Exe("8.3.1.0");
-                    Assert.True(new Queries("SQL").UpdateNautilusDatabaseForSQL());
+                    Assert.False(new Queries("SQL").UpdateNautilusDatabaseForSQL());
                     Assert.Empty(user.Texts);
                     Assert.Equal(9, Convert.ToInt32(Scalar(q, "SELECT COUNT(*) FROM tbl_6Step_List")));
                     Assert.Equal(2, Convert.ToInt32(Scalar(q, "SELECT COUNT(*) FROM tbl_Melt_Preperation_List")));

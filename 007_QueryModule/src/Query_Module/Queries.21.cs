@@ -65,7 +65,7 @@ namespace Query_Module
             try
             {
                 string[] restrictions = new string[4];                
-                restrictions[3] = "Table";
+                restrictions[3] = "BASE TABLE";
 
                 if (con.State == ConnectionState.Closed)
                 {
