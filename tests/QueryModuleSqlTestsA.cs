@@ -427,6 +427,7 @@ namespace Backend.Tests
             int m2 = AddMold(q, "M-200", 5);
             Assert.Equal(m2, q.GetMoldID());
             Assert.Equal(2, q.Get_Number_Of_Bases("M-100"));
+            Assert.Equal(0, q.Get_Number_Of_Bases("M-999"));
             Assert.Equal(new object[] { DBNull.Value, "250", "mm" },
                 Rows(Sql(q, "SELECT fldHotRunnerVolume, fldReqMldOpenStroke, fldReqMldOpenStroke_Unit FROM tblMoldDatabase WHERE fldMoldIDPK = " + m1).ExecuteReader())[0]);
             Assert.True(q.FindDuplicate_Mold("M-2%"));
@@ -463,6 +464,8 @@ namespace Backend.Tests
             int p2 = AddMachine(q, "P-2");
             Assert.Equal(p2, q.GetMachineID());
             Assert.Equal("P-2", q.GetMachineNumberByID(p2));
+            Assert.Equal(0, q.GetMachineID("P-9"));
+            Assert.Equal("", q.GetMachineNumberByID(p2 + 100));
             Assert.True(q.FindDuplicate_Machine("P-1"));
             Assert.Equal(2, Col(q.searchString_Machine("Hyd%"), "fldMachineNumber").Count);
             Assert.Equal(2, Col(q.searchNumber_Machine("%150%"), "fldMachineNumber").Count);

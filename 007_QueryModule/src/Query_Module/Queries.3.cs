@@ -99,7 +99,7 @@ namespace Query_Module
                 con.Open();
             DbCommand cmdgetNumBases = Get_Command("SELECT fldNumberOfBases FROM tblMoldDatabase WHERE fldMoldNumber = @fldMoldNumber");
             Set_Parameter(cmdgetNumBases, "@fldMoldNumber", MoldNumber);
-            if (cmdgetNumBases.ExecuteScalar().Equals(DBNull.Value))
+            if (Convert.IsDBNull(cmdgetNumBases.ExecuteScalar()))
                 return 0;
             else
                 return Convert.ToInt32(cmdgetNumBases.ExecuteScalar());
@@ -429,7 +429,7 @@ namespace Query_Module
                 con.Open();
             DbCommand cmdgetID = Get_Command("SELECT fldMachineIDPK FROM tblMachineDatabase WHERE fldMachineNumber=@fldMachineNumber");
             Set_Parameter(cmdgetID, "@fldMachineNumber", MachineNumber, DbType.String);
-            if (cmdgetID.ExecuteScalar().Equals(DBNull.Value))
+            if (Convert.IsDBNull(cmdgetID.ExecuteScalar()))
                 return 0;
             else
                 return Convert.ToInt32(cmdgetID.ExecuteScalar());
@@ -446,7 +446,7 @@ namespace Query_Module
             DbCommand cmdgetID = Get_Command("SELECT fld_Machine_ID FROM tbl_Process_Sheet_Mold_Index WHERE fld_Process_Sheet_Id = @fld_Process_Sheet_Id AND fld_Mold_Id=@fld_Mold_Id");
             Set_Parameter(cmdgetID, "@fld_Process_Sheet_Id", psID, DbType.Int32);
             Set_Parameter(cmdgetID, "@fld_Mold_Id", moldID, DbType.Int32);
-            if (cmdgetID.ExecuteScalar().Equals(DBNull.Value))
+            if (Convert.IsDBNull(cmdgetID.ExecuteScalar()))
                 return 0;
             else
                 return Convert.ToInt32(cmdgetID.ExecuteScalar());
@@ -461,7 +461,7 @@ namespace Query_Module
                 con.Open();
             DbCommand cmdgetID = Get_Command("SELECT fldMachineNumber FROM tblMachineDatabase WHERE fldMachineIDPK = @fldMachineIDPK");
             Set_Parameter(cmdgetID, "@fldMachineIDPK", machineID, DbType.Int32);
-            if (cmdgetID.ExecuteScalar().Equals(DBNull.Value))
+            if (Convert.IsDBNull(cmdgetID.ExecuteScalar()))
                 return string.Empty;
             else
                 return Convert.ToString(cmdgetID.ExecuteScalar());
