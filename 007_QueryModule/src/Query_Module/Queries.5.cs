@@ -50,6 +50,7 @@ namespace Query_Module
             {
                 mcno = readDtls.GetString(0);
             }
+            readDtls.Close();
             return mcno;
         }
 
@@ -72,6 +73,7 @@ namespace Query_Module
             {
                 mcno = readDtls.GetString(0);
             }
+            readDtls.Close();
             return mcno;
         }
 
@@ -122,6 +124,7 @@ namespace Query_Module
             {
                 moldNumber = readDtls.GetString(0);
             }
+            readDtls.Close();
             return moldNumber;
         }
 
@@ -149,6 +152,7 @@ namespace Query_Module
             }
             else
             {
+                readDtls.Close();
                 string sQry1 = "SELECT fldID FROM tblVisualProcessSheet WHERE fldSessionName = @fldSessionName";
                 DbCommand cmd1 = Get_Command(sQry1);
                 Set_Parameter(cmd1, "@fldSessionName", number);
@@ -181,6 +185,7 @@ namespace Query_Module
             {
                 res = readDtls.GetInt32(0);
             }
+            readDtls.Close();
             return res;
         }
 
