@@ -778,15 +778,16 @@ namespace Query_Module
                 DbCommand cmd = Get_Command(qry3);
                 Set_Parameter(cmd, "@fldMoldIDPK", mold_PK);
 
-                // The reader is never closed here, so it stays attached to the connection after
-                // this method returns.
-                DbDataReader rs3 = cmd.ExecuteReader();
-
+                // The reader is disposed when this block ends, so it does not stay attached to the
+                // connection after this method returns.
+                using (DbDataReader rs3 = cmd.ExecuteReader())
+                {
                 if (rs3.Read())
                 {
                     // GetString throws on a NULL mold number; the catch below then makes that an
                     // empty string as well.
                     s = rs3.GetString(0);
+                }
                 }
 
                 return s;
@@ -805,9 +806,9 @@ namespace Query_Module
             if (con.State == ConnectionState.Closed) con.Open();
             DbCommand cmd = Get_Command("DELETE FROM tbl_Process_Sheet WHERE fld_Id = @fld_Id");
             Set_Parameter(cmd, "@fld_Id", pSS_PK);
-            // The DELETE runs through ExecuteReader, so the row count is not returned, the reader
-            // is left open, and no transaction is set on the command.
-            cmd.ExecuteReader();
+            // The DELETE runs through ExecuteNonQuery; the row count is not returned, and no
+            // transaction is set on the command.
+            cmd.ExecuteNonQuery();
         }
         /// <summary>
         /// Deletes a visual process sheet by fldID from tblVisualProcessSheet, a different table
@@ -818,7 +819,7 @@ namespace Query_Module
             if (con.State == ConnectionState.Closed) con.Open();
             DbCommand cmd = Get_Command("DELETE FROM tblVisualProcessSheet WHERE fldID = @fldID");
             Set_Parameter(cmd, "@fldID", vpsid);
-            cmd.ExecuteReader();
+            cmd.ExecuteNonQuery();
         }
     }
 
