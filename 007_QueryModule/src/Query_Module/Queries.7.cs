@@ -81,6 +81,7 @@ namespace Query_Module
                 // type.
                 Id = reader.GetInt32(0);
             }
+            reader.Close();
             return Id;
 
         }
@@ -105,6 +106,7 @@ namespace Query_Module
             {
                 Id = reader.GetInt32(0);
             }
+            reader.Close();
             return Id;
 
         }
@@ -391,6 +393,7 @@ namespace Query_Module
                 {
                     Pid = readerPSID.GetInt32(0);
                 }
+                readerPSID.Close();
 
                 //getting machineId of selected machine
                 string machine = Convert.ToString(data[39]);
