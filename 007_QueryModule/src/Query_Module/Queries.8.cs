@@ -656,6 +656,7 @@ namespace Query_Module
                     {
                         max_Id = dr1.GetInt32(0);
                     }
+                    dr1.Close();
                     
                     // Insert into tbl_Process_Sheet_Mold_Index table
                     string machineName = Convert.ToString(data[39]); // User is actually machineName
