@@ -398,7 +398,8 @@ namespace Query_Module
             object obj = dbCmd.ExecuteScalar();
             // With no row in tblCompanyLogo, ExecuteScalar returns null and the cast yields a null
             // logo.
-            logo = (byte[])dbCmd.ExecuteScalar();
+            if (obj != DBNull.Value)
+                logo = (byte[])obj;
 
 
 
@@ -719,13 +720,20 @@ namespace Query_Module
             Set_Parameter(dbCmd, "@CFText", CFText, DbType.String);
             readDtls = dbCmd.ExecuteReader();
 
-            if (readDtls.Read())
+            try
             {
-                return (Convert.ToInt32(readDtls["fldMaterialIDPK"]));
+                if (readDtls.Read())
+                {
+                    return (Convert.ToInt32(readDtls["fldMaterialIDPK"]));
+                }
+                else
+                {
+                    return -1;
+                }
             }
-            else
+            finally
             {
-                return -1;
+                readDtls.Close();
             }
         }
         /// <summary>
@@ -828,10 +836,17 @@ namespace Query_Module
             Set_Parameter(dbCmd, "@CFText", CFText, DbType.String);
             readDtls = dbCmd.ExecuteReader();
 
-            if (readDtls.Read())
-                return Convert.ToInt32(readDtls["fldMoldIDPK"]);
-            else
-                return -1;
+            try
+            {
+                if (readDtls.Read())
+                    return Convert.ToInt32(readDtls["fldMoldIDPK"]);
+                else
+                    return -1;
+            }
+            finally
+            {
+                readDtls.Close();
+            }
         }
         /// <summary>
         /// Gets the Custom Fields details for Mold
@@ -925,10 +940,17 @@ namespace Query_Module
             Set_Parameter(dbCmd, "@CFText", CFText, DbType.String);
             readDtls = dbCmd.ExecuteReader();
 
-            if (readDtls.Read())
-                return Convert.ToInt32(readDtls["fldMachineIDPK"]);
-            else
-                return -1;
+            try
+            {
+                if (readDtls.Read())
+                    return Convert.ToInt32(readDtls["fldMachineIDPK"]);
+                else
+                    return -1;
+            }
+            finally
+            {
+                readDtls.Close();
+            }
         }
         /// <summary>
         /// Gets the Custom Fields details for Machine
@@ -1063,10 +1085,17 @@ namespace Query_Module
             readDtls = dbCmd.ExecuteReader();
 
             // True as soon as any row matches; no further rows are read.
-            if (readDtls.Read())
-                return true; //data Exist               
-            else
-                return false; //data doesnt exist
+            try
+            {
+                if (readDtls.Read())
+                    return true; //data Exist               
+                else
+                    return false; //data doesnt exist
+            }
+            finally
+            {
+                readDtls.Close();
+            }
         }
         #endregion
     }
