@@ -361,8 +361,8 @@ namespace SQL_Access_Module
             return MyCommand2.ExecuteReader();
         }
         /// <summary>
-        /// This reader lives only in a local variable and is not closed here, so the shared
-        /// connection stays busy until it is disposed.
+        /// This reader lives only in a local variable and is closed here before returning, so the
+        /// shared connection is free for the next command.
         /// </summary>
         public bool CkeckMoldIDANDPlateIDCavityLayout(int MoldIDPK, int PlateID)
         {
@@ -371,7 +371,9 @@ namespace SQL_Access_Module
             SqlCommand MyCommand2 = new SqlCommand("SELECT fldMoldIDPK FROM tblCavityLayout WHERE fldMoldIDPK = " + MoldIDPK + " AND fldPlateCnt = " + PlateID, con);
             SqlDataReader var = MyCommand2.ExecuteReader();
             var.Read();
-            if (var.HasRows == true)
+            bool hasRows = var.HasRows;
+            var.Close();
+            if (hasRows == true)
                 return true;
             return false;
         }
