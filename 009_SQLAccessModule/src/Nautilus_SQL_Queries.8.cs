@@ -66,6 +66,7 @@ namespace SQL_Access_Module
                 if (!(rdrMaxExpId[0].Equals(DBNull.Value)))
                     expId = Convert.ToInt32(rdrMaxExpId[0]);
             }
+            rdrMaxExpId.Close();
 
 
             return expId;
