@@ -325,10 +325,12 @@ namespace SQL_Access_Module
             getEquipmentIdQuery.Parameters.Add("@fldmoldno", SqlDbType.VarChar).Value = Moldno;
             // This returns the id from the first matching row, or 0 when none matches. The query
             // has no ORDER BY, so if names repeat, which id comes back is not fixed. This reader
-            // is not stored in readDtls and stays open on con.
-            SqlDataReader readerEquipmentQual = getEquipmentIdQuery.ExecuteReader();
-            if (readerEquipmentQual.Read())
-                return Convert.ToInt32(readerEquipmentQual["fldEquipmentQual"]);
+            // is not stored in readDtls and is closed before returning.
+            using (SqlDataReader readerEquipmentQual = getEquipmentIdQuery.ExecuteReader())
+            {
+                if (readerEquipmentQual.Read())
+                    return Convert.ToInt32(readerEquipmentQual["fldEquipmentQual"]);
+            }
             return 0;
         }
         
@@ -339,11 +341,13 @@ namespace SQL_Access_Module
             getEquipmentIdQuery.Parameters.Add("@fldMachineID", SqlDbType.Int).Value = MachineID;
             getEquipmentIdQuery.Parameters.Add("@fldSessionName", SqlDbType.VarChar).Value = SessionName;
             // This returns the id from the first match on machine and session name alone, or 0
-            // when none matches. The mold number is not checked. This reader is also left open on
-            // con.
-            SqlDataReader readerEquipmentQual=getEquipmentIdQuery.ExecuteReader();
-            if (readerEquipmentQual.Read())
-                return Convert.ToInt32(readerEquipmentQual["fldEquipmentQual"]);
+            // when none matches. The mold number is not checked. This reader is also closed before
+            // returning.
+            using (SqlDataReader readerEquipmentQual=getEquipmentIdQuery.ExecuteReader())
+            {
+                if (readerEquipmentQual.Read())
+                    return Convert.ToInt32(readerEquipmentQual["fldEquipmentQual"]);
+            }
             return 0;
         }
 
