@@ -303,17 +303,24 @@ namespace SQL_Access_Module
             // without them this is an exact match.
             SqlCommand Selectcomm = new SqlCommand("SELECT * FROM tblMaterial_CustomFields WHERE fldCustomFieldVal LIKE @CFText", con);
             Selectcomm.Parameters.Add("@CFText", SqlDbType.VarChar).Value = CFText;
-            // This reader is left open after the method returns; it stays in readDtls and blocks
-            // further commands on this connection until the caller closes it. Only the first
+            // This reader is closed before the method returns, so the connection is free for
+            // further commands. Only the first
             // matching row is used, and -1 means no match.
             readDtls = Selectcomm.ExecuteReader();
-            if (readDtls.Read())
+            try
             {
-                return Convert.ToInt32(readDtls["fldMaterialIDPK"]);
+                if (readDtls.Read())
+                {
+                    return Convert.ToInt32(readDtls["fldMaterialIDPK"]);
+                }
+                else
+                {
+                    return -1;
+                }
             }
-            else
+            finally
             {
-                return -1;
+                readDtls.Close();
             }
         }
 
@@ -380,10 +387,17 @@ namespace SQL_Access_Module
             SqlCommand Selectcomm = new SqlCommand("SELECT * FROM tblMold_CustomFields WHERE fldCustomFieldVal LIKE @CFText", con);
             Selectcomm.Parameters.Add("@CFText", SqlDbType.VarChar).Value = CFText;
             readDtls = Selectcomm.ExecuteReader();
-            if (readDtls.Read())
-                return Convert.ToInt32(readDtls["fldMoldIDPK"]);
-            else
-                return -1;
+            try
+            {
+                if (readDtls.Read())
+                    return Convert.ToInt32(readDtls["fldMoldIDPK"]);
+                else
+                    return -1;
+            }
+            finally
+            {
+                readDtls.Close();
+            }
         }
 
         public SqlDataReader readCustomFields_Mold(int MoldID)
@@ -440,10 +454,17 @@ namespace SQL_Access_Module
             SqlCommand Selectcomm = new SqlCommand("SELECT * FROM tblMachine_CustomFields WHERE fldCustomFieldVal LIKE @CFText", con);
             Selectcomm.Parameters.Add("@CFText", SqlDbType.VarChar).Value = CFText;
             readDtls = Selectcomm.ExecuteReader();
-            if (readDtls.Read())
-                return Convert.ToInt32(readDtls["fldMachineIDPK"]);
-            else
-                return -1;
+            try
+            {
+                if (readDtls.Read())
+                    return Convert.ToInt32(readDtls["fldMachineIDPK"]);
+                else
+                    return -1;
+            }
+            finally
+            {
+                readDtls.Close();
+            }
         }
 
         public SqlDataReader readCustomFields_Machine(int MachineID)
@@ -529,15 +550,22 @@ namespace SQL_Access_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
             // LIKE is used, so wildcard characters in MaterialID broaden the check, and '_' in a
-            // real ID matches any character. The reader stays open in readDtls after the method
+            // real ID matches any character. The reader is closed before the method
             // returns.
             SqlCommand Selectcomm = new SqlCommand("SELECT * FROM tblMaterialDatabase WHERE fldMaterialID LIKE @fldMaterialID", con);
             Selectcomm.Parameters.Add("@fldMaterialID", SqlDbType.VarChar).Value = MaterialID;
             readDtls = Selectcomm.ExecuteReader();
-            if (readDtls.Read())
-                return true;
-            else
-                return false;
+            try
+            {
+                if (readDtls.Read())
+                    return true;
+                else
+                    return false;
+            }
+            finally
+            {
+                readDtls.Close();
+            }
         }
 
         public SqlDataReader searchMaterialBaseResin(string searchfor)
