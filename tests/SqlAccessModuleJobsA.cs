@@ -10,8 +10,8 @@ namespace Backend.Tests
     // Jobs of 009 SQL_Access_Module (custom fields, materials, molds, machines, machine-material compatibility,
     // mold parts, users and permissions, units of measure, projects) against the SQL Server stand-in.
     // The caller sets the public static connStr before it creates the class. MultipleActiveResultSets=True is
-    // set because the code keeps readers open on its one connection and Insert_Project_Mold_index needs two
-    // of its own at once. Every test makes its own rows under names of its own.
+    // set because the code keeps readers open on its one connection. Every test makes its own rows under names
+    // of its own.
     // The caller's side shared by the 009 job tests: the stand-in fixture, the class as a caller creates
     // it, unique names, and plain SQL to set up or read back rows.
     public abstract class SqlAccessModuleCase
@@ -519,6 +519,19 @@ namespace Backend.Tests
             q.Delete_Project(pk);
             Assert.Equal(0, q.Get_Project_PK_using_pro_id(id));
             Assert.Equal(0, q.Get_Project_PKID(moldPk));
+            q.CloseConnection();
+        }
+
+        [Fact]
+        public void project_is_linked_to_its_mold_on_a_connection_without_multiple_active_result_sets()
+        {
+            // 009's own connection string sets no MultipleActiveResultSets: one reader at a time.
+            Nautilus_SQL_Queries.connStr = db.ConnectionString;
+            var q = new Nautilus_SQL_Queries();
+            string mold = U("PS-");
+            int moldPk = AddMold(q, mold, "1");
+            Assert.Equal(1, q.InsertProjectDtls(U("P-"), U("Solo "), mold, "c", "pm", "2026-01-15", ""));
+            Assert.Equal(1, Count("tbl_Project_Mold_Index", "fld_Mold_id = @p0", moldPk));
             q.CloseConnection();
         }
 

@@ -176,6 +176,7 @@ namespace SQL_Access_Module
             {
                 v = readDtls.GetDouble(0);
             }
+            readDtls.Close();
 
             return v;
         }
@@ -236,7 +237,10 @@ namespace SQL_Access_Module
                 // string equality, which is ordinal and case-sensitive whatever the database
                 // collation is. An empty table gives 1.
                 if (reader.GetString(0).ToString().Equals(ProjectId) || reader.GetString(1).ToString().Equals(ProjectName))
+                {
+                    reader.Close();
                     return 0;
+                }
             }
             con.Close();
             return 1;
@@ -250,8 +254,10 @@ namespace SQL_Access_Module
             SqlCommand command = new SqlCommand("select fld_Project_id from tbl_Project_Details where fld_Project_id = @project_id; ", con);
             command.Parameters.AddWithValue("@project_id", (object)Project_id ?? DBNull.Value);
             SqlDataReader reader = command.ExecuteReader();
+            bool has_rows = reader.HasRows;
+            reader.Close();
             // Returns true when a row with this ID already exists, and false when none does.
-            if (reader.HasRows)
+            if (has_rows)
                 return true;
             else
                 return false;
@@ -265,8 +271,10 @@ namespace SQL_Access_Module
             SqlCommand command = new SqlCommand("select fld_Project_Name from tbl_Project_Details where fld_Project_Name = @project_name; ", con);
             command.Parameters.AddWithValue("@project_name", (object)Project_name ?? DBNull.Value);
             SqlDataReader reader = command.ExecuteReader();
+            bool has_rows = reader.HasRows;
+            reader.Close();
             // Returns true when a row with this name already exists, and false when none does.
-            if (reader.HasRows)
+            if (has_rows)
                 return true;
             else
                 return false;
@@ -288,6 +296,7 @@ namespace SQL_Access_Module
                 // console.
                 reader2.Read();
                 int Projct_key = reader2.GetInt32(0);
+                reader2.Close();
 
                 SqlCommand command3 = new SqlCommand("select fldMoldIDPK from tblMoldDatabase where fldMoldNumber = @mold_number;", con);
                 command3.Parameters.AddWithValue("@mold_number", (object)MoldId ?? DBNull.Value);
@@ -296,6 +305,7 @@ namespace SQL_Access_Module
                 // The mould number must exist in tblMoldDatabase. If it does not, GetInt32 throws
                 // and no link row is written.
                 int Mold_key = reader3.GetInt32(0);
+                reader3.Close();
 
                 // The insert has no column list, so it relies on the table's column order: project
                 // key first, then mould key.
@@ -327,10 +337,15 @@ namespace SQL_Access_Module
             if (reader.HasRows)
             {
                 reader.Read();
-                return reader.GetInt32(0);
+                int pkid = reader.GetInt32(0);
+                reader.Close();
+                return pkid;
             }
             else
+            {
+                reader.Close();
                 return 0;
+            }
         }
 
         // Get All Existing Projects Details from Project Details table
@@ -363,7 +378,9 @@ namespace SQL_Access_Module
             SqlCommand command = new SqlCommand("select fld_Mold_id from tbl_Project_Mold_Index where fld_Mold_id=@mold_pkid ; ", con);
             command.Parameters.AddWithValue("@mold_pkid", MoldPKID);
             SqlDataReader reader = command.ExecuteReader();
-            if (reader.HasRows)
+            bool has_rows = reader.HasRows;
+            reader.Close();
+            if (has_rows)
             {
                 return false;
             }
@@ -395,8 +412,11 @@ namespace SQL_Access_Module
             // Only the first project with this name is used. Returns 0 when the name is not found.
             if (reader.Read())
             {
-                return Convert.ToInt32(reader["fld_project_primary_key"]);
+                int key = Convert.ToInt32(reader["fld_project_primary_key"]);
+                reader.Close();
+                return key;
             }
+            reader.Close();
             return 0;
         }
 
@@ -409,7 +429,12 @@ namespace SQL_Access_Module
             command.Parameters.AddWithValue("@mold_pkid", MoldPKID);
             SqlDataReader reader = command.ExecuteReader();
             if (reader.Read())
-                return Convert.ToInt32(reader["fld_Project_primary_key"]);
+            {
+                int key = Convert.ToInt32(reader["fld_Project_primary_key"]);
+                reader.Close();
+                return key;
+            }
+            reader.Close();
             return 0;
         }
 
@@ -505,6 +530,7 @@ namespace SQL_Access_Module
             {
                 machineNumber = reader.GetString(0);
             }
+            reader.Close();
 
             return machineNumber;
         }
@@ -547,6 +573,7 @@ namespace SQL_Access_Module
             {
                 moldNo = reader.GetString(0);
             }
+            reader.Close();
             return moldNo;
         }
 
@@ -564,6 +591,7 @@ namespace SQL_Access_Module
                 // Returns 0 when no process sheet has this number.
                 p_id = reader.GetInt32(0);
             }
+            reader.Close();
             return p_id;
         }
 
@@ -581,6 +609,7 @@ namespace SQL_Access_Module
                 // Returns 0 when no machine has this number.
                 id = reader.GetInt32(0);
             }
+            reader.Close();
             return id;
         }
     }
