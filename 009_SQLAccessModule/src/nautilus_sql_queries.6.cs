@@ -104,6 +104,7 @@ namespace SQL_Access_Module
             {
                 fldMachineIDPK = readDtls.GetInt32(0);
             }
+            readDtls.Close();
             return fldMachineIDPK;
 
         }
@@ -149,6 +150,7 @@ namespace SQL_Access_Module
             {
                 fldMachineCount = readDtls.GetInt32(0);
             }
+            readDtls.Close();
             return fldMachineCount;
 
         }
@@ -311,6 +313,7 @@ namespace SQL_Access_Module
 
             }
 
+            materialId.Close();
             return fldMaterialIDPK;
         }
 
@@ -359,6 +362,7 @@ namespace SQL_Access_Module
             {
                 count = dr.GetInt32(0);
             }
+            dr.Close();
            
             return count;
 
@@ -402,6 +406,7 @@ namespace SQL_Access_Module
             {
                 cycle_time_unit = dr1.GetString(0);
             }
+            dr1.Close();
             return cycle_time_unit;
         }
 
