@@ -213,9 +213,7 @@ namespace AccessModule_Nautilus
                 sqlCommand.Parameters.Add("@fldMoldID", OleDbType.Integer).Value = readDtls["fldMoldID"];
                 sqlCommand.Parameters.Add("@fldSessionName", OleDbType.VarChar).Value = readDtls["fldSessionName"];
                 sqlCommand.Parameters.Add("@date", OleDbType.Date).Value = readDtls["fld_Session_Date"];
-                // fld_Modified_Date gets the source session date rather than the source modified
-                // date, so in the target both date columns of a row always hold the same value.
-                sqlCommand.Parameters.Add("@fld_Modified_Date", OleDbType.Date).Value = readDtls["fld_Session_Date"];
+                sqlCommand.Parameters.Add("@fld_Modified_Date", OleDbType.Date).Value = readDtls["fld_Modified_Date"];
                 sqlCommand.ExecuteNonQuery();
             }
             conn.Close();

@@ -329,9 +329,7 @@ DbCommand insertData = Get_Command("INSERT INTO tblFactors(expid,factorid,factor
                     Set_Parameter(insertData, "@fldMoldID", readDtls["fldMoldID"], DbType.Int32);
                     Set_Parameter(insertData, "@fldSessionName", readDtls["fldSessionName"], DbType.String);
                     Set_Parameter(insertData, "@date", readDtls["fld_Session_Date"], DbType.Date);
-                    // The modified date is filled from the session date, so a copied session
-                    // starts with both dates equal.
-                    Set_Parameter(insertData, "@fld_Modified_Date", readDtls["fld_Session_Date"], DbType.Date);
+                    Set_Parameter(insertData, "@fld_Modified_Date", readDtls["fld_Modified_Date"], DbType.Date);
 
                     insertData.ExecuteNonQuery();
                 }

@@ -212,9 +212,7 @@ namespace Query_Module
                 // The session date is bound as a string, so whatever text form the source provider
                 // yields is what the destination receives.
                 Set_Parameter(createcommand, "@date", dataReader["fld_Session_Date"], DbType.String);
-                // fld_Modified_Date is filled from the source session date, not from any modified
-                // date, so both date columns start out equal on the copy.
-                Set_Parameter(createcommand, "@fld_Modified_Date", dataReader["fld_Session_Date"], DbType.String);
+                Set_Parameter(createcommand, "@fld_Modified_Date", dataReader["fld_Modified_Date"], DbType.String);
 
                 createcommand.ExecuteNonQuery();
             }
