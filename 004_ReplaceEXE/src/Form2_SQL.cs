@@ -215,7 +215,7 @@ namespace ReplaceEXE
             try
             {
                 string[] restrictions = new string[4];
-                restrictions[3] = "Table";
+                restrictions[3] = "BASE TABLE";
 
                 if (con.State == ConnectionState.Closed)
                 {
