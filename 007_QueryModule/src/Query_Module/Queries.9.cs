@@ -248,7 +248,7 @@ namespace Query_Module
             DbCommand cmdDtls = Get_Command(str);
             
             Set_Parameter(cmdDtls, "@fld_Id", processSheetId);
-            // This local reader hides the readDtls field and is not closed here.
+            // This local reader hides the readDtls field and is closed before returning.
             DbDataReader readDtls = cmdDtls.ExecuteReader();
             // 0 is returned when the sheet has no index row linking it to a machine.
             int MachineNumber=0;
@@ -259,6 +259,7 @@ namespace Query_Module
                 MachineNumber=readDtls.GetInt32(0);
                 
             }
+            readDtls.Close();
             return MachineNumber;
         }
 
@@ -291,6 +292,7 @@ namespace Query_Module
                 // COUNT always yields one row, so count is 0 only when the table is empty.
                 count = read.GetInt32(0);
             }
+            read.Close();
             return count;
         }
         /// <summary>Display obtained cushion value</summary>
@@ -542,6 +544,7 @@ namespace Query_Module
                // NULL.
                ID = read.GetString(0);
             }
+            read.Close();
             return ID;
         }
 
@@ -610,6 +613,7 @@ namespace Query_Module
             {
                 num = read.GetInt32(0);
             }
+            read.Close();
             return num;
         }
 
@@ -657,6 +661,7 @@ namespace Query_Module
                 // null is returned when the mold is unknown.
                 unit = read.GetString(0);
             }
+            read.Close();
             return unit;
         }
 
