@@ -55,10 +55,17 @@ namespace Query_Module
           
            readDtls = cmd.ExecuteReader();
 
-           if (readDtls.HasRows)
-               return false;
-           else
-               return true;
+           try
+           {
+               if (readDtls.HasRows)
+                   return false;
+               else
+                   return true;
+           }
+           finally
+           {
+               readDtls.Close();
+           }
 
         }
 
@@ -599,6 +606,7 @@ namespace Query_Module
             { 
                 decValue = readDtls.GetDouble(0);
             }
+            readDtls.Close();
 
             return decValue;
         }
@@ -790,7 +798,10 @@ namespace Query_Module
             while (reader.Read())
             {
                 if ((reader.GetString(0).ToString().Equals(ProjectId)) || (reader.GetString(1).ToString().Equals(ProjectName)))
+                {
+                    reader.Close();
                     return 0;
+                }
             }
             con.Close();
             return 1;
@@ -808,10 +819,17 @@ namespace Query_Module
 
             DbDataReader reader = cmd.ExecuteReader();
 
-            if (reader.HasRows)
-                return true;
-            else
-                return false;
+            try
+            {
+                if (reader.HasRows)
+                    return true;
+                else
+                    return false;
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
         //to check if project name is unique
         public Boolean is_Project_Name_Unique(string Project_name)
@@ -825,10 +843,17 @@ namespace Query_Module
 
             DbDataReader reader = cmd.ExecuteReader();
 
-            if(reader.HasRows)
-                return true;
-            else
-                return false;
+            try
+            {
+                if(reader.HasRows)
+                    return true;
+                else
+                    return false;
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
         public void Insert_Project_Mold_index(string ProjectId, string MoldId)
         {
@@ -844,6 +869,7 @@ namespace Query_Module
                 DbDataReader reader = cmd.ExecuteReader();
                 reader.Read();
                 int fldprojectpk = (int)reader.GetInt32(0);
+                reader.Close();
 
                 DbCommand cmd2 = Get_Command("select fldMoldIDPK from tblMoldDatabase where fldMoldNumber = @fldMoldNumber;");
 
@@ -852,6 +878,7 @@ namespace Query_Module
                 DbDataReader reader1 = cmd2.ExecuteReader();
                 reader1.Read();
                 int fldmoldid = (int)reader1.GetInt32(0);
+                reader1.Close();
 
                 DbCommand cmd3 = Get_Command("Insert into tbl_Project_Mold_Index values(@fldproject_primary_key,@fld_mold_id);");
 
@@ -921,12 +948,19 @@ namespace Query_Module
             
             DbDataReader reader = cmd.ExecuteReader();
 
-            if (reader.HasRows)
+            try
             {
-                return false;
-            }
+                if (reader.HasRows)
+                {
+                    return false;
+                }
 
-            return true;
+                return true;
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
 
         public DbDataReader Search_Project(string search_key)
@@ -955,12 +989,19 @@ namespace Query_Module
 
             DbDataReader reader = cmd.ExecuteReader();
 
-            if (reader.Read())
+            try
             {
-                return Convert.ToInt32(reader["fld_project_primary_key"]);
-            }
+                if (reader.Read())
+                {
+                    return Convert.ToInt32(reader["fld_project_primary_key"]);
+                }
 
-            return 0;
+                return 0;
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
 
         public int Get_Project_PKid_From_Mold(int MoldPKID)
@@ -972,10 +1013,17 @@ namespace Query_Module
 
             DbDataReader reader = cmd.ExecuteReader();
 
-            if (reader.Read())
-                return Convert.ToInt32(reader["fld_Project_primary_key"]);
-            else
-                return 0;
+            try
+            {
+                if (reader.Read())
+                    return Convert.ToInt32(reader["fld_Project_primary_key"]);
+                else
+                    return 0;
+            }
+            finally
+            {
+                reader.Close();
+            }
         }
 
         
