@@ -416,11 +416,13 @@ namespace Query_Module
             if (readGetEquipmentQualCmd.Read())
             {
                 int ret = Convert.ToInt32(readGetEquipmentQualCmd["fldEquipmentQual"]);
+                readGetEquipmentQualCmd.Close();
                 return ret;
             }
             else
             {
                 // 0 signals that no matching qualification run was found.
+                readGetEquipmentQualCmd.Close();
                 return 0;
             }
         }
@@ -440,10 +442,12 @@ namespace Query_Module
             if (readGetEquipmentQualCmd.Read())
             {
                 int ret = Convert.ToInt32(readGetEquipmentQualCmd["fldEquipmentQual"]);
+                readGetEquipmentQualCmd.Close();
                 return ret;
             }
             else
             {
+                readGetEquipmentQualCmd.Close();
                 return 0;
             }
         }
