@@ -330,6 +330,7 @@ namespace SQL_Access_Module
                 processsheetId = dr.GetInt32(0);
 
             }
+            dr.Close();
             return processsheetId;
         }
         /// <summary>
@@ -580,6 +581,7 @@ namespace SQL_Access_Module
                 {
                     processsh_Id = dr.GetInt32(0);
                 }
+                dr.Close();
 
                 // Machine and mold ids are resolved from their numbers (39 and 40) before the
                 // index row is written.
