@@ -286,7 +286,9 @@ namespace SQL_Access_Module
             readDtls.Parameters.AddWithValue("@Partno", Part_Num ?? "");
             readDtls.Parameters.AddWithValue("@moldid", MoldId ?? "");
             readPartNo = readDtls.ExecuteReader();
-            if (readPartNo.HasRows)
+            bool has_rows = readPartNo.HasRows;
+            readPartNo.Close();
+            if (has_rows)
                 return false;
             else
                 return true;
