@@ -110,17 +110,23 @@ namespace SQL_Access_Module
 
             SqlCommand getMatIDCmd = new SqlCommand("SELECT fldMaterialIDPK FROM tblMaterialDatabase WHERE fldMaterialID=@fldMaterialID", con);
             getMatIDCmd.Parameters.Add("@fldMaterialID", SqlDbType.VarChar).Value = MaterialName;
-            // The reader stays open in readDtls after this method returns. On a SqlClient
-            // connection without multiple active result sets, it must be closed before this
-            // connection runs another command.
+            // The reader in readDtls is closed before this method returns, so this connection
+            // can run another command even without multiple active result sets.
             readDtls = getMatIDCmd.ExecuteReader();
-            if (readDtls.Read())
+            try
             {
-                return (Convert.ToInt32(readDtls["fldMaterialIDPK"]));
+                if (readDtls.Read())
+                {
+                    return (Convert.ToInt32(readDtls["fldMaterialIDPK"]));
+                }
+                else
+                {
+                    return -1;
+                }
             }
-            else
+            finally
             {
-                return -1;
+                readDtls.Close();
             }
 
         }
@@ -196,15 +202,22 @@ namespace SQL_Access_Module
             SqlCommand selIDSql = new SqlCommand("SELECT * FROM tblMoldDatabase WHERE fldMoldNumber LIKE @fldMoldNumber", con);
             selIDSql.Parameters.Add("@fldMoldNumber", SqlDbType.VarChar).Value = MoldID;
             readDtls = selIDSql.ExecuteReader();
-            // The reader is left open in readDtls; only the presence of a first row decides the
-            // result.
-            if (readDtls.Read())
+            // The reader in readDtls is closed before returning; only the presence of a first row
+            // decides the result.
+            try
             {
-                return true;
+                if (readDtls.Read())
+                {
+                    return true;
+                }
+                else
+                {
+                    return false;
+                }
             }
-            else
+            finally
             {
-                return false;
+                readDtls.Close();
             }
         }
         /// <summary>
@@ -219,17 +232,24 @@ namespace SQL_Access_Module
             SqlCommand selIDSql = new SqlCommand("SELECT fld_Start_Cavity_Num FROM tbl_Mold_Parts WHERE MoldId = @fldMoldNumber", con);
             selIDSql.Parameters.Add("@fldMoldNumber", SqlDbType.VarChar).Value = MoldID;
             readDtls = selIDSql.ExecuteReader();
-            if (readDtls.Read())
+            try
             {
-                // Only the first matching row is read, so if several parts rows share the mold id,
-                // the value comes from whichever row the server returns first.
-                return (readDtls["fld_Start_Cavity_Num"].ToString());
+                if (readDtls.Read())
+                {
+                    // Only the first matching row is read, so if several parts rows share the mold id,
+                    // the value comes from whichever row the server returns first.
+                    return (readDtls["fld_Start_Cavity_Num"].ToString());
+                }
+                else
+                {
+                    // This default keeps callers numbering from one for molds that were never given a
+                    // parts entry.
+                    return ("1");
+                }
             }
-            else
+            finally
             {
-                // This default keeps callers numbering from one for molds that were never given a
-                // parts entry.
-                return ("1");
+                readDtls.Close();
             }
         }
 
