@@ -814,7 +814,7 @@ namespace SQL_Access_Module
         #region  Check Session name present or not For DOE
         /// <summary>
         /// True when an experiment with this exact name already exists for the mold. The reader
-        /// stays open on con.
+        /// is closed before returning.
         /// </summary>
         public bool CheckSessionNamePresentDOE(string SessionName, int MoldIDPK)
         {
@@ -831,10 +831,17 @@ namespace SQL_Access_Module
             readDtls = cmd.ExecuteReader();
 
             // if true the session is found
-            if (readDtls.Read())
-                return true;
-            else
-                return false;
+            try
+            {
+                if (readDtls.Read())
+                    return true;
+                else
+                    return false;
+            }
+            finally
+            {
+                readDtls.Close();
+            }
 
         }
         #endregion
