@@ -69,13 +69,15 @@ namespace AccessModule_Nautilus
                 con.Open();
             OleDbCommand Duplquery = new OleDbCommand("SELECT * FROM tblMoldDatabase WHERE fldMoldNumber LIKE @fldMoldNumber", con);
             Duplquery.Parameters.Add("@fldMoldNumber", OleDbType.VarChar).Value = MoldID;
-            readDtls = Duplquery.ExecuteReader();
-            // Mold numbers are compared with LIKE, so wildcard characters in MoldID can match
-            // other numbers and count as duplicates. Any matching row returns true.
-            if (readDtls.Read() == true)
-                return true;
-            else
-                return false;
+            using (readDtls = Duplquery.ExecuteReader())
+            {
+                // Mold numbers are compared with LIKE, so wildcard characters in MoldID can match
+                // other numbers and count as duplicates. Any matching row returns true.
+                if (readDtls.Read() == true)
+                    return true;
+                else
+                    return false;
+            }
         }
 
         /// <summary>
@@ -89,13 +91,15 @@ namespace AccessModule_Nautilus
                 con.Open();
             OleDbCommand Duplquery = new OleDbCommand("SELECT fld_Start_Cavity_Num FROM tbl_Mold_Parts WHERE MoldId = @fldMoldNumber", con);
             Duplquery.Parameters.Add("@fldMoldNumber", OleDbType.VarChar).Value = MoldID;
-            readDtls = Duplquery.ExecuteReader();
-            // Only the first matching part row is read. A mold with several parts returns
-            // whichever row the database yields first, and a mold with no parts returns "1".
-            if (readDtls.Read() == true)
-                return readDtls["fld_Start_Cavity_Num"].ToString();
-            else
-                return "1";
+            using (readDtls = Duplquery.ExecuteReader())
+            {
+                // Only the first matching part row is read. A mold with several parts returns
+                // whichever row the database yields first, and a mold with no parts returns "1".
+                if (readDtls.Read() == true)
+                    return readDtls["fld_Start_Cavity_Num"].ToString();
+                else
+                    return "1";
+            }
         }
         
         /// <summary>
