@@ -211,13 +211,14 @@ namespace AccessModule_Nautilus
             // MAX over an empty table still returns one row, with a NULL value.
             OleDbCommand cmd = new OleDbCommand("SELECT MAX(fldConditionID) AS ID FROM tblConditionalFormating", con);
 
-            // The reader is kept in the shared readDtls field and stays open after the method
-            // returns. CloseConnection closes it later.
+            // The reader is kept in the shared readDtls field and is closed before the method
+            // returns.
             readDtls = cmd.ExecuteReader();
             readDtls.Read();
             
           
             object ii=readDtls["ID"];
+            readDtls.Close();
            
             // A NULL maximum means the table is empty and maps to 0. With rows whose highest
             // fldConditionID is 7, this returns 7.
