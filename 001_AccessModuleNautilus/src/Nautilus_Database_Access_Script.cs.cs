@@ -465,7 +465,10 @@ namespace AccessModule_Nautilus
                 // alone counts as a duplicate, and the method returns before the connection is
                 // closed.
                 if (read.GetString(0).ToString().Equals(ProjectId) || read.GetString(1).ToString().Equals(ProjectName))
+                {
+                    read.Close();
                     return 0;
+                }
             }
             con.Close();
             return 1;
@@ -479,9 +482,11 @@ namespace AccessModule_Nautilus
             cmd = new OleDbCommand("select fld_Project_id from tbl_Project_Details where fld_Project_id = @fld_Project_id; ", con);
             cmd.Parameters.AddWithValue("@fld_Project_id", Project_id ?? "");
             read = cmd.ExecuteReader();
+            bool hasRows = read.HasRows;
+            read.Close();
             // A true result means the id is already present, which is the opposite of what the
-            // name suggests. The reader is left open.
-            if (read.HasRows)
+            // name suggests. The reader is closed before returning.
+            if (hasRows)
                 return true;
             else
                 return false;
@@ -495,8 +500,10 @@ namespace AccessModule_Nautilus
             cmd = new OleDbCommand("select fld_Project_Name from tbl_Project_Details where fld_Project_Name = @fld_Project_Name; ", con);
             cmd.Parameters.AddWithValue("@fld_Project_Name", Project_name ?? "");
             read = cmd.ExecuteReader();
+            bool hasRows = read.HasRows;
+            read.Close();
             // A true result means the name already exists.
-            if (read.HasRows)
+            if (hasRows)
                 return true;
             else
                 return false;
@@ -515,12 +522,14 @@ namespace AccessModule_Nautilus
                 // throws and the catch below absorbs it, so no link row is written.
                 read.Read();
                 int PK_id = read.GetInt32(0);
+                read.Close();
 
                 OleDbCommand cmd2 = new OleDbCommand("select fldMoldIDPK from tblMoldDatabase where fldMoldNumber = @fldMoldNumber;", con);
                 cmd2.Parameters.AddWithValue("@fldMoldNumber", MoldId);
                 OleDbDataReader read2 = cmd2.ExecuteReader();
                 read2.Read();
                 int mold_id = read2.GetInt32(0);
+                read2.Close();
 
 
                 // The VALUES list names fldproject_primary_key and fld_mold_id, not
@@ -587,7 +596,9 @@ namespace AccessModule_Nautilus
                 con.Open();
             cmd = new OleDbCommand("select fld_Mold_id from tbl_Project_Mold_Index where fld_Mold_id=" + MoldPKID + " ; ", con);
             read = cmd.ExecuteReader();
-            if (read.HasRows)
+            bool hasRows = read.HasRows;
+            read.Close();
+            if (hasRows)
             {
                 // The result is false when the mold is already linked to any project.
                 return false;
@@ -616,13 +627,15 @@ namespace AccessModule_Nautilus
                 con.Open();
             cmd = new OleDbCommand("select fld_project_primary_key from tbl_Project_Details where fld_Project_Name = @fld_Project_Name", con);
             cmd.Parameters.AddWithValue("@fld_Project_Name", Project_name);
-            read = cmd.ExecuteReader();
-            if (read.Read())
+            using (read = cmd.ExecuteReader())
             {
-                return Convert.ToInt32(read["fld_project_primary_key"]);
+                if (read.Read())
+                {
+                    return Convert.ToInt32(read["fld_project_primary_key"]);
+                }
+                else
+                    return 0;
             }
-            else
-                return 0;
         }
 
         public int Get_Project_PKid_From_Mold(int MoldPKID)
@@ -632,11 +645,13 @@ namespace AccessModule_Nautilus
             if (con.State == ConnectionState.Closed)
                 con.Open();
             cmd = new OleDbCommand("select fld_Project_primary_key from tbl_Project_Mold_Index where fld_Mold_id=" + MoldPKID + " ; ", con);
-            read = cmd.ExecuteReader();
-            if (read.Read())
-                return Convert.ToInt32(read["fld_Project_primary_key"]);
-            else
-                return 0;
+            using (read = cmd.ExecuteReader())
+            {
+                if (read.Read())
+                    return Convert.ToInt32(read["fld_Project_primary_key"]);
+                else
+                    return 0;
+            }
         }
 
         public void Delete_Project(int Project_PKID)
