@@ -66,6 +66,12 @@ namespace Backend.Tests
             Assert.Equal(machine, q.readMachineno_forProcessSheet(no));
             Assert.Equal(mold, q.get_MoldNumber(no));
             Assert.Equal(3.5, q.disp_obt_cush(no));
+            // A blank cushion ("NaN") is stored as NULL and shows as 0.
+            string blank = U("PS");
+            var sheet = Sheet(blank, machine, mold, 45.5, null);
+            sheet[3] = "NaN";
+            Assert.Equal(1, q.insert_IntoProcessSheet(sheet));
+            Assert.Equal(0, q.disp_obt_cush(blank));
             using (var r = q.select_PlasticProcessSheet(mold))
             {
                 Assert.True(r.Read());

@@ -172,7 +172,7 @@ namespace SQL_Access_Module
             cmd.Parameters.AddWithValue("@fld_Number", process_sheetNo ?? string.Empty);
             SqlDataReader readDtls = cmd.ExecuteReader();
 
-            if (readDtls.Read())
+            if (readDtls.Read() && !readDtls.IsDBNull(0))
             {
                 fldMachineDispOrCush = readDtls.GetDouble(0);
             }

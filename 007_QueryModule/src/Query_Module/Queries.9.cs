@@ -308,10 +308,9 @@ namespace Query_Module
             Set_Parameter(cmdDtls, "@fld_Number", process_sheetNo);
             DbDataReader readDtls = cmdDtls.ExecuteReader();
 
-            if (readDtls.Read())
+            if (readDtls.Read() && !readDtls.IsDBNull(0))
             {
-                // Only the first matching row is read. The column is read as a double, so a NULL
-                // value there throws.
+                // Only the first matching row is read. A NULL cushion gives 0.
                 obt_cushion=readDtls.GetDouble(0);
             }
             // This reader is closed before returning, unlike most readers in this class.
