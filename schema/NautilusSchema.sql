@@ -5,30 +5,30 @@
 -- (stubs/) loads this file into a new database. One statement per table, each followed by GO.
 --
 -- Tables the code creates itself (not in this file):
---   tbl_Referred_Document                    007 Queries.20.cs Update_Nautilus_DataBase; 004 Form2_SQL.cs:671
---   tbl_Session_Lock                         007 Queries.20.cs Update_Nautilus_DataBase; 004 Form2_SQL.cs:677
---   tbl_EquipmentQualification_Comments      007 Queries.21.cs tbl_EquipmentQualification_Comments_SQL; 004 Form2_SQL.cs:729
---   tbl_Pack_Hold_Header                     007 Queries.21.cs tbl_Pack_Hold_Header_SQL; 004 Form2_SQL.cs:751
---   tbl_Pack_Hold_Data                       007 Queries.21.cs tbl_Pack_Hold_Data_SQL; 004 Form2_SQL.cs:773
---   tbl_Melt_Preperation_Session_Details     007 Queries.21.cs tbl_Melt_Preperation_Session_Details_SQL; 004 Form2_SQL.cs:795
---   tbl_Back_Pressure_Header_Details         007 Queries.21.cs tbl_Back_Pressure_Header_Details_SQL; 004 Form2_SQL.cs:816
---   tbl_Back_Pressure_Column_Header          007 Queries.21.cs tbl_Back_Pressure_Column_Header_SQL; 004 Form2_SQL.cs:837
---   tbl_Back_Pressure_Data                   007 Queries.21.cs tbl_Back_Pressure_Data_SQL; 004 Form2_SQL.cs:859
---   tbl_Screw_Rotation_Header                007 Queries.21.cs tbl_Screw_Rotation_Header_SQL; 004 Form2_SQL.cs:880
---   tbl_ScrewRotation_Comments               007 Queries.21.cs tbl_ScrewRotation_Comments_SQL; 004 Form2_SQL.cs:902
---   tbl_Screw_Rotation_Barrel_Settings       007 Queries.21.cs tbl_Screw_Rotation_Barrel_Settings_SQL; 004 Form2_SQL.cs:924
---   tbl_Screw_Rotation_Data                  007 Queries.21.cs tbl_Screw_Rotation_Data_SQL; 004 Form2_SQL.cs:946
---   tbl_6Step_Custom_Chart_Axis              007 Queries.21.cs tbl_6Step_Custom_Chart_Axis_SQL; 004 Form2_SQL.cs:967
---   Tbl_6Step_CstomSaving_Cavity_GetSeal     007 Queries.21.cs Tbl_6Step_CstomSaving_Cavity_GetSeal_SQL; 004 Form2_SQL.cs:989
---   tbl_6Step_List                           007 Queries.21.cs tbl_6Step_List_SQL; 004 Form2_SQL.cs:1011
---   tbl_Melt_Preperation_Custom_Chart_Axis   007 Queries.21.cs tbl_Melt_Preperation_Custom_Chart_Axis_SQL; 004 Form2_SQL.cs:1076
---   tbl_Melt_Preperation_List                007 Queries.22.cs tbl_Melt_Preperation_List_SQL; 004 Form2_SQL.cs:1098
---   tblVisualProcessSheet                    007 Queries.22.cs tblVisualProcessSheet_SQL; 004 Form2_SQL.cs:1152
---   tblVersion                               007 Queries.22.cs tblVersion_SQL; 004 Form2_SQL.cs:1173
+--   tbl_Referred_Document                    007 Queries_DocumentsWaterLineAndSqlUpgrade.cs Update_Nautilus_DataBase; 004 Form2_SQL.cs:671
+--   tbl_Session_Lock                         007 Queries_DocumentsWaterLineAndSqlUpgrade.cs Update_Nautilus_DataBase; 004 Form2_SQL.cs:677
+--   tbl_EquipmentQualification_Comments      007 Queries_SqlTableCreators.cs tbl_EquipmentQualification_Comments_SQL; 004 Form2_SQL.cs:729
+--   tbl_Pack_Hold_Header                     007 Queries_SqlTableCreators.cs tbl_Pack_Hold_Header_SQL; 004 Form2_SQL.cs:751
+--   tbl_Pack_Hold_Data                       007 Queries_SqlTableCreators.cs tbl_Pack_Hold_Data_SQL; 004 Form2_SQL.cs:773
+--   tbl_Melt_Preperation_Session_Details     007 Queries_SqlTableCreators.cs tbl_Melt_Preperation_Session_Details_SQL; 004 Form2_SQL.cs:795
+--   tbl_Back_Pressure_Header_Details         007 Queries_SqlTableCreators.cs tbl_Back_Pressure_Header_Details_SQL; 004 Form2_SQL.cs:816
+--   tbl_Back_Pressure_Column_Header          007 Queries_SqlTableCreators.cs tbl_Back_Pressure_Column_Header_SQL; 004 Form2_SQL.cs:837
+--   tbl_Back_Pressure_Data                   007 Queries_SqlTableCreators.cs tbl_Back_Pressure_Data_SQL; 004 Form2_SQL.cs:859
+--   tbl_Screw_Rotation_Header                007 Queries_SqlTableCreators.cs tbl_Screw_Rotation_Header_SQL; 004 Form2_SQL.cs:880
+--   tbl_ScrewRotation_Comments               007 Queries_SqlTableCreators.cs tbl_ScrewRotation_Comments_SQL; 004 Form2_SQL.cs:902
+--   tbl_Screw_Rotation_Barrel_Settings       007 Queries_SqlTableCreators.cs tbl_Screw_Rotation_Barrel_Settings_SQL; 004 Form2_SQL.cs:924
+--   tbl_Screw_Rotation_Data                  007 Queries_SqlTableCreators.cs tbl_Screw_Rotation_Data_SQL; 004 Form2_SQL.cs:946
+--   tbl_6Step_Custom_Chart_Axis              007 Queries_SqlTableCreators.cs tbl_6Step_Custom_Chart_Axis_SQL; 004 Form2_SQL.cs:967
+--   Tbl_6Step_CstomSaving_Cavity_GetSeal     007 Queries_SqlTableCreators.cs Tbl_6Step_CstomSaving_Cavity_GetSeal_SQL; 004 Form2_SQL.cs:989
+--   tbl_6Step_List                           007 Queries_SqlTableCreators.cs tbl_6Step_List_SQL; 004 Form2_SQL.cs:1011
+--   tbl_Melt_Preperation_Custom_Chart_Axis   007 Queries_SqlTableCreators.cs tbl_Melt_Preperation_Custom_Chart_Axis_SQL; 004 Form2_SQL.cs:1076
+--   tbl_Melt_Preperation_List                007 Queries_AccessUpgrade.cs tbl_Melt_Preperation_List_SQL; 004 Form2_SQL.cs:1098
+--   tblVisualProcessSheet                    007 Queries_AccessUpgrade.cs tblVisualProcessSheet_SQL; 004 Form2_SQL.cs:1152
+--   tblVersion                               007 Queries_AccessUpgrade.cs tblVersion_SQL; 004 Form2_SQL.cs:1173
 --   tblOptions                               007 Queries.cs createTable (CREATE TABLE tblOptions, ALTER ADD/DROP ID)
 --
--- tblAuxillaryTable and tblPostMoldShrinkage are created by the code only in Access databases (007 Queries.23.cs,
--- Queries.14.cs), so they are here. fldHotRunnerVolume, fldReqMldOpenStroke (tblMoldDatabase) and fldPostMoldShrinkage
+-- tblAuxillaryTable and tblPostMoldShrinkage are created by the code only in Access databases (007 Queries_AccessTableCreators.cs,
+-- Queries_ReportsReferredDocsAndTemplates.cs), so they are here. fldHotRunnerVolume, fldReqMldOpenStroke (tblMoldDatabase) and fldPostMoldShrinkage
 -- (tblData) are the columns the upgrade adds with ALTER TABLE ... ADD ... Text; a new database has them already.
 -- tbl_Mold_Parts, tbl_Project_Mold_Index, tbl_User_Module_Rights, tbl_User_Modules and tbl_Common_Path are written by
 -- INSERTs without a column list, so their columns stand in the order of those VALUES. tbl_Process_Sheet_Mold_Index
