@@ -1,33 +1,33 @@
 -- NautilusSchema.sql: the SQL Server database schema of the back end.
--- CREATE TABLE statements for every table that 007 Query_Module (in "SQL" mode), 009 SQL_Access_Module and
--- 004 ReplaceEXE (Form2_SQL) read or write and do not create themselves; column names are spelled as the
+-- CREATE TABLE statements for every table that Query_Module (in "SQL" mode), SQL_Access_Module and
+-- ReplaceEXE (Form2_SQL) read or write and do not create themselves; column names are spelled as the
 -- code spells them, types are the ones their reads and parameter bindings imply. The SQL Server stand-in
 -- (stubs/) loads this file into a new database. One statement per table, each followed by GO.
 --
 -- Tables the code creates itself (not in this file):
---   tbl_Referred_Document                    007 Queries_DocumentsWaterLineAndSqlUpgrade.cs Update_Nautilus_DataBase; 004 Form2_SQL.cs:671
---   tbl_Session_Lock                         007 Queries_DocumentsWaterLineAndSqlUpgrade.cs Update_Nautilus_DataBase; 004 Form2_SQL.cs:677
---   tbl_EquipmentQualification_Comments      007 Queries_SqlTableCreators.cs tbl_EquipmentQualification_Comments_SQL; 004 Form2_SQL.cs:729
---   tbl_Pack_Hold_Header                     007 Queries_SqlTableCreators.cs tbl_Pack_Hold_Header_SQL; 004 Form2_SQL.cs:751
---   tbl_Pack_Hold_Data                       007 Queries_SqlTableCreators.cs tbl_Pack_Hold_Data_SQL; 004 Form2_SQL.cs:773
---   tbl_Melt_Preperation_Session_Details     007 Queries_SqlTableCreators.cs tbl_Melt_Preperation_Session_Details_SQL; 004 Form2_SQL.cs:795
---   tbl_Back_Pressure_Header_Details         007 Queries_SqlTableCreators.cs tbl_Back_Pressure_Header_Details_SQL; 004 Form2_SQL.cs:816
---   tbl_Back_Pressure_Column_Header          007 Queries_SqlTableCreators.cs tbl_Back_Pressure_Column_Header_SQL; 004 Form2_SQL.cs:837
---   tbl_Back_Pressure_Data                   007 Queries_SqlTableCreators.cs tbl_Back_Pressure_Data_SQL; 004 Form2_SQL.cs:859
---   tbl_Screw_Rotation_Header                007 Queries_SqlTableCreators.cs tbl_Screw_Rotation_Header_SQL; 004 Form2_SQL.cs:880
---   tbl_ScrewRotation_Comments               007 Queries_SqlTableCreators.cs tbl_ScrewRotation_Comments_SQL; 004 Form2_SQL.cs:902
---   tbl_Screw_Rotation_Barrel_Settings       007 Queries_SqlTableCreators.cs tbl_Screw_Rotation_Barrel_Settings_SQL; 004 Form2_SQL.cs:924
---   tbl_Screw_Rotation_Data                  007 Queries_SqlTableCreators.cs tbl_Screw_Rotation_Data_SQL; 004 Form2_SQL.cs:946
---   tbl_6Step_Custom_Chart_Axis              007 Queries_SqlTableCreators.cs tbl_6Step_Custom_Chart_Axis_SQL; 004 Form2_SQL.cs:967
---   Tbl_6Step_CstomSaving_Cavity_GetSeal     007 Queries_SqlTableCreators.cs Tbl_6Step_CstomSaving_Cavity_GetSeal_SQL; 004 Form2_SQL.cs:989
---   tbl_6Step_List                           007 Queries_SqlTableCreators.cs tbl_6Step_List_SQL; 004 Form2_SQL.cs:1011
---   tbl_Melt_Preperation_Custom_Chart_Axis   007 Queries_SqlTableCreators.cs tbl_Melt_Preperation_Custom_Chart_Axis_SQL; 004 Form2_SQL.cs:1076
---   tbl_Melt_Preperation_List                007 Queries_AccessUpgrade.cs tbl_Melt_Preperation_List_SQL; 004 Form2_SQL.cs:1098
---   tblVisualProcessSheet                    007 Queries_AccessUpgrade.cs tblVisualProcessSheet_SQL; 004 Form2_SQL.cs:1152
---   tblVersion                               007 Queries_AccessUpgrade.cs tblVersion_SQL; 004 Form2_SQL.cs:1173
---   tblOptions                               007 Queries.cs createTable (CREATE TABLE tblOptions, ALTER ADD/DROP ID)
+--   tbl_Referred_Document                    Query_Module Queries_DocumentsWaterLineAndSqlUpgrade.cs Update_Nautilus_DataBase; ReplaceEXE Form2_SQL.cs:671
+--   tbl_Session_Lock                         Query_Module Queries_DocumentsWaterLineAndSqlUpgrade.cs Update_Nautilus_DataBase; ReplaceEXE Form2_SQL.cs:677
+--   tbl_EquipmentQualification_Comments      Query_Module Queries_SqlTableCreators.cs tbl_EquipmentQualification_Comments_SQL; ReplaceEXE Form2_SQL.cs:729
+--   tbl_Pack_Hold_Header                     Query_Module Queries_SqlTableCreators.cs tbl_Pack_Hold_Header_SQL; ReplaceEXE Form2_SQL.cs:751
+--   tbl_Pack_Hold_Data                       Query_Module Queries_SqlTableCreators.cs tbl_Pack_Hold_Data_SQL; ReplaceEXE Form2_SQL.cs:773
+--   tbl_Melt_Preperation_Session_Details     Query_Module Queries_SqlTableCreators.cs tbl_Melt_Preperation_Session_Details_SQL; ReplaceEXE Form2_SQL.cs:795
+--   tbl_Back_Pressure_Header_Details         Query_Module Queries_SqlTableCreators.cs tbl_Back_Pressure_Header_Details_SQL; ReplaceEXE Form2_SQL.cs:816
+--   tbl_Back_Pressure_Column_Header          Query_Module Queries_SqlTableCreators.cs tbl_Back_Pressure_Column_Header_SQL; ReplaceEXE Form2_SQL.cs:837
+--   tbl_Back_Pressure_Data                   Query_Module Queries_SqlTableCreators.cs tbl_Back_Pressure_Data_SQL; ReplaceEXE Form2_SQL.cs:859
+--   tbl_Screw_Rotation_Header                Query_Module Queries_SqlTableCreators.cs tbl_Screw_Rotation_Header_SQL; ReplaceEXE Form2_SQL.cs:880
+--   tbl_ScrewRotation_Comments               Query_Module Queries_SqlTableCreators.cs tbl_ScrewRotation_Comments_SQL; ReplaceEXE Form2_SQL.cs:902
+--   tbl_Screw_Rotation_Barrel_Settings       Query_Module Queries_SqlTableCreators.cs tbl_Screw_Rotation_Barrel_Settings_SQL; ReplaceEXE Form2_SQL.cs:924
+--   tbl_Screw_Rotation_Data                  Query_Module Queries_SqlTableCreators.cs tbl_Screw_Rotation_Data_SQL; ReplaceEXE Form2_SQL.cs:946
+--   tbl_6Step_Custom_Chart_Axis              Query_Module Queries_SqlTableCreators.cs tbl_6Step_Custom_Chart_Axis_SQL; ReplaceEXE Form2_SQL.cs:967
+--   Tbl_6Step_CstomSaving_Cavity_GetSeal     Query_Module Queries_SqlTableCreators.cs Tbl_6Step_CstomSaving_Cavity_GetSeal_SQL; ReplaceEXE Form2_SQL.cs:989
+--   tbl_6Step_List                           Query_Module Queries_SqlTableCreators.cs tbl_6Step_List_SQL; ReplaceEXE Form2_SQL.cs:1011
+--   tbl_Melt_Preperation_Custom_Chart_Axis   Query_Module Queries_SqlTableCreators.cs tbl_Melt_Preperation_Custom_Chart_Axis_SQL; ReplaceEXE Form2_SQL.cs:1076
+--   tbl_Melt_Preperation_List                Query_Module Queries_AccessUpgrade.cs tbl_Melt_Preperation_List_SQL; ReplaceEXE Form2_SQL.cs:1098
+--   tblVisualProcessSheet                    Query_Module Queries_AccessUpgrade.cs tblVisualProcessSheet_SQL; ReplaceEXE Form2_SQL.cs:1152
+--   tblVersion                               Query_Module Queries_AccessUpgrade.cs tblVersion_SQL; ReplaceEXE Form2_SQL.cs:1173
+--   tblOptions                               Query_Module Queries.cs createTable (CREATE TABLE tblOptions, ALTER ADD/DROP ID)
 --
--- tblAuxillaryTable and tblPostMoldShrinkage are created by the code only in Access databases (007 Queries_AccessTableCreators.cs,
+-- tblAuxillaryTable and tblPostMoldShrinkage are created by the code only in Access databases (Query_Module Queries_AccessTableCreators.cs,
 -- Queries_ReportsReferredDocsAndTemplates.cs), so they are here. fldHotRunnerVolume, fldReqMldOpenStroke (tblMoldDatabase) and fldPostMoldShrinkage
 -- (tblData) are the columns the upgrade adds with ALTER TABLE ... ADD ... Text; a new database has them already.
 -- tbl_Mold_Parts, tbl_Project_Mold_Index, tbl_User_Module_Rights, tbl_User_Modules and tbl_Common_Path are written by

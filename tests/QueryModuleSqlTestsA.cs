@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // 007 Query_Module in "SQL" mode against the SQL Server stand-in (part A: connection, users, logo,
+    // Query_Module in "SQL" mode against the SQL Server stand-in (part A: connection, users, logo,
     // custom fields, material/mold/machine databases, mold parts, projects, units, process sheets,
     // troubleshooting guides). Each test gets a fresh database.
     public abstract class QueryModuleSqlCase : IDisposable

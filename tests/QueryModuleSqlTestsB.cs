@@ -27,7 +27,7 @@ namespace Backend.Tests
         }
     }
 
-    // The jobs of 007 in "SQL" mode, each through Queries as a caller uses it: run the command it returns
+    // The jobs of Query_Module in "SQL" mode, each through Queries as a caller uses it: run the command it returns
     // or read the reader it returns, then read the data back. Ids are distinct per test.
     [Collection("Nautilus.ini")]
     public class QueryModuleSqlTestsB : IClassFixture<UpgradedSqlDatabase>

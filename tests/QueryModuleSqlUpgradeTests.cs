@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // 007's SQL schema upgrade (UpdateNautilusDatabaseForSQL) against the SQL Server stand-in, each test on a new
+    // Query_Module's SQL schema upgrade (UpdateNautilusDatabaseForSQL) against the SQL Server stand-in, each test on a new
     // database. The upgrade reads the version of "Nautilus 8.exe" beside the program: the tests build a small one
     // with a file version there.
     [Collection("Nautilus.ini")]

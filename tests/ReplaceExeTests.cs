@@ -16,7 +16,7 @@ namespace Backend.Tests
     public class UpdateUtilityDialogs { }
 
     /// <summary>
-    /// 004_ReplaceEXE: the update utility started as a user starts it, with its message boxes
+    /// ReplaceEXE: the update utility started as a user starts it, with its message boxes
     /// answered and its Close button pressed by a timer on the UI thread.
     /// </summary>
     [Collection("Update utility dialogs")]

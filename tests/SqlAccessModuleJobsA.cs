@@ -7,12 +7,12 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // Jobs of 009 SQL_Access_Module (custom fields, materials, molds, machines, machine-material compatibility,
+    // Jobs of SQL_Access_Module (custom fields, materials, molds, machines, machine-material compatibility,
     // mold parts, users and permissions, units of measure, projects) against the SQL Server stand-in.
     // The caller sets the public static connStr before it creates the class. MultipleActiveResultSets=True is
     // set because the code keeps readers open on its one connection. Every test makes its own rows under names
     // of its own.
-    // The caller's side shared by the 009 job tests: the stand-in fixture, the class as a caller creates
+    // The caller's side shared by the SQL_Access_Module job tests: the stand-in fixture, the class as a caller creates
     // it, unique names, and plain SQL to set up or read back rows.
     public abstract class SqlAccessModuleCase
     {
@@ -525,7 +525,7 @@ namespace Backend.Tests
         [Fact]
         public void project_is_linked_to_its_mold_on_a_connection_without_multiple_active_result_sets()
         {
-            // 009's own connection string sets no MultipleActiveResultSets: one reader at a time.
+            // SQL_Access_Module's own connection string sets no MultipleActiveResultSets: one reader at a time.
             Nautilus_SQL_Queries.connStr = db.ConnectionString;
             var q = new Nautilus_SQL_Queries();
             string mold = U("PS-");

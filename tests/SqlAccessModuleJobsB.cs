@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Backend.Tests
 {
-    // Jobs of 009 SQL_Access_Module (process sheets, mold troubleshooting, six-step study, DOE, quality control,
+    // Jobs of SQL_Access_Module (process sheets, mold troubleshooting, six-step study, DOE, quality control,
     // equipment qualification, water lines / mold temp map / cavity layout) against the SQL Server stand-in.
     // The caller sets the public static connStr before it creates the class, with MultipleActiveResultSets=True:
     // the code keeps readers open on its one connection, and insert/update_ProcessSheet, select_All_Machines and

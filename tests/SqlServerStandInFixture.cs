@@ -9,7 +9,7 @@ using Xunit;
 namespace Backend.Tests
 {
     // The SQL Server stand-in on a free port of 127.0.0.1, with a new database made from schema/NautilusSchema.sql.
-    // Tests that use it share one server and run one after another (009's connStr is a static that they set).
+    // Tests that use it share one server and run one after another (SQL_Access_Module's connStr is a static that they set).
     public class SqlServerStandInFixture : IDisposable
     {
         readonly TdsServer server = new TdsServer();

@@ -1,6 +1,6 @@
 // STAND-IN, not the real product: a plain replacement for the outside Dundas chart control
 // (Dundas.Charting.WinControl), which can't be had. It holds only the types and members that
-// 002_NautilusDLL and 003_Histogram call, written from those callers. It draws nothing: it keeps
+// NautilusDLL and Histogram call, written from those callers. It draws nothing: it keeps
 // what the code puts in (series, points, labels, axes, titles, legends) so a caller can read it
 // back, and SaveAsImage writes a blank image of the asked format.
 using System;

@@ -1,6 +1,6 @@
 // Stand-in for the ADODB COM interop types that the code names and the repo lacks (Mono has no COM).
 // Only the members the code calls: a ConnectionClass whose Open keeps its connection string.
-// The repo's own interface files (007_QueryModule/src/ADODB) are compiled into this assembly with it.
+// The repo's own interface files (Query_Module/src/ADODB) are compiled into this assembly with it.
 namespace ADODB
 {
     // The repo's interface files carry [TypeIdentifier], which marks a type as an embedded copy of a

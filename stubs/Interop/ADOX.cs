@@ -2,7 +2,7 @@
 // Catalog is a plain class so that `new ADOX.Catalog()` in the static initialisers works under Mono;
 // CatalogClass is a Catalog. The table metadata (DateModified, DateCreated) lives in the Jet
 // database, which only the Windows ADOX provider reads: Tables says so instead of inventing dates.
-// The repo's own interface file (007_QueryModule/src/ADOX/Tables.cs) is compiled into this assembly.
+// The repo's own interface file (Query_Module/src/ADOX/Tables.cs) is compiled into this assembly.
 namespace ADOX
 {
     // The repo's interface files carry [TypeIdentifier], which marks a type as an embedded copy of a

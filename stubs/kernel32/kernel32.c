@@ -1,6 +1,6 @@
 /*
  * Stand-in for kernel32's profile-string calls (Mono has no kernel32): GetPrivateProfileString and
- * WritePrivateProfileString, as Ini.IniFile (007_QueryModule/src/Ini/IniFile.cs) calls them.
+ * WritePrivateProfileString, as Ini.IniFile (Query_Module/src/Ini/IniFile.cs) calls them.
  * IniFile's DllImport gives no CharSet, so strings come as ANSI (UTF-8 on Linux) char*.
  * Built by the build (stubs/kernel32/kernel32.targets) into libkernel32.so beside the assemblies.
  *
