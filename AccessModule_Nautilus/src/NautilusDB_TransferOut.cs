@@ -292,7 +292,7 @@ namespace AccessModule_Nautilus
             OleDbCommand dbcmd = new OleDbCommand("Select Max(fld6StepProcessStudyId) from tbl6StepProcessStudyIndex", con);
             object maxId = dbcmd.ExecuteScalar();
             if (maxId == DBNull.Value)
-                return Convert.ToInt32(0);
+                return 0;
             else
                 return Convert.ToInt32(maxId);
         }
@@ -445,7 +445,7 @@ namespace AccessModule_Nautilus
             OleDbCommand dbcmd = new OleDbCommand("Select Max(fldTableIDPK) from tblAuxillaryDiagramData", con);
             object maxId = dbcmd.ExecuteScalar();
             if (maxId == DBNull.Value)
-                return Convert.ToInt32(0);
+                return 0;
             else
                 return Convert.ToInt32(maxId);
         }

@@ -50,7 +50,7 @@ namespace AccessModule_Nautilus
 
             object o1 = cmd1.ExecuteScalar();
             if (o1 == System.DBNull.Value)
-                return Convert.ToInt32(0);
+                return 0;
             else
                 return Convert.ToInt32(o1);
         }
@@ -303,7 +303,7 @@ namespace AccessModule_Nautilus
 
             object o1 = cmd.ExecuteScalar();
             if (o1 == System.DBNull.Value)
-                return Convert.ToInt32(0);
+                return 0;
             else
                 return Convert.ToInt32(o1);
         }
@@ -320,7 +320,7 @@ namespace AccessModule_Nautilus
             OleDbCommand cmd1 = new OleDbCommand("Select Max(expid) from tblExperimentHeader", con);
             object o1 = cmd1.ExecuteScalar();
             if (o1 == System.DBNull.Value)
-                return Convert.ToInt32(0);
+                return 0;
             else
                 return Convert.ToInt32(o1);
         }
