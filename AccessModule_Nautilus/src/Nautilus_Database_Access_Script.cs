@@ -427,14 +427,14 @@ namespace AccessModule_Nautilus
                 {
                     cmd = new OleDbCommand("Insert into tbl_Project_Details (fld_Project_id,fld_Project_Name,fld_customer,fld_PM,fld_start_date,fld_additional_notes) values(@fldprojectid,@fldprojectname,@fldcustomer,@fldprojmanager,@fldstart_date,@fldAdditionalnotes);", con);
 
-                    cmd.Parameters.AddWithValue("@fldprojectid", Convert.ToString(ProjectId));
-                    cmd.Parameters.AddWithValue("@fldprojectname", Convert.ToString(ProjectName));
-                    cmd.Parameters.AddWithValue("@fldcustomer", Convert.ToString(Customer));
-                    cmd.Parameters.AddWithValue("@fldprojmanager", Convert.ToString(Program_manager));
+                    cmd.Parameters.AddWithValue("@fldprojectid", ProjectId);
+                    cmd.Parameters.AddWithValue("@fldprojectname", ProjectName);
+                    cmd.Parameters.AddWithValue("@fldcustomer", Customer);
+                    cmd.Parameters.AddWithValue("@fldprojmanager", Program_manager);
                     // Convert.ToDateTime parses using the current culture. An unparsable date
                     // throws, and the catch turns that into a return of 0.
                     cmd.Parameters.AddWithValue("@fldstart_date", Convert.ToDateTime(Start_date));
-                    cmd.Parameters.AddWithValue("@fldAdditionalnotes", Convert.ToString(Additional_notes));
+                    cmd.Parameters.AddWithValue("@fldAdditionalnotes", Additional_notes);
                     cmd.ExecuteNonQuery();
                     // The connection is closed here because Insert_Project_Mold_index reopens it
                     // for itself.
@@ -464,7 +464,7 @@ namespace AccessModule_Nautilus
                 // GetString throws on a DBNull id or name. A match on either the id or the name
                 // alone counts as a duplicate, and the method returns before the connection is
                 // closed.
-                if (read.GetString(0).ToString().Equals(ProjectId) || read.GetString(1).ToString().Equals(ProjectName))
+                if (read.GetString(0).Equals(ProjectId) || read.GetString(1).Equals(ProjectName))
                 {
                     read.Close();
                     return 0;
@@ -705,14 +705,14 @@ namespace AccessModule_Nautilus
             // The parameters are bound positionally in SET order. PK_ID is concatenated as an
             // integer.
             OleDbCommand cmd = new OleDbCommand("Update tbl_Project_Details set fld_Project_id = @fldprojectid, fld_Project_Name = @fldprojectname, fld_customer=@fldcustomer, fld_PM = @fldprojmanager, fld_start_date = @fldstart_date, fld_additional_notes = @fldAdditionalnotes where fld_project_primary_key = " + PK_ID + ";", con);
-            cmd.Parameters.AddWithValue("@fldprojectid", Convert.ToString(ProjectId));
-            cmd.Parameters.AddWithValue("@fldprojectname", Convert.ToString(ProjectName));
-            cmd.Parameters.AddWithValue("@fldcustomer", Convert.ToString(Customer));
-            cmd.Parameters.AddWithValue("@fldprojmanager", Convert.ToString(Program_manager));
+            cmd.Parameters.AddWithValue("@fldprojectid", ProjectId);
+            cmd.Parameters.AddWithValue("@fldprojectname", ProjectName);
+            cmd.Parameters.AddWithValue("@fldcustomer", Customer);
+            cmd.Parameters.AddWithValue("@fldprojmanager", Program_manager);
             // The date is passed as a string, which leaves its interpretation to the database.
             // This differs from the insert path, which converts it to a DateTime first.
             cmd.Parameters.AddWithValue("@fldstart_date", Start_date.ToString());
-            cmd.Parameters.AddWithValue("@fldAdditionalnotes", Convert.ToString(Additional_notes));
+            cmd.Parameters.AddWithValue("@fldAdditionalnotes", Additional_notes);
             cmd.ExecuteNonQuery();
         }
         
