@@ -161,25 +161,25 @@ namespace AccessModule_Nautilus
             if (conn.State == ConnectionState.Closed)
                 conn.Open();
             OleDbCommand dbcmd = new OleDbCommand("Select fldMaterialID from tblMaterialDatabase", conn);
-            string oldMaterialId = Convert.ToString(dbcmd.ExecuteScalar());
-            // newMaterialId keeps the id as first read, and the UPDATE uses it to find the row to
+            string newMaterialId = Convert.ToString(dbcmd.ExecuteScalar());
+            // oldMaterialId keeps the id as first read, and the UPDATE uses it to find the row to
             // rename.
-            string newMaterialId = oldMaterialId;
-            OleDbDataReader readdata = readMaterialDtls(oldMaterialId);
+            string oldMaterialId = newMaterialId;
+            OleDbDataReader readdata = readMaterialDtls(newMaterialId);
             // The loop ends when a candidate id has no rows, so the returned id did not match any
             // row when it was last checked.
             while (readdata.HasRows)
             {
-                oldMaterialId = oldMaterialId + "_" + Mold;
-                readdata = readMaterialDtls(oldMaterialId);
+                newMaterialId = newMaterialId + "_" + Mold;
+                readdata = readMaterialDtls(newMaterialId);
             }
             dbcmd = new OleDbCommand("update tblMaterialDatabase set fldMaterialID = @fldMaterialIDNew where fldMaterialID = @fldMaterialIDOld ;", conn);
             // The new value is added first because OLE DB fills the SET placeholder before the
             // WHERE placeholder.
-            dbcmd.Parameters.Add("@fldMaterialIDNew", OleDbType.VarChar).Value = oldMaterialId;
-            dbcmd.Parameters.Add("@fldMaterialIDOld", OleDbType.VarChar).Value = newMaterialId;
+            dbcmd.Parameters.Add("@fldMaterialIDNew", OleDbType.VarChar).Value = newMaterialId;
+            dbcmd.Parameters.Add("@fldMaterialIDOld", OleDbType.VarChar).Value = oldMaterialId;
             dbcmd.ExecuteNonQuery();
-            return oldMaterialId;
+            return newMaterialId;
         }
 
         /// <summary>
