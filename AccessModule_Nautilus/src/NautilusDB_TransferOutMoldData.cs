@@ -169,44 +169,44 @@ namespace AccessModule_Nautilus
             // stay open at the same time.
             DBReaderMold.Close();
 
-            OleDbDataReader MoldRead1 = readMaterialDtls(matId);
+            OleDbDataReader MaterialRead = readMaterialDtls(matId);
 
             if (conn.State == ConnectionState.Closed)
                 conn.Open();
-            while (MoldRead1.Read())
+            while (MaterialRead.Read())
             {
                 // Every numeric material value is paired with a text unit column. Both lists must
                 // keep the same order as the Add calls below, because binding is by position.
                 OleDbCommand Command = new OleDbCommand("INSERT INTO tblMaterialDatabase(fldMaterialID,fldBaseResin,fldManufacturer,fldSpecificGravity,fldMinMeltTemp,fldMaxMeltTemp,fldAvgMeltTemp,fldMinMoldTemp,fldMaxMoldTemp,fldAvgMoldTemp,fldDryingTemp,fldDryingTimeMin,fldDryingTimeMax,fldMaxResidenceTime,fldMinMeltTempUnit,fldMaxMeltTempUnit,fldAvgMeltTempUnit,fldMinMoldTempUnit,fldMaxMoldTempUnit,fldAvgMoldTempUnit,fldDryingTempUnit,fldDryingTimeMinUnit,fldDryingTimeMaxUnit,fldMaxResidenceTimeUnit) VALUES(@fldMaterialID,@fldBaseResin,@fldManufacturer,@fldSpecificGravity,@fldMinMeltTemp,@fldMaxMeltTemp,@fldAvgMeltTemp,@fldMinMoldTemp,@fldMaxMoldTemp,@fldAvgMoldTemp,@fldDryingTemp,@fldDryingTimeMin,@fldDryingTimeMax,@fldMaxResidenceTime,@fldMinMeltTempUnit,@fldMaxMeltTempUnit,@fldAvgMeltTempUnit,@fldMinMoldTempUnit,@fldMaxMoldTempUnit,@fldAvgMoldTempUnit,@fldDryingTempUnit,@fldDryingTimeMinUnit,@fldDryingTimeMaxUnit,@fldMaxResidenceTimeUnit)", conn);
-                Command.Parameters.Add("@fldMaterialID", OleDbType.VarChar).Value = MoldRead1["fldMaterialID"];
-                Command.Parameters.Add("@fldBaseResin", OleDbType.VarChar).Value = MoldRead1["fldBaseResin"];
-                Command.Parameters.Add("@fldManufacturer", OleDbType.VarChar).Value = MoldRead1["fldManufacturer"];
-                Command.Parameters.Add("@fldSpecificGravity", OleDbType.Double).Value = MoldRead1["fldSpecificGravity"];
-                Command.Parameters.Add("@fldMinMeltTemp", OleDbType.Double).Value = MoldRead1["fldMinMeltTemp"];
-                Command.Parameters.Add("@fldMaxMeltTemp", OleDbType.Double).Value = MoldRead1["fldMaxMeltTemp"];
-                Command.Parameters.Add("@fldAvgMeltTemp", OleDbType.Double).Value = MoldRead1["fldAvgMeltTemp"];
-                Command.Parameters.Add("@fldMinMoldTemp", OleDbType.Double).Value = MoldRead1["fldMinMoldTemp"];
-                Command.Parameters.Add("@fldMaxMoldTemp", OleDbType.Double).Value = MoldRead1["fldMaxMoldTemp"];
-                Command.Parameters.Add("@fldAvgMoldTemp", OleDbType.Double).Value = MoldRead1["fldAvgMoldTemp"];
-                Command.Parameters.Add("@fldDryingTemp", OleDbType.Double).Value = MoldRead1["fldDryingTemp"];
-                Command.Parameters.Add("@fldDryingTimeMin", OleDbType.Double).Value = MoldRead1["fldDryingTimeMin"];
-                Command.Parameters.Add("@fldDryingTimeMax", OleDbType.Double).Value = MoldRead1["fldDryingTimeMax"];
-                Command.Parameters.Add("@fldMaxResidenceTime", OleDbType.Double).Value = MoldRead1["fldMaxResidenceTime"];
-                Command.Parameters.Add("@fldMinMeltTempUnit", OleDbType.VarChar).Value = MoldRead1["fldMinMeltTempUnit"];
-                Command.Parameters.Add("@fldMaxMeltTempUnit", OleDbType.VarChar).Value = MoldRead1["fldMaxMeltTempUnit"];
-                Command.Parameters.Add("@fldAvgMeltTempUnit", OleDbType.VarChar).Value = MoldRead1["fldAvgMeltTempUnit"];
-                Command.Parameters.Add("@fldMinMoldTempUnit", OleDbType.VarChar).Value = MoldRead1["fldMinMoldTempUnit"];
-                Command.Parameters.Add("@fldMaxMoldTempUnit", OleDbType.VarChar).Value = MoldRead1["fldMaxMoldTempUnit"];
-                Command.Parameters.Add("@fldAvgMoldTempUnit", OleDbType.VarChar).Value = MoldRead1["fldAvgMoldTempUnit"];
-                Command.Parameters.Add("@fldDryingTempUnit", OleDbType.VarChar).Value = MoldRead1["fldDryingTempUnit"];
-                Command.Parameters.Add("@fldDryingTimeMinUnit", OleDbType.VarChar).Value = MoldRead1["fldDryingTimeMinUnit"];
-                Command.Parameters.Add("@fldDryingTimeMaxUnit", OleDbType.VarChar).Value = MoldRead1["fldDryingTimeMaxUnit"];
-                Command.Parameters.Add("@fldMaxResidenceTimeUnit", OleDbType.VarChar).Value = MoldRead1["fldMaxResidenceTimeUnit"];
+                Command.Parameters.Add("@fldMaterialID", OleDbType.VarChar).Value = MaterialRead["fldMaterialID"];
+                Command.Parameters.Add("@fldBaseResin", OleDbType.VarChar).Value = MaterialRead["fldBaseResin"];
+                Command.Parameters.Add("@fldManufacturer", OleDbType.VarChar).Value = MaterialRead["fldManufacturer"];
+                Command.Parameters.Add("@fldSpecificGravity", OleDbType.Double).Value = MaterialRead["fldSpecificGravity"];
+                Command.Parameters.Add("@fldMinMeltTemp", OleDbType.Double).Value = MaterialRead["fldMinMeltTemp"];
+                Command.Parameters.Add("@fldMaxMeltTemp", OleDbType.Double).Value = MaterialRead["fldMaxMeltTemp"];
+                Command.Parameters.Add("@fldAvgMeltTemp", OleDbType.Double).Value = MaterialRead["fldAvgMeltTemp"];
+                Command.Parameters.Add("@fldMinMoldTemp", OleDbType.Double).Value = MaterialRead["fldMinMoldTemp"];
+                Command.Parameters.Add("@fldMaxMoldTemp", OleDbType.Double).Value = MaterialRead["fldMaxMoldTemp"];
+                Command.Parameters.Add("@fldAvgMoldTemp", OleDbType.Double).Value = MaterialRead["fldAvgMoldTemp"];
+                Command.Parameters.Add("@fldDryingTemp", OleDbType.Double).Value = MaterialRead["fldDryingTemp"];
+                Command.Parameters.Add("@fldDryingTimeMin", OleDbType.Double).Value = MaterialRead["fldDryingTimeMin"];
+                Command.Parameters.Add("@fldDryingTimeMax", OleDbType.Double).Value = MaterialRead["fldDryingTimeMax"];
+                Command.Parameters.Add("@fldMaxResidenceTime", OleDbType.Double).Value = MaterialRead["fldMaxResidenceTime"];
+                Command.Parameters.Add("@fldMinMeltTempUnit", OleDbType.VarChar).Value = MaterialRead["fldMinMeltTempUnit"];
+                Command.Parameters.Add("@fldMaxMeltTempUnit", OleDbType.VarChar).Value = MaterialRead["fldMaxMeltTempUnit"];
+                Command.Parameters.Add("@fldAvgMeltTempUnit", OleDbType.VarChar).Value = MaterialRead["fldAvgMeltTempUnit"];
+                Command.Parameters.Add("@fldMinMoldTempUnit", OleDbType.VarChar).Value = MaterialRead["fldMinMoldTempUnit"];
+                Command.Parameters.Add("@fldMaxMoldTempUnit", OleDbType.VarChar).Value = MaterialRead["fldMaxMoldTempUnit"];
+                Command.Parameters.Add("@fldAvgMoldTempUnit", OleDbType.VarChar).Value = MaterialRead["fldAvgMoldTempUnit"];
+                Command.Parameters.Add("@fldDryingTempUnit", OleDbType.VarChar).Value = MaterialRead["fldDryingTempUnit"];
+                Command.Parameters.Add("@fldDryingTimeMinUnit", OleDbType.VarChar).Value = MaterialRead["fldDryingTimeMinUnit"];
+                Command.Parameters.Add("@fldDryingTimeMaxUnit", OleDbType.VarChar).Value = MaterialRead["fldDryingTimeMaxUnit"];
+                Command.Parameters.Add("@fldMaxResidenceTimeUnit", OleDbType.VarChar).Value = MaterialRead["fldMaxResidenceTimeUnit"];
 
                 Command.ExecuteNonQuery();
             }
             conn.Close();
-            MoldRead1.Close();
+            MaterialRead.Close();
         }
         /// <summary>
         /// Copies each process sheet row of the mold and, right after each one, the machine linked
