@@ -216,7 +216,7 @@ namespace AccessModule_Nautilus
         {
             // This holds the fld_Id of the current source row. It is passed on to
             // Transfer_Out_Machine after that row's insert.
-            int Machine_Num = 0;
+            int Process_Sheet_Id = 0;
             OleDbDataReader Read = readProcessSheet(Mold);
 
             // conn is opened once before the loop and closed only after it, so it stays open while
@@ -231,7 +231,7 @@ namespace AccessModule_Nautilus
                 OleDbCommand Command = new OleDbCommand("Insert into tbl_Process_Sheet(fld_Number,fld_Shot_Size,fld_Transfer_Position,fld_Obtained_Cushion, fld_Fill_Time,fld_Injection_Velocity_Set,fld_Set_Injection_Pressure,fld_Actual_Peak_Injection_Pressure,fld_Pack_Pressure,fld_Hold_Pressure, fld_Pack_Per_Hold_Pressure_2,fld_Pack_Time,fld_Hold_Time,fld_Pack_Per_Hold_Time_2,fld_Screw_Recovery_Speed_rpm,fld_Back_Pressure,fld_Melt_Temperature,fld_Cooling_Time,fld_Shot_Size_Unit,fld_Transfer_Position_Unit,fld_Obtained_Cushion_Unit,fld_Fill_Time_Unit,fld_Injection_Velocity_Set_Unit, fld_Set_Injection_Pressure_Unit,fld_Actual_Peak_Injection_Pressure_Unit,fld_Pack_Pressure_Unit,fld_Hold_Pressure_Unit,fld_Pack_Per_Hold_Pressure_2_Unit,fld_Pack_Time_Unit, fld_Hold_Time_Unit,fld_Pack_Per_Hold_Time_2_Unit,fld_Screw_Recovery_Speed_rpm_Unit,fld_Back_Pressure_Unit,fld_Melt_Temperature_Unit,fld_Cooling_Time_Unit,fld_Cycle_Time,fld_Cycle_Time_Unit,fld_User,fld_Notes,fld_Date,fld_injOnly_Part_Wt,fld_moldTemp_Aside,fld_moldTemp_Bside,fld_injOnly_Part_Wt_Unit,fld_moldTemp_Aside_Unit,fld_moldTemp_Bside_Unit) values(@Number,@shot_Size,@transfer_Pos,@obt_Cushion,@fill_Time,@inj_VelSet, @set_InjPress,@ackPeakInjPress,@packPress,@holdPress,@PackHoldPress,@packTime,@HoldTime,@PackHoldTime,@screwRecovSpeed,@backPress,@meltTemp,@coolTime,@UShotSize,@UTransferPos,@UObtCushion,@UFillTime,@UInjVelSet,@USetInjPress,@UAckPeakInjPress,@UPackPress,@UHoldPress,@UpackHoldPress,@UPackTime,@UHoldTime,@UPackHoldTime,@UScrewRecov,@UBackPress,@UMeltTemp,@UCoolTime,@CycleTime,@UCycleTime,@user,@notes,@date,@inj_Only_PartWt,@mold_Temp_Aside,@mold_Temp_Bside,@UInj_Only_PartWt,@UMold_Temp_Aside,@UMold_Temp_Bside)", conn);
                 // fld_Id is read but not inserted. The target row gets its own key, and the source
                 // ID is used only to find the machine.
-                Machine_Num = Convert.ToInt32(Read["fld_Id"]);
+                Process_Sheet_Id = Convert.ToInt32(Read["fld_Id"]);
                 Command.Parameters.Add("@Number", OleDbType.WChar).Value = Read["fld_Number"];
                 Command.Parameters.Add("@shot_Size", OleDbType.Double).Value = Read["fld_Shot_Size"];
                 Command.Parameters.Add("@transfer_Pos", OleDbType.Double).Value = Read["fld_Transfer_Position"];
@@ -286,7 +286,7 @@ namespace AccessModule_Nautilus
                 // Runs while Read is still open and positioned on the current row. Each sheet row
                 // causes one machine transfer, so duplicate fld_Id values are copied more than
                 // once.
-                Transfer_Out_Machine(Machine_Num);
+                Transfer_Out_Machine(Process_Sheet_Id);
 
             }
             conn.Close();
