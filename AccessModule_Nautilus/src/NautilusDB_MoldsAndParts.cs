@@ -335,11 +335,11 @@ namespace AccessModule_Nautilus
         {
             if (con.State == ConnectionState.Closed)
             con.Open();
-            OleDbCommand readDtls = new OleDbCommand("SELECT * FROM tblMoldDatabase WHERE fldMoldNumber = @fldMoldNumber", con);
+            OleDbCommand cmd = new OleDbCommand("SELECT * FROM tblMoldDatabase WHERE fldMoldNumber = @fldMoldNumber", con);
             // Exact match, unlike the LIKE-based searches, so wildcard characters in MoldNumber
             // are taken literally.
-            readDtls.Parameters.AddWithValue("@fldMoldNumber", MoldNumber);
-            this.readDtls = readDtls.ExecuteReader();
+            cmd.Parameters.AddWithValue("@fldMoldNumber", MoldNumber);
+            this.readDtls = cmd.ExecuteReader();
             return this.readDtls;
         }
 
@@ -351,12 +351,12 @@ namespace AccessModule_Nautilus
         {
             if (con.State == ConnectionState.Closed)
             con.Open();
-            OleDbCommand readDtls = new OleDbCommand("SELECT * FROM tblMoldDatabase WHERE  fldPartNumber= @fldPartNumber", con);
+            OleDbCommand cmd = new OleDbCommand("SELECT * FROM tblMoldDatabase WHERE  fldPartNumber= @fldPartNumber", con);
             // The value compared carries one trailing space, so only stored part numbers that end
             // in that space are matched. "A100" is looked up as "A100 ".
-            readDtls.Parameters.AddWithValue("@fldPartNumber", PartNumber + " ");
+            cmd.Parameters.AddWithValue("@fldPartNumber", PartNumber + " ");
 
-            this.readDtls = readDtls.ExecuteReader();
+            this.readDtls = cmd.ExecuteReader();
             return this.readDtls;
         }
 
@@ -368,12 +368,12 @@ namespace AccessModule_Nautilus
         {
             if (con.State == ConnectionState.Closed)
             con.Open();
-            OleDbCommand readDtls = new OleDbCommand("SELECT * FROM tblMoldDatabase WHERE  fldPartDesc= @fldPartDesc", con);
+            OleDbCommand cmd = new OleDbCommand("SELECT * FROM tblMoldDatabase WHERE  fldPartDesc= @fldPartDesc", con);
             // As with the part number, a single space is appended before an exact comparison, so
             // the stored description must end in that space.
-            readDtls.Parameters.AddWithValue("@fldPartDesc", PartDesc + " ");
+            cmd.Parameters.AddWithValue("@fldPartDesc", PartDesc + " ");
 
-            this.readDtls = readDtls.ExecuteReader();
+            this.readDtls = cmd.ExecuteReader();
             return this.readDtls;
         }
 
@@ -589,14 +589,14 @@ namespace AccessModule_Nautilus
         {
             if (con.State == ConnectionState.Closed)
                 con.Open();
-            OleDbCommand readDtls = new OleDbCommand("select count(fld_Part_Num) from tbl_Mold_Parts where MoldId=@MoldId ;", con);
-            readDtls.Parameters.AddWithValue("@MoldId", MoldId);
+            OleDbCommand cmd = new OleDbCommand("select count(fld_Part_Num) from tbl_Mold_Parts where MoldId=@MoldId ;", con);
+            cmd.Parameters.AddWithValue("@MoldId", MoldId);
             // COUNT always returns a number, 0 when the mold has no parts, so the DBNull branch
             // acts only as a guard.
-            if (readDtls.ExecuteScalar().Equals(DBNull.Value))
+            if (cmd.ExecuteScalar().Equals(DBNull.Value))
                 return 0;
             else
-                return Convert.ToInt32(readDtls.ExecuteScalar());
+                return Convert.ToInt32(cmd.ExecuteScalar());
         }
 
         /// <summary>
@@ -637,9 +637,9 @@ namespace AccessModule_Nautilus
             con.Open();
             // Returns each part's cavity count and start cavity number for the mold, so callers
             // can work out the cavity ranges.
-            OleDbCommand readDtls = new OleDbCommand("select fld_Part_Num,fld_Num_of_Cavities,fld_Start_Cavity_Num from tbl_Mold_Parts where MoldId = @MoldId ", con);
-            readDtls.Parameters.AddWithValue("@MoldId", MoldId);
-            this.readDtls = readDtls.ExecuteReader();
+            OleDbCommand cmd = new OleDbCommand("select fld_Part_Num,fld_Num_of_Cavities,fld_Start_Cavity_Num from tbl_Mold_Parts where MoldId = @MoldId ", con);
+            cmd.Parameters.AddWithValue("@MoldId", MoldId);
+            this.readDtls = cmd.ExecuteReader();
             return this.readDtls;
         }
 
@@ -650,10 +650,10 @@ namespace AccessModule_Nautilus
         {
              if (con.State == ConnectionState.Closed)
             con.Open();
-            OleDbCommand readDtls = new OleDbCommand("select fld_Part_Num,fld_Num_of_Cavities,fld_Start_Cavity_Num from tbl_Mold_Parts where fld_Part_Num = @fld_Part_Num and MoldId = @MoldId", con);
-            readDtls.Parameters.AddWithValue("@fld_Part_Num", Part_num);
-            readDtls.Parameters.AddWithValue("@MoldId", Moldid);
-            this.readDtls = readDtls.ExecuteReader();
+            OleDbCommand cmd = new OleDbCommand("select fld_Part_Num,fld_Num_of_Cavities,fld_Start_Cavity_Num from tbl_Mold_Parts where fld_Part_Num = @fld_Part_Num and MoldId = @MoldId", con);
+            cmd.Parameters.AddWithValue("@fld_Part_Num", Part_num);
+            cmd.Parameters.AddWithValue("@MoldId", Moldid);
+            this.readDtls = cmd.ExecuteReader();
             return this.readDtls;
 
         }
