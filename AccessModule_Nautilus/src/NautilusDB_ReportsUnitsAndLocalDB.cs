@@ -23,17 +23,17 @@ namespace AccessModule_Nautilus
              selCmd.Parameters.AddWithValue("@fldMoldNumber", moldNo);
              // The reader is closed before returning, so con keeps no open reader after this
              // call returns.
-             OleDbDataReader colorid = selCmd.ExecuteReader();
-             string MatColorId = null ;
+             OleDbDataReader reader = selCmd.ExecuteReader();
+             string materialId = null ;
              // Only the first matching mould row is read. The result is null when no mould has
              // this number.
-             if (colorid.Read())
+             if (reader.Read())
              {
                  // GetString throws if the column holds NULL or a non-text value.
-                 MatColorId = colorid.GetString(0);
+                 materialId = reader.GetString(0);
              }
-             colorid.Close();
-             return MatColorId;
+             reader.Close();
+             return materialId;
         }
 
         /// <summary>
