@@ -206,23 +206,23 @@ namespace AccessModule_Nautilus
         /// <returns></returns>
         public int get_Project_primaryKey(string pid)
         {
-            int mid;
+            int ppk;
             if (con.State == ConnectionState.Closed) con.Open();
-            mid = 0;
+            ppk = 0;
             if (con.State == ConnectionState.Closed) con.Open();
-            OleDbCommand mold = new OleDbCommand("SELECT fld_project_primary_key FROM tbl_Project_Details WHERE fld_Project_id= @fld_Project_id", con);
-            mold.Parameters.AddWithValue("@fld_Project_id", pid);
+            OleDbCommand cmd = new OleDbCommand("SELECT fld_project_primary_key FROM tbl_Project_Details WHERE fld_Project_id= @fld_Project_id", con);
+            cmd.Parameters.AddWithValue("@fld_Project_id", pid);
             // Fills the shared readDtls field, which the methods below also reuse. It is closed
             // before returning so con can run the next reader.
-            this.readDtls = mold.ExecuteReader();
+            this.readDtls = cmd.ExecuteReader();
             if (readDtls.Read())
             {
-                mid = readDtls.GetInt32(0);
+                ppk = readDtls.GetInt32(0);
             }
-            mold.Dispose();
+            cmd.Dispose();
             readDtls.Close();
             readDtls.Dispose();
-            return mid;
+            return ppk;
         }
 
         /// <summary>
