@@ -300,13 +300,13 @@ namespace AccessModule_Nautilus
             cmd.Parameters.Add("@searchText", OleDbType.VarChar).Value = (object)searchfor ?? DBNull.Value;
             // The numeric value is taken from a copy, so the text parameter above keeps its "%"
             // wildcards.
-            String test = searchfor;
-            test = test.Replace("%", "");
+            String searchNo = searchfor;
+            searchNo = searchNo.Replace("%", "");
             // OLE DB binds parameters by position, not by name, so this value fills every
             // placeholder after the first three text ones. A "%" wildcard is stripped before
             // parsing, so "2.5%" becomes 2.5. Any other text that does not parse throws
             // FormatException, and null input throws when Replace is called.
-            cmd.Parameters.Add("@searchNo", OleDbType.Double).Value = Convert.ToDouble(test);
+            cmd.Parameters.Add("@searchNo", OleDbType.Double).Value = Convert.ToDouble(searchNo);
             readDtls = cmd.ExecuteReader();
             return readDtls;
         }
