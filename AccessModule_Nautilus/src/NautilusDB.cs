@@ -29,7 +29,7 @@ namespace AccessModule_Nautilus
             // ExecuteScalar returns the first column of the first row. On an empty table it
             // returns null and the cast yields null. A DBNull value makes the cast throw.
             OleDbCommand ocmd = new OleDbCommand("Select AttributeValue from tblCompanyLogo", con);           
-            object obj = ocmd.ExecuteScalar();
+            ocmd.ExecuteScalar();
             logoarray = (byte[])ocmd.ExecuteScalar();
             return logoarray;
         }
