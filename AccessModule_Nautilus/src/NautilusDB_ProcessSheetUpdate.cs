@@ -205,7 +205,6 @@ namespace AccessModule_Nautilus
 
             if (Update_New_flag_chk == 1)
             {
-                int Update_Flag_Val;
                 // This lookup uses the number stored now, not the new one, so it still finds the
                 // row before the rename below.
                 int id = get_processSheetIdFrom_Mold(System.Convert.ToString(data[51]), System.Convert.ToString(data[40]));
@@ -221,7 +220,7 @@ namespace AccessModule_Nautilus
                 OleDbCommand update_mold_procSheet_query = new OleDbCommand(mold_procSheet_query, con);
                 update_mold_procSheet_query.Parameters.AddWithValue("@fld_Machine_Id", mc_id);
                 update_mold_procSheet_query.Parameters.AddWithValue("@fld_Process_Sheet_Id", id);
-                Update_Flag_Val = update_mold_procSheet_query.ExecuteNonQuery();
+                update_mold_procSheet_query.ExecuteNonQuery();
 
                 // The row is found by the stored number plus the mold number, which picks one
                 // sheet when the same number is linked to more than one mold. If nothing matches,
