@@ -294,7 +294,7 @@ namespace AccessModule_Nautilus
                 // Same short-date text handling as fld_Date, so any time of day is dropped.
                 cmdinsert_InProcess.Parameters.AddWithValue("@fld_Modified_Date", Convert.ToDateTime(data[50]).ToShortDateString());
 
-                int j = cmdinsert_InProcess.ExecuteNonQuery();
+                cmdinsert_InProcess.ExecuteNonQuery();
 
                 // Read id of the row just inserted in tbl_Process_sheet .
                 int moldId = GetMoldID(Convert.ToString(data[40]));
