@@ -674,8 +674,7 @@ namespace AccessModule_Nautilus
             ocmd.Parameters.Add("@moldno", OleDbType.Integer).Value = moldno;
             // If no experiment has this name and mold, ExecuteScalar returns null and
             // Convert.ToInt32(null) gives 0. A result of 0 therefore means "not found".
-            int expid = Convert.ToInt32(ocmd.ExecuteScalar());
-            return expid;
+            return Convert.ToInt32(ocmd.ExecuteScalar());
         }
 
         public OleDbDataReader readSpecificresponseDtls(int expid)
