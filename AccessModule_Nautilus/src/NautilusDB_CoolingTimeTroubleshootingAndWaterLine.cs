@@ -509,8 +509,7 @@ namespace AccessModule_Nautilus
             // Returns every column of the quality rows with this id. The reader is left open for
             // the caller.
             OleDbCommand cmd = new OleDbCommand("SELECT * FROM tblQualityIndex where fldQualityID = " + Quality_PK + "", con);
-            OleDbDataReader temp = cmd.ExecuteReader();
-            return temp;
+            return cmd.ExecuteReader();
         }
 
 
