@@ -541,8 +541,7 @@ namespace AccessModule_Nautilus
             con.Open();
             OleDbCommand cmd = new OleDbCommand("select * from tbl_Mold_Parts where MoldId=@MoldId ;", con);
             cmd.Parameters.AddWithValue("@MoldId", Mold_ID);
-            OleDbDataReader dr = cmd.ExecuteReader();
-            return dr;
+            return cmd.ExecuteReader();
         }
 
         /// <summary>
@@ -553,8 +552,7 @@ namespace AccessModule_Nautilus
              if (con.State == ConnectionState.Closed)
             con.Open();
             OleDbCommand cmd = new OleDbCommand("select * from tbl_Mold_Parts ;", con);
-            OleDbDataReader dr = cmd.ExecuteReader();
-            return dr;
+            return cmd.ExecuteReader();
         }
 
         /// <summary>
@@ -667,8 +665,7 @@ namespace AccessModule_Nautilus
             OleDbCommand cmd = new OleDbCommand("select * from tbl_Mold_Parts where fld_Part_Num = @fld_Part_Num and MoldId = @MoldId ;", con);
             cmd.Parameters.AddWithValue("@fld_Part_Num", Part_Num);
             cmd.Parameters.AddWithValue("@MoldId", MoldId);
-            OleDbDataReader dr = cmd.ExecuteReader();
-            return dr;
+            return cmd.ExecuteReader();
         }
         #endregion
         #region MACHINE METHODS
