@@ -28,8 +28,7 @@ namespace AccessModule_Nautilus
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             OleDbCommand myGetQuery = new OleDbCommand("select * from tbl_Hot_Runner_Header where sixfld6StepProcessStudyId=" + SixStepProcessStudyId + ";", con);
-            OleDbDataReader readS = myGetQuery.ExecuteReader();
-            return readS;
+            return myGetQuery.ExecuteReader();
         }
 
         /// <summary>
@@ -41,8 +40,7 @@ namespace AccessModule_Nautilus
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             OleDbCommand myGetQuery = new OleDbCommand("select Time_Val from tbl_Hot_Runner_Data where sixfld6StepProcessStudyId=" + SixStepProcessStudyId + ";",con);
-            OleDbDataReader readS = myGetQuery.ExecuteReader();
-            return readS;
+            return myGetQuery.ExecuteReader();
         }
 
         /// <summary>
@@ -53,8 +51,7 @@ namespace AccessModule_Nautilus
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             OleDbCommand myGetQuery = new OleDbCommand("select * from tbl_Hot_Runner_Data where sixfld6StepProcessStudyId=" + SixStepProcessStudyId + " and Time_Val="+Time_Val+" and Col_No="+Col_No+" ;", con);
-            OleDbDataReader readS = myGetQuery.ExecuteReader();
-            return readS;
+            return myGetQuery.ExecuteReader();
         }
         public void delete_Hot_Runner(int SixStepProcessStudyId)
         {
@@ -394,8 +391,7 @@ namespace AccessModule_Nautilus
             // (data[0]), so a sheet can be renumbered.
             myUpdtquery.Parameters.AddWithValue("@fld_Number", System.Convert.ToString(data[51]));
             myUpdtquery.Parameters.AddWithValue("@fld_Id", uniqid);
-            int x = myUpdtquery.ExecuteNonQuery();
-            return x;
+            return myUpdtquery.ExecuteNonQuery();
             }
             else
             {
