@@ -121,8 +121,7 @@ namespace AccessModule_Nautilus
             // Machine_id is an int and is written straight into the SQL text.
             OleDbCommand cmd = new OleDbCommand("SELECT fld_Process_Sheet_Id, fld_Machine_Id FROM tbl_Process_Sheet_Mold_Index " +
                                           "WHERE fld_Machine_Id = " + Machine_id, con);
-            OleDbDataReader Read = cmd.ExecuteReader();
-            return Read;
+            return cmd.ExecuteReader();
 
         }
                 
@@ -138,8 +137,7 @@ namespace AccessModule_Nautilus
             
             // ExecuteScalar yields null when no row matches, and Convert.ToInt32(null) gives 0. A
             // NULL machine id comes back as DBNull, which Convert.ToInt32 does not accept.
-            int val = Convert.ToInt32(cmd.ExecuteScalar());
-            return val;
+            return Convert.ToInt32(cmd.ExecuteScalar());
         }
         
         /// <summary>
@@ -170,8 +168,7 @@ namespace AccessModule_Nautilus
             if (con.State == ConnectionState.Closed) con.Open();
             OleDbCommand uomm = new OleDbCommand("select fldMaxPlasticInjectionPressureUnit,fldMaxInjectionVelocity_Unit,fldMax_Melt_Temp_Unit from tblMachineDatabase where fldMachineNumber = @fldMachineNumber", con);
             uomm.Parameters.AddWithValue("@fldMachineNumber", machNo);
-            OleDbDataReader dr = uomm.ExecuteReader();
-            return dr;
+            return uomm.ExecuteReader();
 
         }
         
@@ -772,8 +769,7 @@ namespace AccessModule_Nautilus
                 conn.Open();
             }
             OleDbCommand readCommmand = new OleDbCommand("Select * from tblViscocityCurve", conn);
-            OleDbDataReader Reader = readCommmand.ExecuteReader();
-            return Reader;
+            return readCommmand.ExecuteReader();
         }
         #endregion
 
@@ -786,8 +782,7 @@ namespace AccessModule_Nautilus
                 conn.Open();
             }
             OleDbCommand readCommmand = new OleDbCommand("Select * from tblCavityBalanceHeader", conn);
-            OleDbDataReader Reader = readCommmand.ExecuteReader();
-            return Reader;
+            return readCommmand.ExecuteReader();
         }
 
         public OleDbDataReader Get_Cavity_Balance_Data_From_Local_DB()
@@ -797,8 +792,7 @@ namespace AccessModule_Nautilus
                 conn.Open();
             }
             OleDbCommand readCommmand = new OleDbCommand("Select * from tblCavityBalanceData", conn);
-            OleDbDataReader Reader = readCommmand.ExecuteReader();
-            return Reader;
+            return readCommmand.ExecuteReader();
         }
 
 
@@ -813,8 +807,7 @@ namespace AccessModule_Nautilus
                 conn.Open();
             }
             OleDbCommand readCommmand = new OleDbCommand("Select * from tblPressureDropStudy", conn);
-            OleDbDataReader Reader = readCommmand.ExecuteReader();
-            return Reader;
+            return readCommmand.ExecuteReader();
         }
 
         #endregion
@@ -828,8 +821,7 @@ namespace AccessModule_Nautilus
                 conn.Open();
             }
             OleDbCommand readCommmand = new OleDbCommand("Select * from tblProcessWindowHeader", conn);
-            OleDbDataReader Reader = readCommmand.ExecuteReader();
-            return Reader;
+            return readCommmand.ExecuteReader();
         }
 
         public OleDbDataReader Get_Cosmetic_Process_Window_Data_From_Local_DB()
@@ -839,8 +831,7 @@ namespace AccessModule_Nautilus
                 conn.Open();
             }
             OleDbCommand readCommmand = new OleDbCommand("Select * from tblProcessWindowData", conn);
-            OleDbDataReader Reader = readCommmand.ExecuteReader();
-            return Reader;
+            return readCommmand.ExecuteReader();
         }
         
         #endregion
@@ -854,8 +845,7 @@ namespace AccessModule_Nautilus
                 conn.Open();
             }
             OleDbCommand readCommmand = new OleDbCommand("Select * from tblGateSealStudy", conn);
-            OleDbDataReader Reader = readCommmand.ExecuteReader();
-            return Reader;
+            return readCommmand.ExecuteReader();
         }
 
         public OleDbDataReader Get_Gate_Seal_Hot_Runner_Data_From_Local_DB()
@@ -865,8 +855,7 @@ namespace AccessModule_Nautilus
                 conn.Open();
             }
             OleDbCommand readCommmand = new OleDbCommand("Select * from tblHotrunnerGatesealstudy", conn);
-            OleDbDataReader Reader = readCommmand.ExecuteReader();
-            return Reader;
+            return readCommmand.ExecuteReader();
         }
 
         #endregion
@@ -880,8 +869,7 @@ namespace AccessModule_Nautilus
                 conn.Open();
             }
             OleDbCommand readCommmand = new OleDbCommand("Select * from tblCoolingTimeStudyHeader", conn);
-            OleDbDataReader Reader = readCommmand.ExecuteReader();
-            return Reader;
+            return readCommmand.ExecuteReader();
         }
 
         public OleDbDataReader Get_Cooling_Time_Data_From_Local_DB()
@@ -891,8 +879,7 @@ namespace AccessModule_Nautilus
                 conn.Open();
             }
             OleDbCommand readCommmand = new OleDbCommand("Select * from tblCoolingTimeStudyData", conn);
-            OleDbDataReader Reader = readCommmand.ExecuteReader();
-            return Reader;
+            return readCommmand.ExecuteReader();
         }
 
         public int Get_Cooling_Time_Row_Count_From_Local_DB()
