@@ -173,8 +173,7 @@ namespace AccessModule_Nautilus
                 con.Open();
             OleDbCommand Cmd_Module_ID = new OleDbCommand("select fld_Module_ID from tbl_User_Modules where fld_Module_Name=@modulename;", con);
             Cmd_Module_ID.Parameters.Add("@modulename", OleDbType.VarChar).Value = Moldule_Name ?? string.Empty;
-            int Module_ID = Convert.ToInt32(Cmd_Module_ID.ExecuteScalar());
-            return Module_ID;
+            return Convert.ToInt32(Cmd_Module_ID.ExecuteScalar());
         }
 
         public void Insert_Module(int Module_id, string Module_name)
@@ -199,8 +198,7 @@ namespace AccessModule_Nautilus
             if (con.State == ConnectionState.Closed)
                 con.Open();
             OleDbCommand Cmd_Read_Permissions = new OleDbCommand("select fld_Rights from tbl_User_Module_Rights where fld_Usr_ID=" + user_id + " and fld_Module_ID=" + Module_id, con);
-            OleDbDataReader read_per = Cmd_Read_Permissions.ExecuteReader();
-            return read_per;
+            return Cmd_Read_Permissions.ExecuteReader();
         }
 
         public OleDbDataReader Read_Modules_name()
@@ -208,8 +206,7 @@ namespace AccessModule_Nautilus
             if (con.State == ConnectionState.Closed)
                 con.Open();
             OleDbCommand Cmd_Read_Modules = new OleDbCommand("select fld_Module_ID,fld_Module_Name from tbl_User_Modules", con);
-            OleDbDataReader read_md = Cmd_Read_Modules.ExecuteReader();
-            return read_md;
+            return Cmd_Read_Modules.ExecuteReader();
         }
 
         public void Update_Permissions(int userid,int Moduleid, int RW)
