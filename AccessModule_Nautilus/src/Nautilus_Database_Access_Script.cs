@@ -583,9 +583,7 @@ namespace AccessModule_Nautilus
             if (con.State == ConnectionState.Closed)
                 con.Open();
             OleDbCommand cmd = new OleDbCommand("select fld_Mold_id from tbl_Project_Mold_Index where fld_Project_primary_key=" + Project_PKID + " ; ", con);
-            OleDbDataReader read = cmd.ExecuteReader();
-
-            return read;
+            return cmd.ExecuteReader();
         }
 
         public bool Check_Mold_Is_Unique_For_Project(int MoldPKID)
@@ -614,9 +612,7 @@ namespace AccessModule_Nautilus
             // The key is matched as a LIKE pattern, so the caller has to supply the wildcards, for
             // example "%abc%". Without them only exact matches are returned.
             cmd.Parameters.AddWithValue("@search", search_key);
-            OleDbDataReader read = cmd.ExecuteReader();
-
-            return read;
+            return cmd.ExecuteReader();
         }
 
         public int Get_Project_Primary_Key(string Project_name)
@@ -678,8 +674,7 @@ namespace AccessModule_Nautilus
                 con.Open();
 
             OleDbCommand cmd = new OleDbCommand("SELECT fld_project_primary_key, fld_Project_id, fld_Project_Name, fld_customer, fld_PM, fld_start_date, fld_additional_notes FROM tbl_Project_Details WHERE fld_project_primary_key = " + Pkid + ";", con);
-            OleDbDataReader rd = cmd.ExecuteReader();
-            return rd;
+            return cmd.ExecuteReader();
         }
 
         public int Get_Project_PK_using_pro_id(string Project_id)
