@@ -612,8 +612,7 @@ namespace AccessModule_Nautilus
             OleDbCommand cmd = new OleDbCommand(query, con);
             cmd.Parameters.AddWithValue("@fldMachineNumber", machine_no);
 
-            OleDbDataReader red = cmd.ExecuteReader();
-            return red;
+            return cmd.ExecuteReader();
         }
 
         /// <summary>
@@ -702,7 +701,6 @@ namespace AccessModule_Nautilus
                 con.Open();
             }
 
-            OleDbDataReader red;
             String query = "SELECT fld_Number,fld_Shot_Size,fld_Transfer_Position, fld_Obtained_Cushion, fld_Fill_Time, " +
                               "fld_Injection_Velocity_Set, fld_Set_Injection_Pressure, fld_Actual_Peak_Injection_Pressure, " +
                               "fld_Pack_Pressure,  fld_Hold_Pressure, fld_Pack_Per_Hold_Pressure_2, fld_Pack_Time, fld_Hold_Time,  fld_Pack_Per_Hold_Time_2, " +
@@ -729,8 +727,7 @@ namespace AccessModule_Nautilus
             cmdSelect_PlasticProcessSheet.Parameters.AddWithValue("@fld_Number", processSheetNo);
             cmdSelect_PlasticProcessSheet.Parameters.AddWithValue("@fldMoldNumber", moldNo);
 
-            red = cmdSelect_PlasticProcessSheet.ExecuteReader();
-            return red;
+            return cmdSelect_PlasticProcessSheet.ExecuteReader();
         }
         public OleDbDataReader readMold_Part_Details(String moldNumber)
         {
