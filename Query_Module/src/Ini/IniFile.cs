@@ -32,7 +32,7 @@ namespace Ini
             StringBuilder temp = new StringBuilder(255);
             // The Win32 call writes at most 254 characters plus a terminating null, so longer
             // values come back cut short. A missing key returns the empty default.
-            int i = GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
+            GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
             return temp.ToString();
         }
     }
