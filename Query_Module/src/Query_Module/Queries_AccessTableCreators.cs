@@ -97,15 +97,15 @@ namespace Query_Module
                 OleDbCommand cmd9 = new OleDbCommand("insert into  tbl_6Step_List  values( '9', '9', 'SharedViscosity')", conn);
                 // If one insert fails, the rows already inserted stay, because no transaction
                 // wraps these commands.
-                int result = cmd1.ExecuteNonQuery();
-                result = cmd2.ExecuteNonQuery();
-                result = cmd3.ExecuteNonQuery();
-                result = cmd4.ExecuteNonQuery();
-                result = cmd5.ExecuteNonQuery();
-                result = cmd6.ExecuteNonQuery();
-                result = cmd7.ExecuteNonQuery();
-                result = cmd8.ExecuteNonQuery();
-                result = cmd9.ExecuteNonQuery();
+                cmd1.ExecuteNonQuery();
+                cmd2.ExecuteNonQuery();
+                cmd3.ExecuteNonQuery();
+                cmd4.ExecuteNonQuery();
+                cmd5.ExecuteNonQuery();
+                cmd6.ExecuteNonQuery();
+                cmd7.ExecuteNonQuery();
+                cmd8.ExecuteNonQuery();
+                cmd9.ExecuteNonQuery();
             }
             catch (Exception ert)
             {
@@ -171,8 +171,8 @@ namespace Query_Module
 
                 OleDbCommand cmd1 = new OleDbCommand("insert into  tbl_Melt_Preperation_List  values('1','1','ScrewRotationSpeed')", conn);
                 OleDbCommand cmd2 = new OleDbCommand("insert into  tbl_Melt_Preperation_List  values('2','2','BackPressure')", conn);
-                int result = cmd1.ExecuteNonQuery();
-                result = cmd2.ExecuteNonQuery();
+                cmd1.ExecuteNonQuery();
+                cmd2.ExecuteNonQuery();
 
             }
             catch (Exception ert)
