@@ -388,8 +388,6 @@ namespace Query_Module
            try
               {
 
-                  string[] restrictions = { null, null, null, "Table" };
-
                   if (objOledbCon.State == ConnectionState.Closed)
                   {
                       objOledbCon.Open();

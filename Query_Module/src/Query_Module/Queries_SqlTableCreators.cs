@@ -21,10 +21,6 @@ namespace Query_Module
         {
             try
             {
-                string[] restrictions = new string[4];
-              
-                restrictions[3] = "Table";
-
                 if (con.State == ConnectionState.Closed)
                 {
                     con.Open();
