@@ -18,7 +18,7 @@ namespace Query_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
             var view = this.Get_Command("select fldData from tblMoldSpecificTroubleShooting WHERE fldMoldIDPK = " + MoldID.ToString());
-            object aaa = view.ExecuteScalar();
+            view.ExecuteScalar();
             MyData = (byte[])view.ExecuteScalar();
             return MyData;
         }
@@ -33,7 +33,7 @@ namespace Query_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
             var view = this.Get_Command("select fldProcess from tblMoldSpecificTroubleShooting WHERE fldMoldIDPK = " + MoldID.ToString());
-            object aaa = view.ExecuteScalar();
+            view.ExecuteScalar();
             MyData = (byte[])view.ExecuteScalar();
             return MyData;
         }
@@ -74,7 +74,7 @@ namespace Query_Module
             if(con.State==ConnectionState.Closed)
                 con.Open();
             var view = this.Get_Command("select fldData from tblGeneralTroubleShooting");
-            Object aaa = view.ExecuteScalar();
+            view.ExecuteScalar();
             MyData = (byte[])view.ExecuteScalar();
             return MyData;
         }
