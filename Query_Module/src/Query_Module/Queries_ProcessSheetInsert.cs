@@ -379,7 +379,7 @@ namespace Query_Module
                 // Same culture-dependent short-date text as @date.
                 Set_Parameter(vpsCmd, "@fld_Modified_Date", Convert.ToDateTime(data[50]).ToShortDateString());
 
-                int finalChk = vpsCmd.ExecuteNonQuery();
+                vpsCmd.ExecuteNonQuery();
 
                 //getting moldId of selected mold
                 int MoldId = GetMoldID(Convert.ToString(data[40]));
