@@ -27,7 +27,7 @@ namespace Query_Module
             Set_Parameter(cmd, "@fldAdditionalnotes", Convert.ToString(Additional_notes));
             // The affected row count is not returned; a PK_ID with no matching row passes without
             // notice.
-            int count = cmd.ExecuteNonQuery();
+            cmd.ExecuteNonQuery();
 
         }
 
@@ -221,7 +221,7 @@ namespace Query_Module
                 DbCommand cmd1 = Get_Command(strQry1);
                 Set_Parameter(cmd1, "@fld_Machine_Id", Convert.ToInt32(machine_Id));
                 Set_Parameter(cmd1, "@fld_Process_Sheet_Id", Convert.ToInt32(process_Sheet_Id));
-                int res1 = cmd1.ExecuteNonQuery();
+                cmd1.ExecuteNonQuery();
 
                 string strQry = " update tbl_Process_Sheet " +
                                 " set fld_Number=@Number," +
