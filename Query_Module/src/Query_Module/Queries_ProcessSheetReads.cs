@@ -364,7 +364,7 @@ namespace Query_Module
                 }
                 // The id looked up here is not used by the deletes below. They match on the
                 // Process_Sheet_ID argument instead.
-                int processSheetId = get_ProcessSheetId(ProcessSheetNo);
+                get_ProcessSheetId(ProcessSheetNo);
                 // Everything from here to the commit runs in one transaction, so the sheet rows
                 // and their index rows are removed together or not at all.
                 Init_Transaction();
