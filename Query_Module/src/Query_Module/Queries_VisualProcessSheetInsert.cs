@@ -638,7 +638,7 @@ namespace Query_Module
 
                     // The sheet row must exist before the id lookup below, because that lookup
                     // reads the id back from the table by sheet number.
-                    int rows = cmd.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
 
                     // The mould id comes from slot 40, the same value used for the uniqueness
                     // check.
