@@ -34,8 +34,8 @@ namespace Query_Module
             int mid = get_MachineId(MName);
             if (con.State == ConnectionState.Closed) con.Open();
 
-            // Only the machine column of the mold index row changes here; the row count is kept in
-            // count_row but never affects the result.
+            // Only the machine column of the mold index row changes here; the row count is
+            // discarded and never affects the result.
             String qry2 = "update tbl_Process_Sheet_Mold_Index set fld_Machine_Id = @fld_Machine_Id " + "where fld_Process_Sheet_Id = @fld_Process_Sheet_Id";
             DbCommand cmd1 = Get_Command(qry2);
             Set_Parameter(cmd1, "@fld_Machine_Id", mid);
@@ -43,7 +43,7 @@ namespace Query_Module
             // Both commands share Transaction, so when that is a live transaction the link change
             // and the sheet change commit or roll back together.
             cmd1.Transaction = Transaction;
-            int count_row = cmd1.ExecuteNonQuery();
+            cmd1.ExecuteNonQuery();
 
             // Every column named here needs a matching parameter below; a placeholder left unbound
             // makes the provider fail the whole statement.
