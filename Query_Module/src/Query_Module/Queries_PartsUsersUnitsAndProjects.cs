@@ -631,7 +631,7 @@ namespace Query_Module
                 {
                     while (reader.Read())
                     {
-                        projectIds.Add(((IDataRecord)reader).GetString(0).ToString());
+                        projectIds.Add(((IDataRecord)reader).GetString(0));
                     }
                 }
                 con.Close();
@@ -664,7 +664,7 @@ namespace Query_Module
                     while (reader.Read())
                     {
 
-                        projectIds.Add(((IDataRecord)reader).GetString(0).ToString());
+                        projectIds.Add(((IDataRecord)reader).GetString(0));
                     }
                 }
                 conn.Close();
@@ -699,7 +699,7 @@ namespace Query_Module
                 {
                     while (reader.Read())
                     {
-                        projectNames.Add(((IDataRecord)reader).GetString(0).ToString());
+                        projectNames.Add(((IDataRecord)reader).GetString(0));
                     }
                 }
                 con.Close();
@@ -730,7 +730,7 @@ namespace Query_Module
                 {
                     while (reader.Read())
                     {
-                        projectNames.Add(((IDataRecord)reader).GetString(0).ToString());
+                        projectNames.Add(((IDataRecord)reader).GetString(0));
                     }
                 }
                 conn.Close();
@@ -765,12 +765,12 @@ namespace Query_Module
 
                     DbCommand cmd1 = Get_Command("Insert into tbl_Project_Details (fld_Project_id,fld_Project_Name,fld_customer,fld_PM,fld_start_date,fld_additional_notes) values(@fldprojectid,@fldprojectname,@fldcustomer,@fldprojmanager,@fldstart_date,@fldAdditionalnotes);");
 
-                    Set_Parameter(cmd1, "@fldprojectid", Convert.ToString(ProjectId));
-                    Set_Parameter(cmd1, "@fldprojectname", Convert.ToString(ProjectName));
-                    Set_Parameter(cmd1, "@fldcustomer", Convert.ToString(Customer));
-                    Set_Parameter(cmd1, "@fldprojmanager", Convert.ToString(Program_manager));
+                    Set_Parameter(cmd1, "@fldprojectid", ProjectId);
+                    Set_Parameter(cmd1, "@fldprojectname", ProjectName);
+                    Set_Parameter(cmd1, "@fldcustomer", Customer);
+                    Set_Parameter(cmd1, "@fldprojmanager", Program_manager);
                     Set_Parameter(cmd1, "@fldstart_date", Convert.ToDateTime(Start_date));
-                    Set_Parameter(cmd1, "@fldAdditionalnotes", Convert.ToString(Additional_notes));
+                    Set_Parameter(cmd1, "@fldAdditionalnotes", Additional_notes);
                     cmd1.ExecuteNonQuery();
 
                     con.Close();
@@ -797,7 +797,7 @@ namespace Query_Module
             DbDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {
-                if ((reader.GetString(0).ToString().Equals(ProjectId)) || (reader.GetString(1).ToString().Equals(ProjectName)))
+                if ((reader.GetString(0).Equals(ProjectId)) || (reader.GetString(1).Equals(ProjectName)))
                 {
                     reader.Close();
                     return 0;
@@ -868,7 +868,7 @@ namespace Query_Module
 
                 DbDataReader reader = cmd.ExecuteReader();
                 reader.Read();
-                int fldprojectpk = (int)reader.GetInt32(0);
+                int fldprojectpk = reader.GetInt32(0);
                 reader.Close();
 
                 DbCommand cmd2 = Get_Command("select fldMoldIDPK from tblMoldDatabase where fldMoldNumber = @fldMoldNumber;");
@@ -877,7 +877,7 @@ namespace Query_Module
 
                 DbDataReader reader1 = cmd2.ExecuteReader();
                 reader1.Read();
-                int fldmoldid = (int)reader1.GetInt32(0);
+                int fldmoldid = reader1.GetInt32(0);
                 reader1.Close();
 
                 DbCommand cmd3 = Get_Command("Insert into tbl_Project_Mold_Index values(@fldproject_primary_key,@fld_mold_id);");
