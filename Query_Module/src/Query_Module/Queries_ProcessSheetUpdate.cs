@@ -17,14 +17,14 @@ namespace Query_Module
             // PK_ID is an int, so its text can only be digits and an optional minus sign.
             string strQry = "Update tbl_Project_Details set fld_Project_id = @fldprojectid, fld_Project_Name = @fldprojectname, fld_customer=@fldcustomer, fld_PM = @fldprojmanager, fld_start_date = @fldstart_date, fld_additional_notes = @fldAdditionalnotes where fld_project_primary_key = " + PK_ID.ToString() + ";";
             DbCommand cmd = Get_Command(strQry);
-            Set_Parameter(cmd, "@fldprojectid", Convert.ToString(ProjectId));
-            Set_Parameter(cmd, "@fldprojectname", Convert.ToString(ProjectName));
-            Set_Parameter(cmd, "@fldcustomer", Convert.ToString(Customer));
-            Set_Parameter(cmd, "@fldprojmanager", Convert.ToString(Program_manager));
+            Set_Parameter(cmd, "@fldprojectid", ProjectId);
+            Set_Parameter(cmd, "@fldprojectname", ProjectName);
+            Set_Parameter(cmd, "@fldcustomer", Customer);
+            Set_Parameter(cmd, "@fldprojmanager", Program_manager);
             // Start_date is passed as text exactly as received; a null Start_date throws here,
-            // unlike the fields wrapped in Convert.ToString.
+            // unlike the other fields, which pass a null on as it is.
             Set_Parameter(cmd, "@fldstart_date", Start_date.ToString());
-            Set_Parameter(cmd, "@fldAdditionalnotes", Convert.ToString(Additional_notes));
+            Set_Parameter(cmd, "@fldAdditionalnotes", Additional_notes);
             // The affected row count is not returned; a PK_ID with no matching row passes without
             // notice.
             cmd.ExecuteNonQuery();
@@ -219,8 +219,8 @@ namespace Query_Module
                 // written, so both reads of machine number see the new machine.
                 string strQry1 = "update tbl_Process_Sheet_Mold_Index set fld_Machine_Id = @fld_Machine_Id where fld_Process_Sheet_Id = @fld_Process_Sheet_Id";
                 DbCommand cmd1 = Get_Command(strQry1);
-                Set_Parameter(cmd1, "@fld_Machine_Id", Convert.ToInt32(machine_Id));
-                Set_Parameter(cmd1, "@fld_Process_Sheet_Id", Convert.ToInt32(process_Sheet_Id));
+                Set_Parameter(cmd1, "@fld_Machine_Id", machine_Id);
+                Set_Parameter(cmd1, "@fld_Process_Sheet_Id", process_Sheet_Id);
                 cmd1.ExecuteNonQuery();
 
                 string strQry = " update tbl_Process_Sheet " +
@@ -518,7 +518,7 @@ namespace Query_Module
                 // The row is matched on the old number and the ID together, so renaming through
                 // @Number only takes effect when data[51] still matches the stored number.
                 Set_Parameter(cmd, "@fld_Number", Convert.ToString(data[51]));
-                Set_Parameter(cmd, "@fld_Id", Convert.ToInt32(process_Sheet_Id));
+                Set_Parameter(cmd, "@fld_Id", process_Sheet_Id);
                 int row = cmd.ExecuteNonQuery();
                 return row;
             }
