@@ -93,18 +93,18 @@ namespace Query_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
             DbCommand cmd = Get_Command("DELETE FROM tbl_EquipmentQualification_Comments WHERE fldEquipmentQual_FK = @fldEquipmentQual_FK and fld_EquipmentQual_Type = @fld_EquipmentQual_Type");
-            Set_Parameter(cmd, "@fldEquipmentQual_FK", (Int32)EquipmentQual, DbType.Int32);
-            Set_Parameter(cmd, "@fld_EquipmentQual_Type", (Int32)EQ_Type, DbType.Int32);
+            Set_Parameter(cmd, "@fldEquipmentQual_FK", EquipmentQual, DbType.Int32);
+            Set_Parameter(cmd, "@fld_EquipmentQual_Type", EQ_Type, DbType.Int32);
             cmd.ExecuteNonQuery();
 
             cmd = Get_Command("INSERT INTO tbl_EquipmentQualification_Comments(fldEquipmentQual_FK,fld_EquipmentQual_Type,fld_Comment) VALUES(@fldEquipmentQual_FK,@fld_EquipmentQual_Type,@fld_Comment)");
 
-            Set_Parameter(cmd, "@fldEquipmentQual_FK", (Int32)EquipmentQual, DbType.Int32);
+            Set_Parameter(cmd, "@fldEquipmentQual_FK", EquipmentQual, DbType.Int32);
             // A type below zero is stored as NULL. The delete above still matched on the raw
             // negative value, so it does not remove an earlier NULL-typed row.
             if (EQ_Type > -1)
             {
-                Set_Parameter(cmd, "@fld_EquipmentQual_Type", (Int32)EQ_Type, DbType.Int32);
+                Set_Parameter(cmd, "@fld_EquipmentQual_Type", EQ_Type, DbType.Int32);
             }
             else
             {
@@ -127,8 +127,8 @@ namespace Query_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
             DbCommand cmd = Get_Command("Select fldEquipmentQual_FK, fld_EquipmentQual_Type, fld_Comment FROM tbl_EquipmentQualification_Comments WHERE fldEquipmentQual_FK = @fldEquipmentQual_FK and fld_EquipmentQual_Type = @fld_EquipmentQual_Type");
-            Set_Parameter(cmd, "@fldEquipmentQual_FK", (Int32)EquipmentQual, DbType.Int32);
-            Set_Parameter(cmd, "@fld_EquipmentQual_Type", (Int32)EQ_Type, DbType.Int32);
+            Set_Parameter(cmd, "@fldEquipmentQual_FK", EquipmentQual, DbType.Int32);
+            Set_Parameter(cmd, "@fld_EquipmentQual_Type", EQ_Type, DbType.Int32);
             DbDataReader rdr = cmd.ExecuteReader();
             return rdr;
         }
