@@ -337,14 +337,14 @@ namespace Query_Module
                                             // existence check opens its own connection.
                                             foreach (KeyValuePair<string, string> item in TableList)
                                             {
-                                                if (!Check_Table_Existance(Convert.ToString(item.Key), Path))
+                                                if (!Check_Table_Existance(item.Key, Path))
                                                 {
                                                         // GetMethod returns null for a name with no matching
                                                         // public method. Invoke then throws, the outer catch
                                                         // shows it, and the method returns false. A create
                                                         // method that fails shows its own dialog and the
                                                         // loop goes on.
-                                                        this.GetType().GetMethod(Convert.ToString(item.Value)).Invoke(this, null);
+                                                        this.GetType().GetMethod(item.Value).Invoke(this, null);
                                                 }
                                                 else
                                                 {
@@ -352,7 +352,7 @@ namespace Query_Module
                                                         // already exists, so it must be safe to repeat.
                                                         if (item.Key == "tblLoadSensitivityTest")
                                                         {
-                                                            this.GetType().GetMethod(Convert.ToString(item.Value)).Invoke(this, null);
+                                                            this.GetType().GetMethod(item.Value).Invoke(this, null);
                                                         }
                                                     }
                                             }

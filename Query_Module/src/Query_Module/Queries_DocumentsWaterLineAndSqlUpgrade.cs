@@ -568,7 +568,7 @@ namespace Query_Module
                     // another table existing must come after that table's method.
                     foreach (KeyValuePair<string,string> kvp in TableList)
                     {
-                        this.GetType().GetMethod(Convert.ToString(kvp.Value)).Invoke(this, null);
+                        this.GetType().GetMethod(kvp.Value).Invoke(this, null);
                     }
 
 
