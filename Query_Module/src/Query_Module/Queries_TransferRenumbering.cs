@@ -202,7 +202,7 @@ namespace Query_Module
                 // MAX over an empty table gives DBNull, which is mapped to 0, so the first new id
                 // can be built from 0.
                 if (MaxIsNull == DBNull.Value) 
-                return Convert.ToInt32(0);
+                return 0;
                 else 
                 return Convert.ToInt32(MaxIsNull);
         }
