@@ -83,7 +83,7 @@ namespace Query_Module
             // offset to this value then start numbering from the offset itself: for example, 0 + 1
             // gives 1.
             if (result == DBNull.Value)
-                return Convert.ToInt32(result = 0);
+                return 0;
 
             else
 
@@ -655,7 +655,7 @@ namespace Query_Module
             // Only the first row's moldno is returned. DBNull maps to 0, and an empty table gives
             // null, which Convert.ToInt32 also turns into 0.
             if (result == DBNull.Value)
-                return Convert.ToInt32(result = 0);
+                return 0;
             else
                 return Convert.ToInt32(result);
 
@@ -670,7 +670,7 @@ namespace Query_Module
             // Same empty-table rule as the quality maximum: no headers yields 0 instead of a
             // conversion error on DBNull.
             if (result == DBNull.Value)
-                return Convert.ToInt32(result = 0);
+                return 0;
 
             else
 
