@@ -18,11 +18,11 @@ namespace Query_Module
             // Uniqueness is checked for the sheet number against the value in slot 40; the same
             // slot is later used to look up the mould id and is also bound to @notes. Moving the
             // mould value to another slot means changing all three places together.
-            int one = is_Number_unique(proNo, Convert.ToString(data[40]));
+            int check = is_Number_unique(proNo, Convert.ToString(data[40]));
 
             // Only a result of exactly 1 leads to the inserts; any other return value from the
             // check skips all writes and is passed back unchanged to the caller.
-            if (one == 1)
+            if (check == 1)
             {
 
                 // The connection may already be open from the uniqueness check or an earlier call,
@@ -708,7 +708,7 @@ namespace Query_Module
                     // The connection is closed on success no matter whether it was open before
                     // this method ran.
                     con.Close();
-                    return one;
+                    return check;
                 }
             }
 
@@ -717,7 +717,7 @@ namespace Query_Module
                 // On a duplicate number nothing is written, but the connection is still closed
                 // before the check result is returned.
                 con.Close();
-                return one;
+                return check;
             }
         }
 
