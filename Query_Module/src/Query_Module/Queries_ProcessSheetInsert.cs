@@ -401,8 +401,8 @@ namespace Query_Module
                 int machineId = get_MachineId(machine);
 
                 //getting row count from process-Mold_Index
-                string rowCount = "select Count(fld_Row_Order) from tbl_Process_Sheet_Mold_Index";
-                DbCommand queryone = Get_Command(rowCount);
+                string query_rowOrder = "select Count(fld_Row_Order) from tbl_Process_Sheet_Mold_Index";
+                DbCommand queryone = Get_Command(query_rowOrder);
                 int val = 0;
                 // The scalar query is run a second time to read the value. A DBNull result leaves
                 // val at 0, which leads to row order 1.
@@ -413,8 +413,8 @@ namespace Query_Module
                 if (val >= 1)
                 {
                     //getting highest row order from process-mold-index
-                    string count = "select Max(fld_Row_Order) from tbl_Process_Sheet_Mold_Index ";
-                    DbCommand cmd = Get_Command(count);
+                    string query_rowOrder_Max = "select Max(fld_Row_Order) from tbl_Process_Sheet_Mold_Index ";
+                    DbCommand cmd = Get_Command(query_rowOrder_Max);
                     int Result = 0;
                     // A DBNull maximum leaves Result at 0, so roworder becomes 1, the same as for
                     // an empty table.
