@@ -107,12 +107,12 @@ namespace Query_Module
             // and the nine after it become free. For example, with ids 5, 6 and 7 and a new id of
             // 6, study 6 becomes 16 and 7 becomes 17, while 5 stays.
             DbCommand cmd = Get_Command("select fld6StepProcessStudyId from tbl6StepProcessStudyIndex where fld6StepProcessStudyId >= " + sixStepProcessStudyId_newwone.ToString() + " order by fld6StepProcessStudyId desc", conn);
-                DbDataReader readerquality = cmd.ExecuteReader();
-                while (readerquality.Read())
+                DbDataReader readerStudy = cmd.ExecuteReader();
+                while (readerStudy.Read())
                 {
                     // Rows are read from the highest id down, so the id + 10 of one row never
                     // lands on a value another row still holds.
-                    sixStepProcessStudyId = Convert.ToInt32(readerquality["fld6StepProcessStudyId"]);
+                    sixStepProcessStudyId = Convert.ToInt32(readerStudy["fld6StepProcessStudyId"]);
                     // Every child table is repointed from the old id to old id + 10 before the
                     // index row itself is changed, so at no point do child rows refer to an id
                     // missing from the index.
@@ -134,7 +134,7 @@ namespace Query_Module
                     cmd = Get_Command("update tbl6StepProcessStudyIndex set fld6StepProcessStudyId = " + (sixStepProcessStudyId + 10).ToString() + " where fld6StepProcessStudyId = " + sixStepProcessStudyId.ToString(), conn);
                     cmd.ExecuteNonQuery();
                 }
-                readerquality.Close();
+                readerStudy.Close();
                 conn.Close();         
         }
 
