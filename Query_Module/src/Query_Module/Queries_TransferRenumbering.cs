@@ -198,13 +198,13 @@ namespace Query_Module
             // No connection is passed here, unlike most queries in this file, and con is the one
             // opened above.
             DbCommand cmd = Get_Command("Select Max(fld6StepProcessStudyId) from tbl6StepProcessStudyIndex");
-                Object MaxIsNull = cmd.ExecuteScalar();
+                Object maxStudyId = cmd.ExecuteScalar();
                 // MAX over an empty table gives DBNull, which is mapped to 0, so the first new id
                 // can be built from 0.
-                if (MaxIsNull == DBNull.Value) 
+                if (maxStudyId == DBNull.Value) 
                 return 0;
                 else 
-                return Convert.ToInt32(MaxIsNull);
+                return Convert.ToInt32(maxStudyId);
         }
 
         /// <summary>
