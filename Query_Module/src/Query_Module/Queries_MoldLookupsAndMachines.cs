@@ -156,10 +156,10 @@ namespace Query_Module
             DbCommand cmdReadDtls = Get_Command("SELECT * FROM tblMachineDatabase WHERE fldMachineNumber LIKE @fldSearchString or fldMake LIKE @fldSearchString or fldType LIKE @fldSearchString or fldTonnage LIKE @searchfor or fldScrewDiameter LIKE @searchfor or fldShotSizeWt LIKE @searchfor or fldIntensificationRatio LIKE @searchfor or fldMaxPlasticInjectionPressure LIKE @searchfor or fldMinAllowableMoldStackHt LIKE @searchfor or fldMaxAllowableMoldStackHt LIKE @searchfor or fldMaxMoldOpenDaylight LIKE @searchfor or fldTiebarClearanceWidth LIKE @searchfor or fldMaxMoldVerticalHeight LIKE @searchfor or fldMaxMoldWidth LIKE @searchfor or fldNumberOfCorePulls LIKE @searchfor or fldMaxHydPress LIKE @searchfor or fldMaxInjectionVelocity LIKE @searchfor or fldMaxScrewRotationSpeed LIKE @searchfor ");
             // Wildcards are stripped only for the numeric copy. For example, "%250%" searches the
             // text columns with "%250%" and the numeric columns with 250.0.
-            var searchStringInvalid = searchfor;
-            searchStringInvalid = searchStringInvalid.Replace("%", "");
+            var numericSearch = searchfor;
+            numericSearch = numericSearch.Replace("%", "");
             Set_Parameter(cmdReadDtls, "@fldSearchString", searchfor, DbType.String);
-            Set_Parameter(cmdReadDtls, "@searchfor", Convert.ToDouble(searchStringInvalid), DbType.Double);
+            Set_Parameter(cmdReadDtls, "@searchfor", Convert.ToDouble(numericSearch), DbType.Double);
             readDtls = cmdReadDtls.ExecuteReader();
 
             return readDtls;
