@@ -476,7 +476,7 @@ namespace Query_Module
 
             int result = 0;
 
-            int v1 = 0;
+            int settingsCount = 0;
 
             DbCommand dlcmddel = null;
 
@@ -487,7 +487,7 @@ namespace Query_Module
             readDtls = dlcmddel.ExecuteReader();
             if (readDtls.Read())
             {
-                v1 = readDtls.GetInt32(0);
+                settingsCount = readDtls.GetInt32(0);
             }
             dlcmddel.Dispose();
             readDtls.Close();
@@ -495,7 +495,7 @@ namespace Query_Module
 
             //if already a values present in the master,delete old values and insert new 
 
-            if (v1 > 0)
+            if (settingsCount > 0)
             {
                 dlcmddel = Get_Command("DELETE FROM tblUOM_Settings");
                 dlcmddel.ExecuteNonQuery();
