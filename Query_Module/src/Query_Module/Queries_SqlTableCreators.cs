@@ -30,9 +30,9 @@ namespace Query_Module
                 // GetSchema("Tables") without restrictions lists tables and views from every
                 // schema. The Select filter matches only the exact name, so any object named
                 // tbl_Mold_parts in any schema counts.
-                DataRow[] restriction = userTable.Select("TABLE_NAME = 'tbl_Mold_parts'");
+                DataRow[] result = userTable.Select("TABLE_NAME = 'tbl_Mold_parts'");
 
-                if (restriction.Length > 0)
+                if (result.Length > 0)
                 {
                     return true;
                 }
@@ -71,13 +71,13 @@ namespace Query_Module
                 // Restriction index 3 is the table type, so only base tables are listed, and a
                 // view with the same name is not counted.
                 DataTable userTable = con.GetSchema("Tables",restrictions);
-                DataRow[] restriction = userTable.Select("TABLE_NAME = 'tbl_Referred_Document'");
+                DataRow[] result = userTable.Select("TABLE_NAME = 'tbl_Referred_Document'");
                 // The flags are set before the combined check, so each one stays valid on a false
                 // return. If the query throws, they keep whatever values they held before.
-                Ref_Doc_Flag = restriction.Length > 0;
+                Ref_Doc_Flag = result.Length > 0;
 
-                restriction = userTable.Select("TABLE_NAME = 'tbl_Session_Lock'");
-                Session_Lock_Flag = restriction.Length > 0;
+                result = userTable.Select("TABLE_NAME = 'tbl_Session_Lock'");
+                Session_Lock_Flag = result.Length > 0;
 
                 if (Ref_Doc_Flag && Session_Lock_Flag)
                 {
