@@ -31,15 +31,15 @@ namespace Query_Module
             string str_ProcessIndex = "SELECT MAX(fld_Row_Order) FROM tbl_Process_Sheet_Mold_Index ";
             DbCommand cmd_ProcessIndex = Get_Command(str_ProcessIndex);
 
-            int count = 0;
+            int maxOrder = 0;
 
-            // On an empty index table MAX yields DBNull, so count stays 0 and the first order
+            // On an empty index table MAX yields DBNull, so maxOrder stays 0 and the first order
             // becomes 1. The query is executed twice, and the second result is the one used.
             if (!cmd_ProcessIndex.ExecuteScalar().Equals(DBNull.Value))                
-                count = Convert.ToInt32(cmd_ProcessIndex.ExecuteScalar());                
+                maxOrder = Convert.ToInt32(cmd_ProcessIndex.ExecuteScalar());                
                 
             // Example: a highest stored row order of 7 gives 8.
-            order = count + 1;
+            order = maxOrder + 1;
 
             return order;            
         }
