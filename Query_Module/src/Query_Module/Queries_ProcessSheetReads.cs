@@ -251,29 +251,29 @@ namespace Query_Module
             // This local reader hides the readDtls field and is closed before returning.
             DbDataReader readDtls = cmdDtls.ExecuteReader();
             // 0 is returned when the sheet has no index row linking it to a machine.
-            int MachineNumber=0;
+            int MachineIDPK=0;
             if (readDtls.Read())
             {
                 // The first column is fldMachineIDPK, so the value returned is the machine's key,
                 // not its displayed number.
-                MachineNumber=readDtls.GetInt32(0);
+                MachineIDPK=readDtls.GetInt32(0);
                 
             }
             readDtls.Close();
-            return MachineNumber;
+            return MachineIDPK;
         }
 
         public DbDataReader select_All_Machines(string fldNumber, string Mold_Number)
         {
             if (con.State == ConnectionState.Closed)
                 con.Open();
-            int MachineNumber = Get_MachineNumber(fldNumber, Mold_Number);
+            int MachineIDPK = Get_MachineNumber(fldNumber, Mold_Number);
 
             // Lists every machine except the one the sheet already uses. If that lookup returned
             // 0, no key should match and every machine is listed.
             string str = "SELECT distinct fldMachineNumber FROM tblMachineDatabase WHERE fldMachineIDPK <> @fldMachineIDPK";
             DbCommand cmdDtls = Get_Command(str);
-            Set_Parameter(cmdDtls, "@fldMachineIDPK", MachineNumber);
+            Set_Parameter(cmdDtls, "@fldMachineIDPK", MachineIDPK);
 
             readDtls = cmdDtls.ExecuteReader();
             return readDtls;
