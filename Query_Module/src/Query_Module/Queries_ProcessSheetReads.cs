@@ -635,14 +635,14 @@ namespace Query_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
 
-            DbCommand query_Check_Machine_Exist = Get_Command("SELECT fld_Machine_Id FROM tbl_Process_Sheet_Mold_Index WHERE fld_Process_Sheet_Id = " + PS_ID);
+            DbCommand query_Machine_Id = Get_Command("SELECT fld_Machine_Id FROM tbl_Process_Sheet_Mold_Index WHERE fld_Process_Sheet_Id = " + PS_ID);
             
             // With no matching row ExecuteScalar gives null, and Convert.ToInt32(null) gives 0. A
             // NULL stored in the column gives DBNull, which makes the conversion throw. When
             // several rows match, the first is used.
-            int Check_Machine_Exist = Convert.ToInt32(query_Check_Machine_Exist.ExecuteScalar());
+            int machineId = Convert.ToInt32(query_Machine_Id.ExecuteScalar());
 
-            return Check_Machine_Exist;
+            return machineId;
         }
 
         public string get_cycle_time_unit(string moldNo)
