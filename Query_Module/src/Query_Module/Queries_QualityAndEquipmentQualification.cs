@@ -729,8 +729,8 @@ namespace Query_Module
         {
             if (con.State == ConnectionState.Closed)
                 con.Open();
-            DbCommand getRowCnt = Get_Command("SELECT COUNT(fldColHeader) FROM tblDynamicCheckRingHeader WHERE fldEquipmentQual = " + EquipmentQual);
-            object colcnt = getRowCnt.ExecuteScalar();
+            DbCommand getColCnt = Get_Command("SELECT COUNT(fldColHeader) FROM tblDynamicCheckRingHeader WHERE fldEquipmentQual = " + EquipmentQual);
+            object colcnt = getColCnt.ExecuteScalar();
             if (colcnt == DBNull.Value)
                 return 0;
             else
