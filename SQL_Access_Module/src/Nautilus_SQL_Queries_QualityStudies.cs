@@ -514,31 +514,31 @@ namespace SQL_Access_Module
         public int GetRowCntDynamicCheckRing(int EquipmentQual)
         {   if (con.State== ConnectionState.Closed)
                     con.Open();
-            SqlCommand queryDel = new SqlCommand("SELECT fldRowCnt FROM tblDynamicCheckRingHeader WHERE fldEquipmentQual = @fldEquipmentQual", con);
-            queryDel.Parameters.Add("@fldEquipmentQual", SqlDbType.Int).Value = EquipmentQual;
-            Object max = queryDel.ExecuteScalar();
+            SqlCommand queryRowCnt = new SqlCommand("SELECT fldRowCnt FROM tblDynamicCheckRingHeader WHERE fldEquipmentQual = @fldEquipmentQual", con);
+            queryRowCnt.Parameters.Add("@fldEquipmentQual", SqlDbType.Int).Value = EquipmentQual;
+            Object rowCnt = queryRowCnt.ExecuteScalar();
             // ExecuteScalar returns null when no header row exists and DBNull when fldRowCnt is
             // NULL. In both cases the grid falls back to 15 rows rather than 0, so a new session
             // still opens with a usable table. If several header rows match, only the first row's
             // count is used.
-            if (max == DBNull.Value || max==null)
+            if (rowCnt == DBNull.Value || rowCnt==null)
                 return 15;
             else
-                return Convert.ToInt32(max); 
+                return Convert.ToInt32(rowCnt); 
         }
 
         public int GetColCntDynamicCheckRing(int EquipmentQual)
         {   if (con.State== ConnectionState.Closed)
                     con.Open();
-            SqlCommand queryDel = new SqlCommand("SELECT COUNT(fldColHeader) FROM tblDynamicCheckRingHeader WHERE fldEquipmentQual = @fldEquipmentQual", con);
-            queryDel.Parameters.Add("@fldEquipmentQual", SqlDbType.Int).Value = EquipmentQual;
-            Object max = queryDel.ExecuteScalar();
+            SqlCommand queryColCnt = new SqlCommand("SELECT COUNT(fldColHeader) FROM tblDynamicCheckRingHeader WHERE fldEquipmentQual = @fldEquipmentQual", con);
+            queryColCnt.Parameters.Add("@fldEquipmentQual", SqlDbType.Int).Value = EquipmentQual;
+            Object colCnt = queryColCnt.ExecuteScalar();
             // COUNT always returns one row and never NULL, so a session with no headers yields 0.
             // Headers whose fldColHeader is NULL are not counted.
-            if (max == DBNull.Value)
+            if (colCnt == DBNull.Value)
                 return 0;
             else
-                return Convert.ToInt32(max); 
+                return Convert.ToInt32(colCnt); 
         }
         
         /// <summary>
