@@ -450,43 +450,43 @@ namespace SQL_Access_Module
 
             // The id is built into the statement as an int, so only that one record is updated;
             // every listed column is overwritten, including the nullable ones.
-            SqlCommand insertSql = new SqlCommand("UPDATE tblMoldDatabase SET fldMoldNumber=@fldMoldNumber, fldMaterialIDPK=@fldMaterialIDPK, fldMachineType=@fldMachineType, fldNumberOfBases=@fldNumberOfBases, fldCycleTime=@fldCycleTime, fldMoldStackHeight=@fldMoldStackHeight, fldMoldVerticalHeight=@fldMoldVerticalHeight, fldMoldWidth=@fldMoldWidth, fldNumberOfCorePulls=@fldNumberOfCorePulls, fldCycleTimeUnit=@fldCycleTimeUnit, fldMoldStackHeightUnit=@fldMoldStackHeightUnit, fldMoldVerticalHeightUnit=@fldMoldVerticalHeightUnit, fldMoldWidthUnit=@fldMoldWidthUnit, fldHotRunnerVolume=@fldHotRunnerVolume, fldReqMldOpenStroke=@fldReqMldOpenStroke , fldReqMldOpenStroke_Unit=@fldReqMldOpenStrokeUnit WHERE fldMoldIDPK = " + MoldIDPK, con);
-            insertSql.Parameters.Add("@fldMoldNumber", SqlDbType.VarChar).Value = MoldNumber;
-            insertSql.Parameters.Add("@fldMaterialIDPK", SqlDbType.VarChar).Value = MaterialIDPK;
-            insertSql.Parameters.Add("@fldMachineType", SqlDbType.VarChar).Value = MachineType;
-            insertSql.Parameters.Add("@fldNumberOfBases", SqlDbType.Int).Value = NumberOfBases;
-            insertSql.Parameters.Add("@fldCycleTime", SqlDbType.Float).Value = CycleTime;
-            insertSql.Parameters.Add("@fldMoldStackHeight", SqlDbType.Float).Value = MoldStackHeight;
-            insertSql.Parameters.Add("@fldMoldVerticalHeight", SqlDbType.Float).Value = MoldVerticalHeight;
-            insertSql.Parameters.Add("@fldMoldWidth", SqlDbType.Float).Value = MoldWidth;
-            insertSql.Parameters.Add("@fldNumberOfCorePulls", SqlDbType.Float).Value = NumberOfCorePulls;
-            insertSql.Parameters.Add("@fldCycleTimeUnit", SqlDbType.VarChar).Value = CycleTimeUnit;
-            insertSql.Parameters.Add("@fldMoldStackHeightUnit", SqlDbType.VarChar).Value = MoldStackHeightUnit;
-            insertSql.Parameters.Add("@fldMoldVerticalHeightUnit", SqlDbType.VarChar).Value = MoldVerticalHeightUnit;
-            insertSql.Parameters.Add("@fldMoldWidthUnit", SqlDbType.VarChar).Value = MoldWidthUnit;
+            SqlCommand updateSql = new SqlCommand("UPDATE tblMoldDatabase SET fldMoldNumber=@fldMoldNumber, fldMaterialIDPK=@fldMaterialIDPK, fldMachineType=@fldMachineType, fldNumberOfBases=@fldNumberOfBases, fldCycleTime=@fldCycleTime, fldMoldStackHeight=@fldMoldStackHeight, fldMoldVerticalHeight=@fldMoldVerticalHeight, fldMoldWidth=@fldMoldWidth, fldNumberOfCorePulls=@fldNumberOfCorePulls, fldCycleTimeUnit=@fldCycleTimeUnit, fldMoldStackHeightUnit=@fldMoldStackHeightUnit, fldMoldVerticalHeightUnit=@fldMoldVerticalHeightUnit, fldMoldWidthUnit=@fldMoldWidthUnit, fldHotRunnerVolume=@fldHotRunnerVolume, fldReqMldOpenStroke=@fldReqMldOpenStroke , fldReqMldOpenStroke_Unit=@fldReqMldOpenStrokeUnit WHERE fldMoldIDPK = " + MoldIDPK, con);
+            updateSql.Parameters.Add("@fldMoldNumber", SqlDbType.VarChar).Value = MoldNumber;
+            updateSql.Parameters.Add("@fldMaterialIDPK", SqlDbType.VarChar).Value = MaterialIDPK;
+            updateSql.Parameters.Add("@fldMachineType", SqlDbType.VarChar).Value = MachineType;
+            updateSql.Parameters.Add("@fldNumberOfBases", SqlDbType.Int).Value = NumberOfBases;
+            updateSql.Parameters.Add("@fldCycleTime", SqlDbType.Float).Value = CycleTime;
+            updateSql.Parameters.Add("@fldMoldStackHeight", SqlDbType.Float).Value = MoldStackHeight;
+            updateSql.Parameters.Add("@fldMoldVerticalHeight", SqlDbType.Float).Value = MoldVerticalHeight;
+            updateSql.Parameters.Add("@fldMoldWidth", SqlDbType.Float).Value = MoldWidth;
+            updateSql.Parameters.Add("@fldNumberOfCorePulls", SqlDbType.Float).Value = NumberOfCorePulls;
+            updateSql.Parameters.Add("@fldCycleTimeUnit", SqlDbType.VarChar).Value = CycleTimeUnit;
+            updateSql.Parameters.Add("@fldMoldStackHeightUnit", SqlDbType.VarChar).Value = MoldStackHeightUnit;
+            updateSql.Parameters.Add("@fldMoldVerticalHeightUnit", SqlDbType.VarChar).Value = MoldVerticalHeightUnit;
+            updateSql.Parameters.Add("@fldMoldWidthUnit", SqlDbType.VarChar).Value = MoldWidthUnit;
             // This uses the same null handling as the insert. Null becomes a database NULL, and
             // otherwise the value is written as text.
             if (HotRunnerVolume == null)
             {
-                insertSql.Parameters.Add("@fldHotRunnerVolume", SqlDbType.Float).Value = DBNull.Value;
+                updateSql.Parameters.Add("@fldHotRunnerVolume", SqlDbType.Float).Value = DBNull.Value;
             }
             else
             {
-                insertSql.Parameters.Add("@fldHotRunnerVolume", SqlDbType.VarChar).Value = HotRunnerVolume;
+                updateSql.Parameters.Add("@fldHotRunnerVolume", SqlDbType.VarChar).Value = HotRunnerVolume;
             }
             if (ReqMoldOpenStroke == null)
             {
-                insertSql.Parameters.Add("@fldReqMldOpenStroke", SqlDbType.Float).Value = DBNull.Value;
+                updateSql.Parameters.Add("@fldReqMldOpenStroke", SqlDbType.Float).Value = DBNull.Value;
             }
             else
             {
-                insertSql.Parameters.Add("@fldReqMldOpenStroke", SqlDbType.VarChar).Value = ReqMoldOpenStroke;
+                updateSql.Parameters.Add("@fldReqMldOpenStroke", SqlDbType.VarChar).Value = ReqMoldOpenStroke;
             }
             // The parameter name here has no underscore, unlike in the insert, and it must match
             // the placeholder in the SET clause above.
-            insertSql.Parameters.Add("@fldReqMldOpenStrokeUnit", SqlDbType.VarChar).Value = ReqMoldOpenStroke_Unit;
+            updateSql.Parameters.Add("@fldReqMldOpenStrokeUnit", SqlDbType.VarChar).Value = ReqMoldOpenStroke_Unit;
 
-            return insertSql;
+            return updateSql;
         }
 
         /// <summary>
@@ -516,12 +516,12 @@ namespace SQL_Access_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
 
-            SqlCommand readPartNumberSql = new SqlCommand("SELECT * FROM tblMoldDatabase WHERE fldMoldNumber = @MoldNumber", con);
+            SqlCommand readMoldNumberSql = new SqlCommand("SELECT * FROM tblMoldDatabase WHERE fldMoldNumber = @MoldNumber", con);
             // A single space is appended to the mold number. SQL Server ignores trailing spaces
             // when it compares strings with "=", so a stored value with or without one trailing
             // space still matches.
-            readPartNumberSql.Parameters.Add("@MoldNumber", SqlDbType.VarChar).Value = MoldNumber + " ";
-            readDtls = readPartNumberSql.ExecuteReader();
+            readMoldNumberSql.Parameters.Add("@MoldNumber", SqlDbType.VarChar).Value = MoldNumber + " ";
+            readDtls = readMoldNumberSql.ExecuteReader();
 
             return readDtls;
         }
@@ -573,14 +573,14 @@ namespace SQL_Access_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
 
-            SqlCommand getMatIDCmd = new SqlCommand("SELECT MAX(fldMoldIDPK) FROM tblMoldDatabase", con);
-            if (getMatIDCmd.ExecuteScalar().Equals(DBNull.Value))
+            SqlCommand getMoldIDCmd = new SqlCommand("SELECT MAX(fldMoldIDPK) FROM tblMoldDatabase", con);
+            if (getMoldIDCmd.ExecuteScalar().Equals(DBNull.Value))
             {
                 return 0;
             }
             else
             {
-                return (Convert.ToInt32(getMatIDCmd.ExecuteScalar()));
+                return (Convert.ToInt32(getMoldIDCmd.ExecuteScalar()));
             }
 
         }
@@ -590,11 +590,11 @@ namespace SQL_Access_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
 
-            SqlCommand getMatIDCmd = new SqlCommand("SELECT fldMoldIDPK FROM tblMoldDatabase WHERE fldMoldNumber = @MoldNumber", con);
-            getMatIDCmd.Parameters.Add("@MoldNumber", SqlDbType.VarChar).Value = MoldNumber;
+            SqlCommand getMoldIDCmd = new SqlCommand("SELECT fldMoldIDPK FROM tblMoldDatabase WHERE fldMoldNumber = @MoldNumber", con);
+            getMoldIDCmd.Parameters.Add("@MoldNumber", SqlDbType.VarChar).Value = MoldNumber;
             // Convert.ToInt32 turns a null scalar into 0, so an unknown mold number returns 0
             // rather than -1.
-            return (Convert.ToInt32(getMatIDCmd.ExecuteScalar()));
+            return (Convert.ToInt32(getMoldIDCmd.ExecuteScalar()));
 
         }
         public int GetCavityNumber(string MoldNumber)
@@ -627,8 +627,8 @@ namespace SQL_Access_Module
             // Adds the hot runner volume column for databases made before it existed. Running the
             // command on a table that already has the column fails, so the caller must only run it
             // when the column is missing.
-            SqlCommand insertSql = new SqlCommand("ALTER TABLE tblMoldDatabase ADD fldHotRunnerVolume Text", con);
-            return insertSql;
+            SqlCommand alterSql = new SqlCommand("ALTER TABLE tblMoldDatabase ADD fldHotRunnerVolume Text", con);
+            return alterSql;
         }
 
         public SqlCommand addReqMoldOpenStroke()
@@ -638,8 +638,8 @@ namespace SQL_Access_Module
 
             // Adds the open stroke column to older databases. As with the hot runner column, it
             // fails if the column already exists.
-            SqlCommand insertSql = new SqlCommand("ALTER TABLE tblMoldDatabase ADD fldReqMldOpenStroke Text", con);
-            return insertSql;
+            SqlCommand alterSql = new SqlCommand("ALTER TABLE tblMoldDatabase ADD fldReqMldOpenStroke Text", con);
+            return alterSql;
         }
         public SqlDataReader searchString_Machine(string searchfor)
         {
