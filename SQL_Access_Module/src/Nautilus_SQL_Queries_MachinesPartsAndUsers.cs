@@ -338,11 +338,11 @@ namespace SQL_Access_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
 
-            SqlCommand updateDtls = new SqlCommand("select count(fld_Part_Num) from tbl_Mold_Parts where MoldId=@moldid ;", con);
-            updateDtls.Parameters.AddWithValue("@moldid", MoldId ?? "");
-            if (updateDtls.ExecuteScalar().Equals(System.DBNull.Value))
+            SqlCommand countDtls = new SqlCommand("select count(fld_Part_Num) from tbl_Mold_Parts where MoldId=@moldid ;", con);
+            countDtls.Parameters.AddWithValue("@moldid", MoldId ?? "");
+            if (countDtls.ExecuteScalar().Equals(System.DBNull.Value))
                 return 0;
-            return Convert.ToInt32(updateDtls.ExecuteScalar());
+            return Convert.ToInt32(countDtls.ExecuteScalar());
         }
 
         public SqlCommand Delete_Mold_Parts(string MoldId)
@@ -350,9 +350,9 @@ namespace SQL_Access_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
 
-            SqlCommand updateDtls = new SqlCommand("delete from tbl_Mold_Parts where MoldId = @moldid;", con);
-            updateDtls.Parameters.AddWithValue("@moldid", MoldId ?? "");
-            return updateDtls;
+            SqlCommand deleteDtls = new SqlCommand("delete from tbl_Mold_Parts where MoldId = @moldid;", con);
+            deleteDtls.Parameters.AddWithValue("@moldid", MoldId ?? "");
+            return deleteDtls;
         }
 
         public void Delete_Part(string MoldID, int Part_Num)
@@ -360,10 +360,10 @@ namespace SQL_Access_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
 
-            SqlCommand updateDtls = new SqlCommand("delete from tbl_Mold_Parts where fld_Part_Num = @Partno and MoldId=@moldid ;", con);
-            updateDtls.Parameters.AddWithValue("@Partno", Part_Num);
-            updateDtls.Parameters.AddWithValue("@moldid", MoldID ?? "");
-            updateDtls.ExecuteNonQuery();
+            SqlCommand deleteDtls = new SqlCommand("delete from tbl_Mold_Parts where fld_Part_Num = @Partno and MoldId=@moldid ;", con);
+            deleteDtls.Parameters.AddWithValue("@Partno", Part_Num);
+            deleteDtls.Parameters.AddWithValue("@moldid", MoldID ?? "");
+            deleteDtls.ExecuteNonQuery();
         }
 
         public SqlDataReader Total_No_Cavities(string MoldId)
