@@ -300,8 +300,7 @@ namespace SQL_Access_Module
                 con.Open();
             SqlCommand selectps = new SqlCommand("select * from tbl_Mold_Parts where MoldId=@moldid;", con);
             selectps.Parameters.AddWithValue("@moldid", Mold_ID ?? "");
-            SqlDataReader dreader = selectps.ExecuteReader();
-            return dreader;
+            return selectps.ExecuteReader();
         }
 
         public SqlDataReader Select_All_Parts()
@@ -309,8 +308,7 @@ namespace SQL_Access_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
             SqlCommand selectps = new SqlCommand("select * from tbl_Mold_Parts ;", con);
-            SqlDataReader dreader = selectps.ExecuteReader();
-            return dreader;
+            return selectps.ExecuteReader();
         }
 
         public bool Update_Mold_Parts(string Mold_ID, string Part_desc, int Part_Num, double No_of_Cavities, int Start_Cavity_No, string Part_Wt, string Runner_Wt, int No_Of_Runner, int Part_Wt_UM, int Runner_Wt_UM)
@@ -398,8 +396,7 @@ namespace SQL_Access_Module
             SqlCommand selectCmd = new SqlCommand("select * from tbl_Mold_Parts where fld_Part_Num = @Partno and MoldId = @moldid;", con);
             selectCmd.Parameters.AddWithValue("@Partno", Part_Num ?? "");
             selectCmd.Parameters.AddWithValue("@moldid", MoldId ?? "");
-            SqlDataReader dreader = selectCmd.ExecuteReader();
-            return dreader;
+            return selectCmd.ExecuteReader();
         }
         #endregion Mold Parts table
 
