@@ -161,7 +161,7 @@ namespace SQL_Access_Module
         /// </summary>
         public double disp_obt_cush(string process_sheetNo)
         {
-            double fldMachineDispOrCush = 0;
+            double obt_cushion = 0;
 
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
@@ -174,10 +174,10 @@ namespace SQL_Access_Module
 
             if (readDtls.Read() && !readDtls.IsDBNull(0))
             {
-                fldMachineDispOrCush = readDtls.GetDouble(0);
+                obt_cushion = readDtls.GetDouble(0);
             }
             readDtls.Close();
-            return fldMachineDispOrCush;
+            return obt_cushion;
         }
 
         public SqlDataReader read_ScrewDia_IntRatio_ObtCushion(string machine_no)
@@ -305,15 +305,15 @@ namespace SQL_Access_Module
 
             SqlCommand cmd = new SqlCommand(query, con);
             cmd.Parameters.AddWithValue("@fldMoldNumber", moldNo ?? string.Empty);
-            SqlDataReader materialId = cmd.ExecuteReader();
+            SqlDataReader dr = cmd.ExecuteReader();
             string fldMaterialIDPK = null;
-            if (materialId.Read())
+            if (dr.Read())
             {
-                fldMaterialIDPK = materialId.GetString(0);
+                fldMaterialIDPK = dr.GetString(0);
 
             }
 
-            materialId.Close();
+            dr.Close();
             return fldMaterialIDPK;
         }
 
