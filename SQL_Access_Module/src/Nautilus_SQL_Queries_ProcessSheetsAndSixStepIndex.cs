@@ -189,9 +189,7 @@ namespace SQL_Access_Module
 
             SqlCommand cmd = new SqlCommand(query, con);
             cmd.Parameters.AddWithValue("@fldMachineNumber", machine_no ?? string.Empty);
-            SqlDataReader readscrew = cmd.ExecuteReader();
-
-            return readscrew;
+            return cmd.ExecuteReader();
         
                         
         }
@@ -272,9 +270,7 @@ namespace SQL_Access_Module
             cmd.Parameters.AddWithValue("@fld_Number", processSheetNo ?? string.Empty);
             cmd.Parameters.AddWithValue("@fldMoldNumber", moldNo ?? string.Empty);
 
-            SqlDataReader readDtls = cmd.ExecuteReader();
-
-            return readDtls;
+            return cmd.ExecuteReader();
          } 
 
      
@@ -373,8 +369,7 @@ namespace SQL_Access_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
              SqlCommand cmd = new SqlCommand("SELECT fld_Process_Sheet_Id, fld_Machine_Id FROM tbl_Process_Sheet_Mold_Index WHERE fld_Machine_Id = "+Machine_id, con);
-             SqlDataReader dr = cmd.ExecuteReader();
-             return dr;
+             return cmd.ExecuteReader();
         }
 
         /// <summary>
@@ -386,8 +381,7 @@ namespace SQL_Access_Module
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             SqlCommand cmd = new SqlCommand("SELECT fld_Machine_Id FROM tbl_Process_Sheet_Mold_Index WHERE fld_Process_Sheet_Id = "+PS_ID, con);
-            int count = Convert.ToInt32(cmd.ExecuteScalar());
-            return count;
+            return Convert.ToInt32(cmd.ExecuteScalar());
         }
 
         /// <summary>
@@ -417,8 +411,7 @@ namespace SQL_Access_Module
 
             SqlCommand cmd = new SqlCommand("select fldMaxPlasticInjectionPressureUnit,fldMaxInjectionVelocity_Unit,fldMax_Melt_Temp_Unit from tblMachineDatabase where fldMachineNumber =@fldMachineNumber", con);
             cmd.Parameters.AddWithValue("@fldMachineNumber", machNo ?? string.Empty);
-            SqlDataReader dr1 = cmd.ExecuteReader();
-            return dr1;
+            return cmd.ExecuteReader();
         }
 
         /// <summary>
@@ -456,7 +449,7 @@ namespace SQL_Access_Module
                 con.Open();
 
             SqlCommand cmd = new SqlCommand("select fldData from tblMoldSpecificTroubleShooting WHERE fldMoldIDPK = " + MoldID, con);
-            object objData = cmd.ExecuteScalar();
+            cmd.ExecuteScalar();
 
             // The cast yields null when no row exists. A NULL column value comes back as DBNull,
             // which this cast cannot convert.
@@ -475,7 +468,7 @@ namespace SQL_Access_Module
                 con.Open();
 
             SqlCommand cmd = new SqlCommand("select fldProcess from tblMoldSpecificTroubleShooting WHERE fldMoldIDPK = " + MoldID, con);
-            object objData = cmd.ExecuteScalar();           
+            cmd.ExecuteScalar();           
 
             // As in readMoldSpecific_TroubleShoot, a missing row gives null.
             process = (byte[])cmd.ExecuteScalar();
