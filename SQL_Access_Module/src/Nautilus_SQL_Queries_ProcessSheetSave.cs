@@ -617,7 +617,7 @@ namespace SQL_Access_Module
                 SqlCommand cmd3 = new SqlCommand(q2, this.con);
                 cmd3.Parameters.Add("@pid", System.Data.SqlDbType.Int).Value = processsh_Id;
                 cmd3.Parameters.Add("@moldId", System.Data.SqlDbType.Int).Value = moldId; cmd3.Parameters.Add("@machineId", System.Data.SqlDbType.Int).Value = machineId;
-                cmd3.Parameters.Add("@rowOrder", System.Data.SqlDbType.Int).Value =Convert.ToInt32(rowOrder);
+                cmd3.Parameters.Add("@rowOrder", System.Data.SqlDbType.Int).Value =rowOrder;
                 
                 cmd3.ExecuteNonQuery();
                 // The connection is closed after the insert. The returned value is the uniqueness
