@@ -56,7 +56,7 @@ namespace SQL_Access_Module
                 SqlCommand cmd = new SqlCommand(q, this.con);
                 // The count of changed index rows is not used. The result of the method comes from
                 // the sheet update alone.
-                int a = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
                 // Finds the sheet row through its mold, using the old number (51) and the mold
                 // number (40). The same number can exist under other molds, so the number alone
                 // could pick the wrong row. If there is no match this gives 0, no row is changed,
@@ -293,8 +293,7 @@ namespace SQL_Access_Module
 
                 // The number of sheet rows changed is returned: 1 on a normal update and 0 when no
                 // row matched.
-                int i = cmd1.ExecuteNonQuery();
-                return i;
+                return cmd1.ExecuteNonQuery();
             }
             // Reached only when the number check did not return 1. The connection is closed and
             // that check result is returned.
@@ -568,7 +567,7 @@ namespace SQL_Access_Module
 
                 // The rows-affected count is not checked. The index row is added after this
                 // regardless.
-                int i = cmd.ExecuteNonQuery();
+                cmd.ExecuteNonQuery();
                 int moldId = this.GetMoldID(Convert.ToString(data[40]));
                 // The number is unique only per mold, so other molds may use it too. Max(fld_Id)
                 // takes the row with the highest id for this number, which is taken to be the one
