@@ -198,14 +198,14 @@ namespace SQL_Access_Module
                 if (flag == 1)
                 {
                     SqlCommand command = new SqlCommand("Insert into tbl_Project_Details (fld_Project_id,fld_Project_Name,fld_customer,fld_PM,fld_start_date,fld_additional_notes) values(@fldprojectid,@fldprojectname,@fldcustomer,@fldprojmanager,@fldstart_date,@fldAdditionalnotes);", con);
-                    command.Parameters.AddWithValue("@fldprojectid", Convert.ToString(ProjectId));
-                    command.Parameters.AddWithValue("@fldprojectname", Convert.ToString(ProjectName));
-                    command.Parameters.AddWithValue("@fldcustomer", Convert.ToString(Customer));
-                    command.Parameters.AddWithValue("@fldprojmanager", Convert.ToString(Program_manager));
+                    command.Parameters.AddWithValue("@fldprojectid", ProjectId);
+                    command.Parameters.AddWithValue("@fldprojectname", ProjectName);
+                    command.Parameters.AddWithValue("@fldcustomer", Customer);
+                    command.Parameters.AddWithValue("@fldprojmanager", Program_manager);
                     // The date text is parsed with the current culture. Text that cannot be parsed
                     // throws FormatException, which the catch below turns into 0.
                     command.Parameters.AddWithValue("@fldstart_date", Convert.ToDateTime(Start_date));
-                    command.Parameters.AddWithValue("@fldAdditionalnotes", Convert.ToString(Additional_notes));
+                    command.Parameters.AddWithValue("@fldAdditionalnotes", Additional_notes);
                     command.ExecuteNonQuery();
                     // The connection is closed before the mould link is written.
                     // Insert_Project_Mold_index opens it again when it finds it closed.
@@ -236,7 +236,7 @@ namespace SQL_Access_Module
                 // A match on either the ID or the name counts as a clash. The comparison is C#
                 // string equality, which is ordinal and case-sensitive whatever the database
                 // collation is. An empty table gives 1.
-                if (reader.GetString(0).ToString().Equals(ProjectId) || reader.GetString(1).ToString().Equals(ProjectName))
+                if (reader.GetString(0).Equals(ProjectId) || reader.GetString(1).Equals(ProjectName))
                 {
                     reader.Close();
                     return 0;
@@ -501,14 +501,14 @@ namespace SQL_Access_Module
             // Every column is overwritten, so the caller passes the full set of current values,
             // not only the ones that changed.
             SqlCommand command = new SqlCommand("Update tbl_Project_Details set fld_Project_id = @fldprojectid, fld_Project_Name = @fldprojectname, fld_customer=@fldcustomer, fld_PM = @fldprojmanager, fld_start_date = @fldstart_date, fld_additional_notes = @fldAdditionalnotes where fld_project_primary_key = @pk_id;", con);
-            command.Parameters.AddWithValue("@fldprojectid", Convert.ToString(ProjectId));
-            command.Parameters.AddWithValue("@fldprojectname", Convert.ToString(ProjectName));
-            command.Parameters.AddWithValue("@fldcustomer", Convert.ToString(Customer));
-            command.Parameters.AddWithValue("@fldprojmanager", Convert.ToString(Program_manager));
+            command.Parameters.AddWithValue("@fldprojectid", ProjectId);
+            command.Parameters.AddWithValue("@fldprojectname", ProjectName);
+            command.Parameters.AddWithValue("@fldcustomer", Customer);
+            command.Parameters.AddWithValue("@fldprojmanager", Program_manager);
             // The start date is sent as text, and the server converts it to the column type. A
             // null Start_date throws NullReferenceException here.
             command.Parameters.AddWithValue("@fldstart_date", Start_date.ToString());
-            command.Parameters.AddWithValue("@fldAdditionalnotes", Convert.ToString(Additional_notes));
+            command.Parameters.AddWithValue("@fldAdditionalnotes", Additional_notes);
             command.Parameters.AddWithValue("@pk_id", PK_ID);
             command.ExecuteNonQuery();
         }
