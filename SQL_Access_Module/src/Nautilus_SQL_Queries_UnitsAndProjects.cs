@@ -18,8 +18,7 @@ namespace SQL_Access_Module
             command1.Parameters.AddWithValue("@module_name", (object)Moldule_Name ?? DBNull.Value);
             // ExecuteScalar returns null when no module matches, and Convert.ToInt32(null) gives
             // 0. So 0 means the module name is unknown.
-            Int32 tmp = Convert.ToInt32(command1.ExecuteScalar());
-            return tmp;
+            return Convert.ToInt32(command1.ExecuteScalar());
         }
 
         /// <summary>
@@ -364,8 +363,7 @@ namespace SQL_Access_Module
                 con.Open();
             SqlCommand command = new SqlCommand("select fld_Mold_id from tbl_Project_Mold_Index where fld_Project_primary_key=@project_pkid ; ", con);
             command.Parameters.AddWithValue("@project_pkid", Project_PKID);
-            SqlDataReader reader = command.ExecuteReader();
-            return reader;
+            return command.ExecuteReader();
         }
 
         // Check Mold Is Unique For each Project
@@ -397,8 +395,7 @@ namespace SQL_Access_Module
             // example "%abc%" to match text anywhere. Without them, only exact values match.
             SqlCommand command = new SqlCommand("select * from tbl_Project_Details where fld_Project_id like @search or fld_Project_Name like @search or fld_customer like @search or fld_PM like @search or fld_start_date like @search or fld_additional_notes like @search", con);
             command.Parameters.AddWithValue("@search", search_key);
-            SqlDataReader reader = command.ExecuteReader();
-            return reader;
+            return command.ExecuteReader();
         }
 
         // Get Particular Project Id from Project Details
@@ -473,8 +470,7 @@ namespace SQL_Access_Module
                 con.Open();
             SqlCommand command = new SqlCommand("SELECT fld_project_primary_key, fld_Project_id, fld_Project_Name, fld_customer, fld_PM, fld_start_date, fld_additional_notes FROM tbl_Project_Details WHERE fld_project_primary_key = @pkid;", con);
             command.Parameters.AddWithValue("@pkid", Pkid);
-            SqlDataReader reader = command.ExecuteReader();
-            return reader;
+            return command.ExecuteReader();
         }
 
         // Get Particular PKid from Project Details
