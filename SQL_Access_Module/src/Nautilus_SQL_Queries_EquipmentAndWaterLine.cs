@@ -369,10 +369,10 @@ namespace SQL_Access_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
             SqlCommand MyCommand2 = new SqlCommand("SELECT fldMoldIDPK FROM tblCavityLayout WHERE fldMoldIDPK = " + MoldIDPK + " AND fldPlateCnt = " + PlateID, con);
-            SqlDataReader var = MyCommand2.ExecuteReader();
-            var.Read();
-            bool hasRows = var.HasRows;
-            var.Close();
+            SqlDataReader reader = MyCommand2.ExecuteReader();
+            reader.Read();
+            bool hasRows = reader.HasRows;
+            reader.Close();
             if (hasRows == true)
                 return true;
             return false;
