@@ -122,8 +122,7 @@ namespace SQL_Access_Module
                 con.Open();
             SqlCommand cmd = new SqlCommand("SELECT fldMachineID,fldMoldNumber FROM tblEquipmentQualificationIndex where fldSessionName=@fldSessionName ;", con);
             cmd.Parameters.Add("@fldSessionName", SqlDbType.VarChar).Value = session_name ?? "";
-            SqlDataReader dr = cmd.ExecuteReader();
-            return dr;
+            return cmd.ExecuteReader();
 
         }
 
