@@ -346,9 +346,7 @@ namespace SQL_Access_Module
             // ExecuteScalar returns null when no row matches, and Convert.ToInt32(null) gives 0,
             // so 0 means the name was not found for this mold. If the name is duplicated, the
             // expid of the first returned row is used.
-            int experimentID = Convert.ToInt32( cmd.ExecuteScalar() );
-
-            return experimentID;
+            return Convert.ToInt32( cmd.ExecuteScalar() );
         }
         #endregion
 
