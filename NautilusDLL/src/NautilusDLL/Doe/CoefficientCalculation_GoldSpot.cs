@@ -104,23 +104,23 @@ namespace NautilusDLL.Doe
                         // loops never end. Example: low 10, high 20, precision 5 visits 10, 15 and
                         // 20. A step that does not divide the range evenly stops at the last value
                         // not above the high limit, and floating rounding can drop the high end.
-                        double initialTotLow, initialTimeByHight;
-                        initialTotLow = Convert.ToDouble(FactorLowLsit[temp]);
-                        for(;initialTotLow<=(Convert.ToDouble(FactorHighList[temp]));)
+                        double factor1Value, factor2Value;
+                        factor1Value = Convert.ToDouble(FactorLowLsit[temp]);
+                        for(;factor1Value<=(Convert.ToDouble(FactorHighList[temp]));)
                         {
                            // The second factor restarts at its low limit for each value of the
                            // first, giving a full grid of points.
-                           initialTimeByHight = Convert.ToDouble(FactorLowLsit[temp+1]);
-                           for(;initialTimeByHight<= Convert.ToDouble(FactorHighList[temp+1]);){
+                           factor2Value = Convert.ToDouble(FactorLowLsit[temp+1]);
+                           for(;factor2Value<= Convert.ToDouble(FactorHighList[temp+1]);){
 
                               // outer is cleared here and again after ranking, so each grid
                               // point's count starts from zero.
                               outer = 0;
                               // The grid point is saved before the inner loop because the loop
-                              // overwrites initialTotLow and initialTimeByHight with jittered
+                              // overwrites factor1Value and factor2Value with jittered
                               // values.
-                              var_minnumber=initialTotLow;
-                              var_maxqualnum=initialTimeByHight;
+                              var_minnumber=factor1Value;
+                              var_maxqualnum=factor2Value;
                               inner = 0;
                               // In the two-factor case the sample count per grid point is
                               // noofIteration. The three- to five-factor cases always take 1000
@@ -130,30 +130,30 @@ namespace NautilusDLL.Doe
                                   equation.Clear();
                                   // Each sample restarts from the saved grid point, so the jitter
                                   // never builds up across samples.
-                                  initialTotLow=var_minnumber;
-                                  initialTimeByHight=var_maxqualnum;
+                                  factor1Value=var_minnumber;
+                                  factor2Value=var_maxqualnum;
                                   double high, low;
 
                                   // NextDouble returns a value in [0, 1), so the sample is uniform
                                   // in [point - tolerance, point + tolerance). Example: point 50
                                   // with tolerance 2 gives a value in [48, 52).
-                                  high = initialTotLow + variable_small;
-                                  low=initialTotLow - variable_small;
+                                  high = factor1Value + variable_small;
+                                  low=factor1Value - variable_small;
                                   //vary value with low & high random values
-                                  initialTotLow = rand.NextDouble() * (high - low) + low;
-                                  //get C String value
-                                  double Stakingost=Scalling(initialTotLow, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp])-variable_small);
+                                  factor1Value = rand.NextDouble() * (high - low) + low;
+                                  //get scaledFactor1
+                                  double scaledFactor1=Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp])-variable_small);
                                   // The order of values in equation must match the factor order
                                   // the prediction equations expect, so factor 1 is added first.
-                                  equation.Add(Stakingost);
+                                  equation.Add(scaledFactor1);
 
-                                  //calculate  vary time
-                                  high = initialTimeByHight + variable_safe;
-                                  low= initialTimeByHight - variable_safe;
-                                  initialTimeByHight = rand.NextDouble() * (high - low) + low;
-                                  //get time byly
-                                  double time=Scalling(initialTimeByHight, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
-                                  equation.Add(time);
+                                  //calculate  vary factor2Value
+                                  high = factor2Value + variable_safe;
+                                  low= factor2Value - variable_safe;
+                                  factor2Value = rand.NextDouble() * (high - low) + low;
+                                  //get scaledFactor2
+                                  double scaledFactor2=Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
+                                  equation.Add(scaledFactor2);
                                   //sort total values
                                   prediction_Value.Clear();
                                   // The response list holds one predicted value per response, in
@@ -376,8 +376,8 @@ namespace NautilusDLL.Doe
                               // The grid point is restored before stepping. Without this, the step
                               // would be added to the last jittered value and the grid would
                               // drift.
-                              initialTotLow=var_minnumber;
-                              initialTimeByHight=var_maxqualnum;
+                              factor1Value=var_minnumber;
+                              factor2Value=var_maxqualnum;
 
                               // Result layout for two factors: [0] factor 1, [1] factor 2, [2]
                               // last-sample score, [3] in-spec count.
@@ -407,31 +407,31 @@ namespace NautilusDLL.Doe
                               outer = 0;
                               // The innermost factor steps first, so the second factor runs
                               // through its full range for each value of the first.
-                              initialTimeByHight += Convert.ToDouble(FactorPrecisionList[temp + 1]);
+                              factor2Value += Convert.ToDouble(FactorPrecisionList[temp + 1]);
                            }
-                           initialTotLow += Convert.ToDouble(FactorPrecisionList[temp]);
+                           factor1Value += Convert.ToDouble(FactorPrecisionList[temp]);
                         }
                     }
 
                     if (factorCnt == 3)
                     {
 
-                        double initialTotLow, initialTimeByLow, initialTimeByHight;
+                        double factor1Value, factor2Value, factor3Value;
                         // The third factor's spread comes from ToleranceValue[2], so the list
                         // needs at least three entries here.
                         variable_model = Convert.ToDouble(ToleranceValue[2]);                //Variable model nominal tolerance
-                        initialTotLow = Convert.ToDouble(FactorLowLsit[temp]);
+                        factor1Value = Convert.ToDouble(FactorLowLsit[temp]);
                         // These are the same nested grid rules as the two-factor case, with three
                         // levels. The number of grid points is the product of the per-factor step
                         // counts, each multiplied by 1000 samples, so fine precisions grow the run
                         // time quickly.
-                        for (; initialTotLow <= (Convert.ToDouble(FactorHighList[temp])); )
+                        for (; factor1Value <= (Convert.ToDouble(FactorHighList[temp])); )
                         {
-                            initialTimeByLow = Convert.ToDouble(FactorLowLsit[temp + 1]);
-                            for (; initialTimeByLow <= Convert.ToDouble(FactorHighList[temp + 1]); )
+                            factor2Value = Convert.ToDouble(FactorLowLsit[temp + 1]);
+                            for (; factor2Value <= Convert.ToDouble(FactorHighList[temp + 1]); )
                             {
-                                  initialTimeByHight = Convert.ToDouble(FactorLowLsit[temp + 2]);
-                                  for (; initialTimeByHight <= Convert.ToDouble(FactorHighList[temp + 2]); )
+                                  factor3Value = Convert.ToDouble(FactorLowLsit[temp + 2]);
+                                  for (; factor3Value <= Convert.ToDouble(FactorHighList[temp + 2]); )
                                   {
 
                                       // Every per-point counter is reset here, including
@@ -440,9 +440,9 @@ namespace NautilusDLL.Doe
                                       outer = 0;
                                       // The grid point is saved so that every sample and the final
                                       // stepping start from it rather than from a jittered value.
-                                      var_minnumber = initialTotLow;
-                                      var_maxqualnum = initialTimeByLow;
-                                      var_minqualnum=initialTimeByHight;
+                                      var_minnumber = factor1Value;
+                                      var_maxqualnum = factor2Value;
+                                      var_minqualnum=factor3Value;
                                       positive_double_a = 0;
                                       positive_double_attribute = 0;
                                       out_inner = 0;
@@ -450,37 +450,37 @@ namespace NautilusDLL.Doe
                                       do
                                       {
                                           equation.Clear();
-                                          initialTotLow = var_minnumber;
-                                          initialTimeByLow = var_maxqualnum;
-                                          initialTimeByHight = var_minqualnum;
+                                          factor1Value = var_minnumber;
+                                          factor2Value = var_maxqualnum;
+                                          factor3Value = var_minqualnum;
                                           double high, low;
 
-                                          high = initialTotLow + variable_small;
-                                          low = initialTotLow - variable_small;
+                                          high = factor1Value + variable_small;
+                                          low = factor1Value - variable_small;
                                           //vary value with low & high random values
-                                          initialTotLow = rand.NextDouble() * (high - low) + low;
-                                          //get C String value
-                                          double Stakingost = Scalling(initialTotLow, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp]) - variable_small);
-                                          equation.Add(Stakingost);
+                                          factor1Value = rand.NextDouble() * (high - low) + low;
+                                          //get scaledFactor1
+                                          double scaledFactor1 = Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp]) - variable_small);
+                                          equation.Add(scaledFactor1);
 
-                                          //calculate  vary time
-                                          high = initialTimeByLow + variable_safe;
-                                          low = initialTimeByLow - variable_safe;
-                                          initialTimeByLow = rand.NextDouble() * (high - low) + low;
-                                          //get time byly
-                                          double time = Scalling(initialTimeByLow, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
-                                          equation.Add(time);
+                                          //calculate  vary factor2Value
+                                          high = factor2Value + variable_safe;
+                                          low = factor2Value - variable_safe;
+                                          factor2Value = rand.NextDouble() * (high - low) + low;
+                                          //get scaledFactor2
+                                          double scaledFactor2 = Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
+                                          equation.Add(scaledFactor2);
 
                                           // The third factor is jittered within ±ToleranceValue[2]
                                           // and scaled against its own widened limits.
-                                          high = initialTimeByHight + variable_model;
-                                          low = initialTimeByHight - variable_model;
-                                          initialTimeByHight = rand.NextDouble() * (high - low) + low;
+                                          high = factor3Value + variable_model;
+                                          low = factor3Value - variable_model;
+                                          factor3Value = rand.NextDouble() * (high - low) + low;
                                       
 
-										  //get timehigh hight
-                                        double timehigh = Scalling(initialTimeByHight, Convert.ToDouble(FactorHighList[temp + 2]) + variable_model, Convert.ToDouble(FactorLowLsit[temp + 2]) - variable_model);
-                                        equation.Add(timehigh);
+										  //get scaledFactor3
+                                        double scaledFactor3 = Scalling(factor3Value, Convert.ToDouble(FactorHighList[temp + 2]) + variable_model, Convert.ToDouble(FactorLowLsit[temp + 2]) - variable_model);
+                                        equation.Add(scaledFactor3);
 
                                           //sort total values
                                           prediction_Value.Clear();
@@ -651,9 +651,9 @@ namespace NautilusDLL.Doe
 
                                          // The grid point is restored so that the precision steps
                                          // below advance from the unjittered value.
-                                         initialTotLow = var_minnumber;
-                                        initialTimeByLow = var_maxqualnum;
-                                        initialTimeByHight = var_minqualnum;
+                                         factor1Value = var_minnumber;
+                                        factor2Value = var_maxqualnum;
+                                        factor3Value = var_minqualnum;
 
                                       //check optimized values 
                                       if (optimizedGoldSpot.Count == 0)
@@ -687,45 +687,45 @@ namespace NautilusDLL.Doe
                                       outer = 0;
                                       // The third factor steps innermost, then the second, then
                                       // the first.
-                                      initialTimeByHight += Convert.ToDouble(FactorPrecisionList[temp + 2]);
+                                      factor3Value += Convert.ToDouble(FactorPrecisionList[temp + 2]);
                                   }
-                                  initialTimeByLow += Convert.ToDouble(FactorPrecisionList[temp + 1]);
+                                  factor2Value += Convert.ToDouble(FactorPrecisionList[temp + 1]);
                               }
-                              initialTotLow += Convert.ToDouble(FactorPrecisionList[temp]);
+                              factor1Value += Convert.ToDouble(FactorPrecisionList[temp]);
                           }
                         }
 
                         if (factorCnt == 4)
                         {
 
-                            double initialTotLow, initialTimeByLow, initialTimeByHight, initialTotalStromingCost;
+                            double factor1Value, factor2Value, factor3Value, factor4Value;
                             // The four-factor case reads ToleranceValue[2] and [3], so that list
                             // needs four entries.
                             variable_model = Convert.ToDouble(ToleranceValue[2]);
                             variable_pressure = Convert.ToDouble(ToleranceValue[3]);
-                            initialTotLow = Convert.ToDouble(FactorLowLsit[temp]);
+                            factor1Value = Convert.ToDouble(FactorLowLsit[temp]);
                             // This is the same grid sweep with four levels. Every
                             // FactorPrecisionList entry must be positive or the matching loop
                             // never ends.
-                            for (; initialTotLow <= (Convert.ToDouble(FactorHighList[temp])); )
+                            for (; factor1Value <= (Convert.ToDouble(FactorHighList[temp])); )
                             {
-                                initialTimeByLow = Convert.ToDouble(FactorLowLsit[temp + 1]);
-                                for (; initialTimeByLow <= Convert.ToDouble(FactorHighList[temp + 1]); )
+                                factor2Value = Convert.ToDouble(FactorLowLsit[temp + 1]);
+                                for (; factor2Value <= Convert.ToDouble(FactorHighList[temp + 1]); )
                                 {
-                                    initialTimeByHight = Convert.ToDouble(FactorLowLsit[temp + 2]);
-                                    for (; initialTimeByHight <= Convert.ToDouble(FactorHighList[temp + 2]); )
+                                    factor3Value = Convert.ToDouble(FactorLowLsit[temp + 2]);
+                                    for (; factor3Value <= Convert.ToDouble(FactorHighList[temp + 2]); )
                                     {
-                                        initialTotalStromingCost = Convert.ToDouble(FactorLowLsit[temp + 3]);
-                                        for (; initialTotalStromingCost <= Convert.ToDouble(FactorHighList[temp + 3]); )
+                                        factor4Value = Convert.ToDouble(FactorLowLsit[temp + 3]);
+                                        for (; factor4Value <= Convert.ToDouble(FactorHighList[temp + 3]); )
                                         {
                                             // var_maxnumber holds the fourth factor's grid value.
                                             // It is a local and is separate from the maxnumber
                                             // output array.
                                             outer = 0;
-                                            var_minnumber = initialTotLow;
-                                            var_maxqualnum = initialTimeByLow;
-                                            var_minqualnum = initialTimeByHight;
-                                            var_maxnumber = initialTotalStromingCost;
+                                            var_minnumber = factor1Value;
+                                            var_maxqualnum = factor2Value;
+                                            var_minqualnum = factor3Value;
+                                            var_maxnumber = factor4Value;
                                             positive_double_a = 0;
                                             positive_double_attribute = 0;
                                             out_inner = 0;
@@ -733,47 +733,47 @@ namespace NautilusDLL.Doe
                                             do
                                             {
                                                 equation.Clear();
-                                                initialTotLow = var_minnumber;
-                                                initialTimeByLow = var_maxqualnum;
-                                                initialTimeByHight = var_minqualnum;
+                                                factor1Value = var_minnumber;
+                                                factor2Value = var_maxqualnum;
+                                                factor3Value = var_minqualnum;
                                                 // All four factors restart from the saved grid point
                                                 // for every sample.
-                                                initialTotalStromingCost = var_maxnumber;
+                                                factor4Value = var_maxnumber;
                                                 double high, low;
 
-                                                high = initialTotLow + variable_small;
-                                                low = initialTotLow - variable_small;
+                                                high = factor1Value + variable_small;
+                                                low = factor1Value - variable_small;
                                                 //vary value with low & high random values
-                                                initialTotLow = rand.NextDouble() * (high - low) + low;
-                                                //get C String value
-                                                double Stakingost = Scalling(initialTotLow, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp]) - variable_small);
-                                                equation.Add(Stakingost);
+                                                factor1Value = rand.NextDouble() * (high - low) + low;
+                                                //get scaledFactor1
+                                                double scaledFactor1 = Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp]) - variable_small);
+                                                equation.Add(scaledFactor1);
 
-                                                //calculate  vary time
-                                                high = initialTimeByLow + variable_safe;
-                                                low = initialTimeByLow - variable_safe;
-                                                initialTimeByLow = rand.NextDouble() * (high - low) + low;
-                                                //get time byly
-                                                double time = Scalling(initialTimeByLow, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
-                                                equation.Add(time);
+                                                //calculate  vary factor2Value
+                                                high = factor2Value + variable_safe;
+                                                low = factor2Value - variable_safe;
+                                                factor2Value = rand.NextDouble() * (high - low) + low;
+                                                //get scaledFactor2
+                                                double scaledFactor2 = Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
+                                                equation.Add(scaledFactor2);
 
-                                                high = initialTimeByHight + variable_model;
-                                                low = initialTimeByHight - variable_model;
-                                                initialTimeByHight = rand.NextDouble() * (high - low) + low;
+                                                high = factor3Value + variable_model;
+                                                low = factor3Value - variable_model;
+                                                factor3Value = rand.NextDouble() * (high - low) + low;
 
-                                                //get timehigh hight
-                                                double timehigh = Scalling(initialTimeByHight, Convert.ToDouble(FactorHighList[temp + 2]) + variable_model, Convert.ToDouble(FactorLowLsit[temp + 2]) - variable_model);
-                                                equation.Add(timehigh);
+                                                //get scaledFactor3
+                                                double scaledFactor3 = Scalling(factor3Value, Convert.ToDouble(FactorHighList[temp + 2]) + variable_model, Convert.ToDouble(FactorLowLsit[temp + 2]) - variable_model);
+                                                equation.Add(scaledFactor3);
 
                                                 // The fourth factor is jittered within
                                                 // ±ToleranceValue[3].
-                                                high = initialTotalStromingCost + variable_pressure;
-                                                low = initialTotalStromingCost - variable_pressure;
-                                                initialTotalStromingCost = rand.NextDouble() * (high - low) + low;
+                                                high = factor4Value + variable_pressure;
+                                                low = factor4Value - variable_pressure;
+                                                factor4Value = rand.NextDouble() * (high - low) + low;
 
-                                                //get timehigh hight
-                                                double prtcTotornfunds = Scalling(initialTotalStromingCost, Convert.ToDouble(FactorHighList[temp + 3]) + variable_pressure, Convert.ToDouble(FactorLowLsit[temp + 3]) - variable_pressure);
-                                                equation.Add(prtcTotornfunds);
+                                                //get scaledFactor4
+                                                double scaledFactor4 = Scalling(factor4Value, Convert.ToDouble(FactorHighList[temp + 3]) + variable_pressure, Convert.ToDouble(FactorLowLsit[temp + 3]) - variable_pressure);
+                                                equation.Add(scaledFactor4);
 
 
                                                 //sort total values
@@ -938,10 +938,10 @@ namespace NautilusDLL.Doe
                                                 inner++;
                                             } while (inner < 1000);
 
-                                            initialTotLow = var_minnumber;
-                                            initialTimeByLow = var_maxqualnum;
-                                            initialTimeByHight = var_minqualnum;
-                                            initialTotalStromingCost = var_maxnumber;
+                                            factor1Value = var_minnumber;
+                                            factor2Value = var_maxqualnum;
+                                            factor3Value = var_minqualnum;
+                                            factor4Value = var_maxnumber;
                                             // Result layout for four factors: [0] to [3] factor
                                             // values, [4] last-sample score, [5] in-spec count.
                                             if (optimizedGoldSpot.Count == 0)
@@ -975,49 +975,49 @@ namespace NautilusDLL.Doe
                                             outer = 0;
                                             // The fourth factor steps innermost. Each outer loop
                                             // restarts the loops inside it from their low limits.
-                                            initialTotalStromingCost += Convert.ToDouble(FactorPrecisionList[temp + 3]);
+                                            factor4Value += Convert.ToDouble(FactorPrecisionList[temp + 3]);
                                         }
-                                        initialTimeByHight += Convert.ToDouble(FactorPrecisionList[temp + 2]);
+                                        factor3Value += Convert.ToDouble(FactorPrecisionList[temp + 2]);
                                     }
-                                    initialTimeByLow += Convert.ToDouble(FactorPrecisionList[temp + 1]);
+                                    factor2Value += Convert.ToDouble(FactorPrecisionList[temp + 1]);
                                 }
-                                initialTotLow += Convert.ToDouble(FactorPrecisionList[temp]);
+                                factor1Value += Convert.ToDouble(FactorPrecisionList[temp]);
                             }
                         }
                         if (factorCnt == 5)
                         {
 
-                            double initialTotLow, initialTimeByLow, initialTimeByHight, initialTotalStromingCost, initialPressureControl;
+                            double factor1Value, factor2Value, factor3Value, factor4Value, factor5Value;
                             // The five-factor case reads ToleranceValue[2], [3] and [4], so that
                             // list needs five entries.
                             variable_model = Convert.ToDouble(ToleranceValue[2]);
                             variable_pressure = Convert.ToDouble(ToleranceValue[3]);
                             double variable_valve = Convert.ToDouble(ToleranceValue[4]);
-                            initialTotLow = Convert.ToDouble(FactorLowLsit[temp]);
+                            factor1Value = Convert.ToDouble(FactorLowLsit[temp]);
                             // This is a five-level grid. The total number of samples is 1000 times
                             // the product of the step counts of all five factors.
-                            for (; initialTotLow <= (Convert.ToDouble(FactorHighList[temp])); )
+                            for (; factor1Value <= (Convert.ToDouble(FactorHighList[temp])); )
                             {
-                                initialTimeByLow = Convert.ToDouble(FactorLowLsit[temp + 1]);
-                                for (; initialTimeByLow <= Convert.ToDouble(FactorHighList[temp + 1]); )
+                                factor2Value = Convert.ToDouble(FactorLowLsit[temp + 1]);
+                                for (; factor2Value <= Convert.ToDouble(FactorHighList[temp + 1]); )
                                 {
-                                    initialTimeByHight = Convert.ToDouble(FactorLowLsit[temp + 2]);
-                                    for (; initialTimeByHight <= Convert.ToDouble(FactorHighList[temp + 2]); )
+                                    factor3Value = Convert.ToDouble(FactorLowLsit[temp + 2]);
+                                    for (; factor3Value <= Convert.ToDouble(FactorHighList[temp + 2]); )
                                     {
-                                        initialTotalStromingCost = Convert.ToDouble(FactorLowLsit[temp + 3]);
-                                        for (; initialTotalStromingCost <= Convert.ToDouble(FactorHighList[temp + 3]); )
+                                        factor4Value = Convert.ToDouble(FactorLowLsit[temp + 3]);
+                                        for (; factor4Value <= Convert.ToDouble(FactorHighList[temp + 3]); )
                                         {
-                                            initialPressureControl = Convert.ToDouble(FactorLowLsit[temp + 4]);
-                                            for (; initialPressureControl <= Convert.ToDouble(FactorHighList[temp + 4]); )
+                                            factor5Value = Convert.ToDouble(FactorLowLsit[temp + 4]);
+                                            for (; factor5Value <= Convert.ToDouble(FactorHighList[temp + 4]); )
                                             {
                                                 // The per-point state is reset, and the five grid
                                                 // values are saved for restoring after sampling.
                                                 outer = 0;
-                                                var_minnumber = initialTotLow;
-                                                var_maxqualnum = initialTimeByLow;
-                                                var_minqualnum = initialTimeByHight;
-                                                var_maxnumber = initialTotalStromingCost;
-                                                var_pressurecontrol = initialPressureControl;
+                                                var_minnumber = factor1Value;
+                                                var_maxqualnum = factor2Value;
+                                                var_minqualnum = factor3Value;
+                                                var_maxnumber = factor4Value;
+                                                var_pressurecontrol = factor5Value;
                                                 positive_double_a = 0;
                                                 positive_double_attribute = 0;
                                                 out_inner = 0;
@@ -1025,57 +1025,57 @@ namespace NautilusDLL.Doe
                                                 do
                                                 {
                                                     equation.Clear();
-                                                    initialTotLow = var_minnumber;
-                                                    initialTimeByLow = var_maxqualnum;
-                                                    initialTimeByHight = var_minqualnum;
-                                                    initialTotalStromingCost = var_maxnumber;
+                                                    factor1Value = var_minnumber;
+                                                    factor2Value = var_maxqualnum;
+                                                    factor3Value = var_minqualnum;
+                                                    factor4Value = var_maxnumber;
                                                     // The fifth factor is also restored from its saved
                                                     // grid value at each sample, so the jitter stays
                                                     // within ±ToleranceValue[4] of the grid point.
-                                                    initialPressureControl = var_pressurecontrol;
+                                                    factor5Value = var_pressurecontrol;
                                                     double high, low;
 
-                                                    high = initialTotLow + variable_small;
-                                                    low = initialTotLow - variable_small;
+                                                    high = factor1Value + variable_small;
+                                                    low = factor1Value - variable_small;
                                                     //vary value with low & high random values
-                                                    initialTotLow = rand.NextDouble() * (high - low) + low;
-                                                    //get C String value
-                                                    double Stakingost = Scalling(initialTotLow, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp]) - variable_small);
-                                                    equation.Add(Stakingost);
+                                                    factor1Value = rand.NextDouble() * (high - low) + low;
+                                                    //get scaledFactor1
+                                                    double scaledFactor1 = Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp]) - variable_small);
+                                                    equation.Add(scaledFactor1);
 
-                                                    //calculate  vary time
-                                                    high = initialTimeByLow + variable_safe;
-                                                    low = initialTimeByLow - variable_safe;
-                                                    initialTimeByLow = rand.NextDouble() * (high - low) + low;
-                                                    //get time byly
-                                                    double time = Scalling(initialTimeByLow, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
-                                                    equation.Add(time);
+                                                    //calculate  vary factor2Value
+                                                    high = factor2Value + variable_safe;
+                                                    low = factor2Value - variable_safe;
+                                                    factor2Value = rand.NextDouble() * (high - low) + low;
+                                                    //get scaledFactor2
+                                                    double scaledFactor2 = Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
+                                                    equation.Add(scaledFactor2);
 
-                                                    high = initialTimeByHight + variable_model;
-                                                    low = initialTimeByHight - variable_model;
-                                                    initialTimeByHight = rand.NextDouble() * (high - low) + low;
+                                                    high = factor3Value + variable_model;
+                                                    low = factor3Value - variable_model;
+                                                    factor3Value = rand.NextDouble() * (high - low) + low;
 
-                                                    //get timehigh hight
-                                                    double timehigh = Scalling(initialTimeByHight, Convert.ToDouble(FactorHighList[temp + 2]) + variable_model, Convert.ToDouble(FactorLowLsit[temp + 2]) - variable_model);
-                                                    equation.Add(timehigh);
+                                                    //get scaledFactor3
+                                                    double scaledFactor3 = Scalling(factor3Value, Convert.ToDouble(FactorHighList[temp + 2]) + variable_model, Convert.ToDouble(FactorLowLsit[temp + 2]) - variable_model);
+                                                    equation.Add(scaledFactor3);
 
-                                                    high = initialTotalStromingCost + variable_pressure;
-                                                    low = initialTotalStromingCost - variable_pressure;
-                                                    initialTotalStromingCost = rand.NextDouble() * (high - low) + low;
+                                                    high = factor4Value + variable_pressure;
+                                                    low = factor4Value - variable_pressure;
+                                                    factor4Value = rand.NextDouble() * (high - low) + low;
 
-                                                    //get timehigh hight
-                                                    double prtcTotornfunds = Scalling(initialTotalStromingCost, Convert.ToDouble(FactorHighList[temp + 3]) + variable_pressure, Convert.ToDouble(FactorLowLsit[temp + 3]) - variable_pressure);
-                                                    equation.Add(prtcTotornfunds);
+                                                    //get scaledFactor4
+                                                    double scaledFactor4 = Scalling(factor4Value, Convert.ToDouble(FactorHighList[temp + 3]) + variable_pressure, Convert.ToDouble(FactorLowLsit[temp + 3]) - variable_pressure);
+                                                    equation.Add(scaledFactor4);
 
-                                                    //prssure control
+                                                    //factor 5
 
-                                                    high = initialPressureControl + variable_valve;
-                                                    low = initialPressureControl - variable_valve;
-                                                    initialPressureControl = rand.NextDouble() * (high - low) + low;
+                                                    high = factor5Value + variable_valve;
+                                                    low = factor5Value - variable_valve;
+                                                    factor5Value = rand.NextDouble() * (high - low) + low;
 
-                                                    //get timehigh hight
-                                                    double prssureControl = Scalling(initialPressureControl, Convert.ToDouble(FactorHighList[temp + 4]) + variable_valve, Convert.ToDouble(FactorLowLsit[temp + 4]) - variable_valve);
-                                                    equation.Add(prssureControl);
+                                                    //get scaledFactor5
+                                                    double scaledFactor5 = Scalling(factor5Value, Convert.ToDouble(FactorHighList[temp + 4]) + variable_valve, Convert.ToDouble(FactorLowLsit[temp + 4]) - variable_valve);
+                                                    equation.Add(scaledFactor5);
 
 
 
@@ -1242,11 +1242,11 @@ namespace NautilusDLL.Doe
                                                 } while (inner < 1000);
                                                 // The grid point is restored before stepping, so the
                                                 // precision is added to the unjittered value.
-                                                initialTotLow = var_minnumber;
-                                                initialTimeByLow = var_maxqualnum;
-                                                initialTimeByHight = var_minqualnum;
-                                                initialTotalStromingCost = var_maxnumber;
-                                                initialPressureControl = var_pressurecontrol;
+                                                factor1Value = var_minnumber;
+                                                factor2Value = var_maxqualnum;
+                                                factor3Value = var_minqualnum;
+                                                factor4Value = var_maxnumber;
+                                                factor5Value = var_pressurecontrol;
                                                 // Result layout for five factors: [0] to [4] factor
                                                 // values, [5] last-sample score, [6] in-spec count.
                                                 if (optimizedGoldSpot.Count == 0)
@@ -1282,16 +1282,16 @@ namespace NautilusDLL.Doe
                                                 outer = 0;
                                                 // The fifth factor steps innermost. Each step size
                                                 // is FactorPrecisionList at that factor's index.
-                                                initialPressureControl += Convert.ToDouble(FactorPrecisionList[temp + 4]);
+                                                factor5Value += Convert.ToDouble(FactorPrecisionList[temp + 4]);
                                             }
-                                            initialTotalStromingCost += Convert.ToDouble(FactorPrecisionList[temp + 3]);
+                                            factor4Value += Convert.ToDouble(FactorPrecisionList[temp + 3]);
 
                                         }
-                                        initialTimeByHight += Convert.ToDouble(FactorPrecisionList[temp + 2]);
+                                        factor3Value += Convert.ToDouble(FactorPrecisionList[temp + 2]);
                                     }
-                                    initialTimeByLow += Convert.ToDouble(FactorPrecisionList[temp + 1]);
+                                    factor2Value += Convert.ToDouble(FactorPrecisionList[temp + 1]);
                                 }
-                                initialTotLow += Convert.ToDouble(FactorPrecisionList[temp]);
+                                factor1Value += Convert.ToDouble(FactorPrecisionList[temp]);
                             }
                         }
                 }
