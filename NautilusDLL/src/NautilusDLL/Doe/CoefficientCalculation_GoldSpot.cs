@@ -85,7 +85,7 @@ namespace NautilusDLL.Doe
                     // fixed order.
                     int temp=0;
                     double MinPass = 0, MinBigAttribute = 0;
-                    double var_maxnumber = 0, var_minnumber = 0, var_maxqualnum = 0, var_minqualnum = 0, var_pressurecontrol = 0;
+                    double factor4GridPoint = 0, factor1GridPoint = 0, factor2GridPoint = 0, factor3GridPoint = 0, factor5GridPoint = 0;
                     ArrayList response = new ArrayList();
                     int out_inner = 0;
                     
@@ -119,8 +119,8 @@ namespace NautilusDLL.Doe
                               // The grid point is saved before the inner loop because the loop
                               // overwrites factor1Value and factor2Value with jittered
                               // values.
-                              var_minnumber=factor1Value;
-                              var_maxqualnum=factor2Value;
+                              factor1GridPoint=factor1Value;
+                              factor2GridPoint=factor2Value;
                               inner = 0;
                               // In the two-factor case the sample count per grid point is
                               // noofIteration. The three- to five-factor cases always take 1000
@@ -130,8 +130,8 @@ namespace NautilusDLL.Doe
                                   equation.Clear();
                                   // Each sample restarts from the saved grid point, so the jitter
                                   // never builds up across samples.
-                                  factor1Value=var_minnumber;
-                                  factor2Value=var_maxqualnum;
+                                  factor1Value=factor1GridPoint;
+                                  factor2Value=factor2GridPoint;
                                   double high, low;
 
                                   // NextDouble returns a value in [0, 1), so the sample is uniform
@@ -245,8 +245,8 @@ namespace NautilusDLL.Doe
                                               // unconditionally. Later samples replace it only
                                               // when their score is at least as high.
                                               MinPass = positive_double_attribute;
-                                              TempMinPass[0] = var_minnumber;
-                                              TempMinPass[1] = var_maxqualnum;
+                                              TempMinPass[0] = factor1GridPoint;
+                                              TempMinPass[1] = factor2GridPoint;
 
                                              
                                           }
@@ -273,8 +273,8 @@ namespace NautilusDLL.Doe
                                               }
                                               MinBigAttribute = positive_double_a;
 
-                                              TempBigAttributes[0] = var_minnumber;
-                                              TempBigAttributes[1] = var_maxqualnum;
+                                              TempBigAttributes[0] = factor1GridPoint;
+                                              TempBigAttributes[1] = factor2GridPoint;
 
                                               
                                           }
@@ -340,8 +340,8 @@ namespace NautilusDLL.Doe
                                               if (positive_double_attribute >= MinPass)
                                               {
                                                   MinPass = positive_double_attribute;
-                                                  TempMinPass[0] = var_minnumber;
-                                                  TempMinPass[1] = var_maxqualnum;
+                                                  TempMinPass[0] = factor1GridPoint;
+                                                  TempMinPass[1] = factor2GridPoint;
                                                  
                                               }
                                           }
@@ -360,8 +360,8 @@ namespace NautilusDLL.Doe
                                               if (positive_double_a<MinBigAttribute)
                                               {
                                                   MinBigAttribute = positive_double_a;
-                                                  TempBigAttributes[0] = var_minnumber;
-                                                  TempBigAttributes[1] = var_maxqualnum;
+                                                  TempBigAttributes[0] = factor1GridPoint;
+                                                  TempBigAttributes[1] = factor2GridPoint;
                                               }
                                           }
                                       } while (false);
@@ -376,15 +376,15 @@ namespace NautilusDLL.Doe
                               // The grid point is restored before stepping. Without this, the step
                               // would be added to the last jittered value and the grid would
                               // drift.
-                              factor1Value=var_minnumber;
-                              factor2Value=var_maxqualnum;
+                              factor1Value=factor1GridPoint;
+                              factor2Value=factor2GridPoint;
 
                               // Result layout for two factors: [0] factor 1, [1] factor 2, [2]
                               // last-sample score, [3] in-spec count.
                               if (optimizedGoldSpot.Count == 0)
                               {
-                                  optimizedGoldSpot.Add(var_minnumber);
-                                  optimizedGoldSpot.Add(var_maxqualnum);
+                                  optimizedGoldSpot.Add(factor1GridPoint);
+                                  optimizedGoldSpot.Add(factor2GridPoint);
                                   optimizedGoldSpot.Add(positive_double_attribute);
                                   optimizedGoldSpot.Add(outer);
                               }
@@ -394,8 +394,8 @@ namespace NautilusDLL.Doe
                                   if (outer > Convert.ToInt32(optimizedGoldSpot[3]) || (outer == Convert.ToInt32(optimizedGoldSpot[3]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[2])))
                                   {
                                       optimizedGoldSpot.Clear();
-                                      optimizedGoldSpot.Add(var_minnumber);
-                                      optimizedGoldSpot.Add(var_maxqualnum);
+                                      optimizedGoldSpot.Add(factor1GridPoint);
+                                      optimizedGoldSpot.Add(factor2GridPoint);
                                       optimizedGoldSpot.Add(positive_double_attribute);
                                       optimizedGoldSpot.Add(outer);
                                   }
@@ -440,9 +440,9 @@ namespace NautilusDLL.Doe
                                       outer = 0;
                                       // The grid point is saved so that every sample and the final
                                       // stepping start from it rather than from a jittered value.
-                                      var_minnumber = factor1Value;
-                                      var_maxqualnum = factor2Value;
-                                      var_minqualnum=factor3Value;
+                                      factor1GridPoint = factor1Value;
+                                      factor2GridPoint = factor2Value;
+                                      factor3GridPoint=factor3Value;
                                       positive_double_a = 0;
                                       positive_double_attribute = 0;
                                       out_inner = 0;
@@ -450,9 +450,9 @@ namespace NautilusDLL.Doe
                                       do
                                       {
                                           equation.Clear();
-                                          factor1Value = var_minnumber;
-                                          factor2Value = var_maxqualnum;
-                                          factor3Value = var_minqualnum;
+                                          factor1Value = factor1GridPoint;
+                                          factor2Value = factor2GridPoint;
+                                          factor3Value = factor3GridPoint;
                                           double high, low;
 
                                           high = factor1Value + variable_small;
@@ -546,9 +546,9 @@ namespace NautilusDLL.Doe
                                                       if (positive_double_attribute >= MinPass)
                                                       {
                                                           MinPass = positive_double_attribute;
-                                                          TempMinPass[0] = var_minnumber;
-                                                          TempMinPass[1] = var_maxqualnum;
-                                                          TempMinPass[2] = var_minqualnum;
+                                                          TempMinPass[0] = factor1GridPoint;
+                                                          TempMinPass[1] = factor2GridPoint;
+                                                          TempMinPass[2] = factor3GridPoint;
                                                       }
                                                   }
                                                   if (AttributeHigh.Count > 0)
@@ -571,9 +571,9 @@ namespace NautilusDLL.Doe
                                                       // only within the same point.
                                                       MinBigAttribute = positive_double_a;
 
-                                                      TempBigAttributes[0] = var_minnumber;
-                                                      TempBigAttributes[1] = var_maxqualnum;
-                                                      TempBigAttributes[2] = var_minqualnum;
+                                                      TempBigAttributes[0] = factor1GridPoint;
+                                                      TempBigAttributes[1] = factor2GridPoint;
+                                                      TempBigAttributes[2] = factor3GridPoint;
                                                   }
                                                   out_inner = 1;
                                               } while (false);
@@ -622,9 +622,9 @@ namespace NautilusDLL.Doe
                                                       if (positive_double_attribute >= MinPass)
                                                       {
                                                           MinPass = positive_double_attribute;
-                                                          TempMinPass[0] = var_minnumber;
-                                                          TempMinPass[1] = var_maxqualnum;
-                                                          TempMinPass[2] = var_minqualnum;
+                                                          TempMinPass[0] = factor1GridPoint;
+                                                          TempMinPass[1] = factor2GridPoint;
+                                                          TempMinPass[2] = factor3GridPoint;
                                                       }
                                                   }
                                                   if (AttributeHigh.Count > 0)
@@ -637,9 +637,9 @@ namespace NautilusDLL.Doe
                                                       if (positive_double_a < MinBigAttribute)
                                                       {
                                                           MinBigAttribute = positive_double_a;
-                                                          TempBigAttributes[0] = var_minnumber;
-                                                          TempBigAttributes[1] = var_maxqualnum;
-                                                          TempBigAttributes[2] = var_minqualnum;
+                                                          TempBigAttributes[0] = factor1GridPoint;
+                                                          TempBigAttributes[1] = factor2GridPoint;
+                                                          TempBigAttributes[2] = factor3GridPoint;
                                                       }
                                                   }
                                               } while (false);
@@ -651,16 +651,16 @@ namespace NautilusDLL.Doe
 
                                          // The grid point is restored so that the precision steps
                                          // below advance from the unjittered value.
-                                         factor1Value = var_minnumber;
-                                        factor2Value = var_maxqualnum;
-                                        factor3Value = var_minqualnum;
+                                         factor1Value = factor1GridPoint;
+                                        factor2Value = factor2GridPoint;
+                                        factor3Value = factor3GridPoint;
 
                                       //check optimized values 
                                       if (optimizedGoldSpot.Count == 0)
                                       {
-                                          optimizedGoldSpot.Add(var_minnumber);
-                                          optimizedGoldSpot.Add(var_maxqualnum);
-                                          optimizedGoldSpot.Add(var_minqualnum);
+                                          optimizedGoldSpot.Add(factor1GridPoint);
+                                          optimizedGoldSpot.Add(factor2GridPoint);
+                                          optimizedGoldSpot.Add(factor3GridPoint);
                                           optimizedGoldSpot.Add(positive_double_attribute);
                                           optimizedGoldSpot.Add(outer);
                                       }
@@ -673,9 +673,9 @@ namespace NautilusDLL.Doe
                                           if (outer > Convert.ToInt32(optimizedGoldSpot[4]) || (outer == Convert.ToInt32(optimizedGoldSpot[4]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[3])))
                                           {
                                               optimizedGoldSpot.Clear();
-                                              optimizedGoldSpot.Add(var_minnumber);
-                                              optimizedGoldSpot.Add(var_maxqualnum);
-                                              optimizedGoldSpot.Add(var_minqualnum);
+                                              optimizedGoldSpot.Add(factor1GridPoint);
+                                              optimizedGoldSpot.Add(factor2GridPoint);
+                                              optimizedGoldSpot.Add(factor3GridPoint);
                                               optimizedGoldSpot.Add(positive_double_attribute);
                                               optimizedGoldSpot.Add(outer);
                                           }
@@ -718,14 +718,12 @@ namespace NautilusDLL.Doe
                                         factor4Value = Convert.ToDouble(FactorLowLsit[temp + 3]);
                                         for (; factor4Value <= Convert.ToDouble(FactorHighList[temp + 3]); )
                                         {
-                                            // var_maxnumber holds the fourth factor's grid value.
-                                            // It is a local and is separate from the maxnumber
-                                            // output array.
+                                            // factor4GridPoint holds the fourth factor's grid value.
                                             outer = 0;
-                                            var_minnumber = factor1Value;
-                                            var_maxqualnum = factor2Value;
-                                            var_minqualnum = factor3Value;
-                                            var_maxnumber = factor4Value;
+                                            factor1GridPoint = factor1Value;
+                                            factor2GridPoint = factor2Value;
+                                            factor3GridPoint = factor3Value;
+                                            factor4GridPoint = factor4Value;
                                             positive_double_a = 0;
                                             positive_double_attribute = 0;
                                             out_inner = 0;
@@ -733,12 +731,12 @@ namespace NautilusDLL.Doe
                                             do
                                             {
                                                 equation.Clear();
-                                                factor1Value = var_minnumber;
-                                                factor2Value = var_maxqualnum;
-                                                factor3Value = var_minqualnum;
+                                                factor1Value = factor1GridPoint;
+                                                factor2Value = factor2GridPoint;
+                                                factor3Value = factor3GridPoint;
                                                 // All four factors restart from the saved grid point
                                                 // for every sample.
-                                                factor4Value = var_maxnumber;
+                                                factor4Value = factor4GridPoint;
                                                 double high, low;
 
                                                 high = factor1Value + variable_small;
@@ -835,10 +833,10 @@ namespace NautilusDLL.Doe
                                                             // first sample, so the >= test below compares only
                                                             // within one grid point.
                                                             MinPass = positive_double_attribute;
-                                                            TempMinPass[0] = var_minnumber;
-                                                            TempMinPass[1] = var_maxqualnum;
-                                                            TempMinPass[2] = var_minqualnum;
-                                                            TempMinPass[3] = var_maxnumber;
+                                                            TempMinPass[0] = factor1GridPoint;
+                                                            TempMinPass[1] = factor2GridPoint;
+                                                            TempMinPass[2] = factor3GridPoint;
+                                                            TempMinPass[3] = factor4GridPoint;
                                                         }
                                                         if (AttributeHigh.Count > 0)
                                                         {
@@ -853,10 +851,10 @@ namespace NautilusDLL.Doe
                                                                 positive_double_a += Math.Pow(Convert.ToDouble(Attributemost[att]) - Convert.ToDouble(response[j]), 2);
                                                             }
                                                             MinBigAttribute = positive_double_a;
-                                                            TempBigAttributes[0] = var_minnumber;
-                                                            TempBigAttributes[1] = var_maxqualnum;
-                                                            TempBigAttributes[2] = var_minqualnum;
-                                                            TempBigAttributes[3] = var_maxnumber;
+                                                            TempBigAttributes[0] = factor1GridPoint;
+                                                            TempBigAttributes[1] = factor2GridPoint;
+                                                            TempBigAttributes[2] = factor3GridPoint;
+                                                            TempBigAttributes[3] = factor4GridPoint;
                                                         }
                                                         out_inner = 1;
                                                     } while (false);
@@ -907,10 +905,10 @@ namespace NautilusDLL.Doe
                                                             if (positive_double_attribute >= MinPass)
                                                             {
                                                                 MinPass = positive_double_attribute;
-                                                                TempMinPass[0] = var_minnumber;
-                                                                TempMinPass[1] = var_maxqualnum;
-                                                                TempMinPass[2] = var_minqualnum;
-                                                                TempMinPass[3] = var_maxnumber;
+                                                                TempMinPass[0] = factor1GridPoint;
+                                                                TempMinPass[1] = factor2GridPoint;
+                                                                TempMinPass[2] = factor3GridPoint;
+                                                                TempMinPass[3] = factor4GridPoint;
                                                             }
                                                         }
                                                         if (AttributeHigh.Count > 0)
@@ -925,10 +923,10 @@ namespace NautilusDLL.Doe
                                                             if (positive_double_a < MinBigAttribute)
                                                             {
                                                                 MinBigAttribute = positive_double_a;
-                                                                TempBigAttributes[0] = var_minnumber;
-                                                                TempBigAttributes[1] = var_maxqualnum;
-                                                                TempBigAttributes[2] = var_minqualnum;
-                                                                TempBigAttributes[3] = var_maxnumber;
+                                                                TempBigAttributes[0] = factor1GridPoint;
+                                                                TempBigAttributes[1] = factor2GridPoint;
+                                                                TempBigAttributes[2] = factor3GridPoint;
+                                                                TempBigAttributes[3] = factor4GridPoint;
                                                             }
                                                         }
                                                     } while (false);
@@ -938,18 +936,18 @@ namespace NautilusDLL.Doe
                                                 inner++;
                                             } while (inner < 1000);
 
-                                            factor1Value = var_minnumber;
-                                            factor2Value = var_maxqualnum;
-                                            factor3Value = var_minqualnum;
-                                            factor4Value = var_maxnumber;
+                                            factor1Value = factor1GridPoint;
+                                            factor2Value = factor2GridPoint;
+                                            factor3Value = factor3GridPoint;
+                                            factor4Value = factor4GridPoint;
                                             // Result layout for four factors: [0] to [3] factor
                                             // values, [4] last-sample score, [5] in-spec count.
                                             if (optimizedGoldSpot.Count == 0)
                                             {
-                                                optimizedGoldSpot.Add(var_minnumber);
-                                                optimizedGoldSpot.Add(var_maxqualnum);
-                                                optimizedGoldSpot.Add(var_minqualnum);
-                                                optimizedGoldSpot.Add(var_maxnumber);
+                                                optimizedGoldSpot.Add(factor1GridPoint);
+                                                optimizedGoldSpot.Add(factor2GridPoint);
+                                                optimizedGoldSpot.Add(factor3GridPoint);
+                                                optimizedGoldSpot.Add(factor4GridPoint);
                                                 optimizedGoldSpot.Add(positive_double_attribute);
                                                 optimizedGoldSpot.Add(outer);
                                             }
@@ -962,10 +960,10 @@ namespace NautilusDLL.Doe
                                                 if (outer > Convert.ToInt32(optimizedGoldSpot[5]) || (outer == Convert.ToInt32(optimizedGoldSpot[5]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[4])))
                                                 {
                                                     optimizedGoldSpot.Clear();
-                                                    optimizedGoldSpot.Add(var_minnumber);
-                                                    optimizedGoldSpot.Add(var_maxqualnum);
-                                                    optimizedGoldSpot.Add(var_minqualnum);
-                                                    optimizedGoldSpot.Add(var_maxnumber);
+                                                    optimizedGoldSpot.Add(factor1GridPoint);
+                                                    optimizedGoldSpot.Add(factor2GridPoint);
+                                                    optimizedGoldSpot.Add(factor3GridPoint);
+                                                    optimizedGoldSpot.Add(factor4GridPoint);
                                                     optimizedGoldSpot.Add(positive_double_attribute);
                                                     optimizedGoldSpot.Add(outer);
                                                 }
@@ -1013,11 +1011,11 @@ namespace NautilusDLL.Doe
                                                 // The per-point state is reset, and the five grid
                                                 // values are saved for restoring after sampling.
                                                 outer = 0;
-                                                var_minnumber = factor1Value;
-                                                var_maxqualnum = factor2Value;
-                                                var_minqualnum = factor3Value;
-                                                var_maxnumber = factor4Value;
-                                                var_pressurecontrol = factor5Value;
+                                                factor1GridPoint = factor1Value;
+                                                factor2GridPoint = factor2Value;
+                                                factor3GridPoint = factor3Value;
+                                                factor4GridPoint = factor4Value;
+                                                factor5GridPoint = factor5Value;
                                                 positive_double_a = 0;
                                                 positive_double_attribute = 0;
                                                 out_inner = 0;
@@ -1025,14 +1023,14 @@ namespace NautilusDLL.Doe
                                                 do
                                                 {
                                                     equation.Clear();
-                                                    factor1Value = var_minnumber;
-                                                    factor2Value = var_maxqualnum;
-                                                    factor3Value = var_minqualnum;
-                                                    factor4Value = var_maxnumber;
+                                                    factor1Value = factor1GridPoint;
+                                                    factor2Value = factor2GridPoint;
+                                                    factor3Value = factor3GridPoint;
+                                                    factor4Value = factor4GridPoint;
                                                     // The fifth factor is also restored from its saved
                                                     // grid value at each sample, so the jitter stays
                                                     // within ±ToleranceValue[4] of the grid point.
-                                                    factor5Value = var_pressurecontrol;
+                                                    factor5Value = factor5GridPoint;
                                                     double high, low;
 
                                                     high = factor1Value + variable_small;
@@ -1137,11 +1135,11 @@ namespace NautilusDLL.Doe
                                                                 // The first-sample score becomes the baseline for
                                                                 // this grid point.
                                                                 MinPass = positive_double_attribute;
-                                                                TempMinPass[0] = var_minnumber;
-                                                                TempMinPass[1] = var_maxqualnum;
-                                                                TempMinPass[2] = var_minqualnum;
-                                                                TempMinPass[3] = var_maxnumber;
-                                                                TempMinPass[4] = var_pressurecontrol;
+                                                                TempMinPass[0] = factor1GridPoint;
+                                                                TempMinPass[1] = factor2GridPoint;
+                                                                TempMinPass[2] = factor3GridPoint;
+                                                                TempMinPass[3] = factor4GridPoint;
+                                                                TempMinPass[4] = factor5GridPoint;
                                                             }
                                                             if (AttributeHigh.Count > 0)
                                                             {
@@ -1155,11 +1153,11 @@ namespace NautilusDLL.Doe
                                                                     positive_double_a += Math.Pow(Convert.ToDouble(Attributemost[att]) - Convert.ToDouble(response[j]), 2);
                                                                 }
                                                                 MinBigAttribute = positive_double_a;
-                                                                TempBigAttributes[0] = var_minnumber;
-                                                                TempBigAttributes[1] = var_maxqualnum;
-                                                                TempBigAttributes[2] = var_minqualnum;
-                                                                TempBigAttributes[3] = var_maxnumber;
-                                                                TempBigAttributes[4] = var_pressurecontrol;
+                                                                TempBigAttributes[0] = factor1GridPoint;
+                                                                TempBigAttributes[1] = factor2GridPoint;
+                                                                TempBigAttributes[2] = factor3GridPoint;
+                                                                TempBigAttributes[3] = factor4GridPoint;
+                                                                TempBigAttributes[4] = factor5GridPoint;
                                                             }
                                                             out_inner = 1;
                                                         } while (false);
@@ -1209,11 +1207,11 @@ namespace NautilusDLL.Doe
                                                                 if (positive_double_attribute >= MinPass)
                                                                 {
                                                                     MinPass = positive_double_attribute;
-                                                                    TempMinPass[0] = var_minnumber;
-                                                                    TempMinPass[1] = var_maxqualnum;
-                                                                    TempMinPass[2] = var_minqualnum;
-                                                                    TempMinPass[3] = var_maxnumber;
-                                                                    TempMinPass[4] = var_pressurecontrol;
+                                                                    TempMinPass[0] = factor1GridPoint;
+                                                                    TempMinPass[1] = factor2GridPoint;
+                                                                    TempMinPass[2] = factor3GridPoint;
+                                                                    TempMinPass[3] = factor4GridPoint;
+                                                                    TempMinPass[4] = factor5GridPoint;
                                                                 }
                                                             }
                                                             if (AttributeHigh.Count > 0)
@@ -1228,11 +1226,11 @@ namespace NautilusDLL.Doe
                                                                 if (positive_double_a < MinBigAttribute)
                                                                 {
                                                                     MinBigAttribute = positive_double_a;
-                                                                    TempBigAttributes[0] = var_minnumber;
-                                                                    TempBigAttributes[1] = var_maxqualnum;
-                                                                    TempBigAttributes[2] = var_minqualnum;
-                                                                    TempBigAttributes[3] = var_maxnumber;
-                                                                    TempBigAttributes[4] = var_pressurecontrol;
+                                                                    TempBigAttributes[0] = factor1GridPoint;
+                                                                    TempBigAttributes[1] = factor2GridPoint;
+                                                                    TempBigAttributes[2] = factor3GridPoint;
+                                                                    TempBigAttributes[3] = factor4GridPoint;
+                                                                    TempBigAttributes[4] = factor5GridPoint;
                                                                 }
                                                             }
                                                         } while (false);
@@ -1242,20 +1240,20 @@ namespace NautilusDLL.Doe
                                                 } while (inner < 1000);
                                                 // The grid point is restored before stepping, so the
                                                 // precision is added to the unjittered value.
-                                                factor1Value = var_minnumber;
-                                                factor2Value = var_maxqualnum;
-                                                factor3Value = var_minqualnum;
-                                                factor4Value = var_maxnumber;
-                                                factor5Value = var_pressurecontrol;
+                                                factor1Value = factor1GridPoint;
+                                                factor2Value = factor2GridPoint;
+                                                factor3Value = factor3GridPoint;
+                                                factor4Value = factor4GridPoint;
+                                                factor5Value = factor5GridPoint;
                                                 // Result layout for five factors: [0] to [4] factor
                                                 // values, [5] last-sample score, [6] in-spec count.
                                                 if (optimizedGoldSpot.Count == 0)
                                                 {
-                                                    optimizedGoldSpot.Add(var_minnumber);
-                                                    optimizedGoldSpot.Add(var_maxqualnum);
-                                                    optimizedGoldSpot.Add(var_minqualnum);
-                                                    optimizedGoldSpot.Add(var_maxnumber);
-                                                    optimizedGoldSpot.Add(var_pressurecontrol);
+                                                    optimizedGoldSpot.Add(factor1GridPoint);
+                                                    optimizedGoldSpot.Add(factor2GridPoint);
+                                                    optimizedGoldSpot.Add(factor3GridPoint);
+                                                    optimizedGoldSpot.Add(factor4GridPoint);
+                                                    optimizedGoldSpot.Add(factor5GridPoint);
                                                     optimizedGoldSpot.Add(positive_double_attribute);
                                                     optimizedGoldSpot.Add(outer);
                                                 }
@@ -1268,11 +1266,11 @@ namespace NautilusDLL.Doe
                                                     if (outer > Convert.ToInt32(optimizedGoldSpot[6]) || (outer == Convert.ToInt32(optimizedGoldSpot[6]) && positive_double_attribute >= Convert.ToDouble(optimizedGoldSpot[5])))
                                                     {
                                                         optimizedGoldSpot.Clear();
-                                                        optimizedGoldSpot.Add(var_minnumber);
-                                                        optimizedGoldSpot.Add(var_maxqualnum);
-                                                        optimizedGoldSpot.Add(var_minqualnum);
-                                                        optimizedGoldSpot.Add(var_maxnumber);
-                                                        optimizedGoldSpot.Add(var_pressurecontrol);
+                                                        optimizedGoldSpot.Add(factor1GridPoint);
+                                                        optimizedGoldSpot.Add(factor2GridPoint);
+                                                        optimizedGoldSpot.Add(factor3GridPoint);
+                                                        optimizedGoldSpot.Add(factor4GridPoint);
+                                                        optimizedGoldSpot.Add(factor5GridPoint);
                                                         optimizedGoldSpot.Add(positive_double_attribute);
                                                         optimizedGoldSpot.Add(outer);
                                                     }
