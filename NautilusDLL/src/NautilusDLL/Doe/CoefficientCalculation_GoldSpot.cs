@@ -91,9 +91,9 @@ namespace NautilusDLL.Doe
                     
                     // ToleranceValue must hold at least factorCnt entries. Entry k is the
                     // half-width of the random spread applied to factor k.
-                    double variable_small = Convert.ToDouble(ToleranceValue[0]);            // low factor variablility
-                    double variable_safe = Convert.ToDouble(ToleranceValue[1]);            // High factor variablility
-                    double variable_model = 0, variable_pressure = 0;
+                    double factor1Tolerance = Convert.ToDouble(ToleranceValue[0]);            // low factor variablility
+                    double factor2Tolerance = Convert.ToDouble(ToleranceValue[1]);            // High factor variablility
+                    double factor3Tolerance = 0, factor4Tolerance = 0;
                     // Only factor counts 2 to 5 are handled. Any other count leaves
                     // optimizedGoldSpot empty with no error.
                     if (factorCnt == 2)
@@ -137,22 +137,22 @@ namespace NautilusDLL.Doe
                                   // NextDouble returns a value in [0, 1), so the sample is uniform
                                   // in [point - tolerance, point + tolerance). Example: point 50
                                   // with tolerance 2 gives a value in [48, 52).
-                                  high = factor1Value + variable_small;
-                                  low=factor1Value - variable_small;
+                                  high = factor1Value + factor1Tolerance;
+                                  low=factor1Value - factor1Tolerance;
                                   //vary value with low & high random values
                                   factor1Value = rand.NextDouble() * (high - low) + low;
                                   //get scaledFactor1
-                                  double scaledFactor1=Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp])-variable_small);
+                                  double scaledFactor1=Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + factor1Tolerance, Convert.ToDouble(FactorLowLsit[temp])-factor1Tolerance);
                                   // The order of values in equation must match the factor order
                                   // the prediction equations expect, so factor 1 is added first.
                                   equation.Add(scaledFactor1);
 
                                   //calculate  vary factor2Value
-                                  high = factor2Value + variable_safe;
-                                  low= factor2Value - variable_safe;
+                                  high = factor2Value + factor2Tolerance;
+                                  low= factor2Value - factor2Tolerance;
                                   factor2Value = rand.NextDouble() * (high - low) + low;
                                   //get scaledFactor2
-                                  double scaledFactor2=Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
+                                  double scaledFactor2=Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + factor2Tolerance, Convert.ToDouble(FactorLowLsit[temp + 1]) - factor2Tolerance);
                                   equation.Add(scaledFactor2);
                                   //sort total values
                                   prediction_Value.Clear();
@@ -419,7 +419,7 @@ namespace NautilusDLL.Doe
                         double factor1Value, factor2Value, factor3Value;
                         // The third factor's spread comes from ToleranceValue[2], so the list
                         // needs at least three entries here.
-                        variable_model = Convert.ToDouble(ToleranceValue[2]);                //Variable model nominal tolerance
+                        factor3Tolerance = Convert.ToDouble(ToleranceValue[2]);                //factor 3 nominal tolerance
                         factor1Value = Convert.ToDouble(FactorLowLsit[temp]);
                         // These are the same nested grid rules as the two-factor case, with three
                         // levels. The number of grid points is the product of the per-factor step
@@ -455,31 +455,31 @@ namespace NautilusDLL.Doe
                                           factor3Value = factor3GridPoint;
                                           double high, low;
 
-                                          high = factor1Value + variable_small;
-                                          low = factor1Value - variable_small;
+                                          high = factor1Value + factor1Tolerance;
+                                          low = factor1Value - factor1Tolerance;
                                           //vary value with low & high random values
                                           factor1Value = rand.NextDouble() * (high - low) + low;
                                           //get scaledFactor1
-                                          double scaledFactor1 = Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp]) - variable_small);
+                                          double scaledFactor1 = Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + factor1Tolerance, Convert.ToDouble(FactorLowLsit[temp]) - factor1Tolerance);
                                           equation.Add(scaledFactor1);
 
                                           //calculate  vary factor2Value
-                                          high = factor2Value + variable_safe;
-                                          low = factor2Value - variable_safe;
+                                          high = factor2Value + factor2Tolerance;
+                                          low = factor2Value - factor2Tolerance;
                                           factor2Value = rand.NextDouble() * (high - low) + low;
                                           //get scaledFactor2
-                                          double scaledFactor2 = Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
+                                          double scaledFactor2 = Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + factor2Tolerance, Convert.ToDouble(FactorLowLsit[temp + 1]) - factor2Tolerance);
                                           equation.Add(scaledFactor2);
 
                                           // The third factor is jittered within ±ToleranceValue[2]
                                           // and scaled against its own widened limits.
-                                          high = factor3Value + variable_model;
-                                          low = factor3Value - variable_model;
+                                          high = factor3Value + factor3Tolerance;
+                                          low = factor3Value - factor3Tolerance;
                                           factor3Value = rand.NextDouble() * (high - low) + low;
                                       
 
 										  //get scaledFactor3
-                                        double scaledFactor3 = Scalling(factor3Value, Convert.ToDouble(FactorHighList[temp + 2]) + variable_model, Convert.ToDouble(FactorLowLsit[temp + 2]) - variable_model);
+                                        double scaledFactor3 = Scalling(factor3Value, Convert.ToDouble(FactorHighList[temp + 2]) + factor3Tolerance, Convert.ToDouble(FactorLowLsit[temp + 2]) - factor3Tolerance);
                                         equation.Add(scaledFactor3);
 
                                           //sort total values
@@ -701,8 +701,8 @@ namespace NautilusDLL.Doe
                             double factor1Value, factor2Value, factor3Value, factor4Value;
                             // The four-factor case reads ToleranceValue[2] and [3], so that list
                             // needs four entries.
-                            variable_model = Convert.ToDouble(ToleranceValue[2]);
-                            variable_pressure = Convert.ToDouble(ToleranceValue[3]);
+                            factor3Tolerance = Convert.ToDouble(ToleranceValue[2]);
+                            factor4Tolerance = Convert.ToDouble(ToleranceValue[3]);
                             factor1Value = Convert.ToDouble(FactorLowLsit[temp]);
                             // This is the same grid sweep with four levels. Every
                             // FactorPrecisionList entry must be positive or the matching loop
@@ -739,38 +739,38 @@ namespace NautilusDLL.Doe
                                                 factor4Value = factor4GridPoint;
                                                 double high, low;
 
-                                                high = factor1Value + variable_small;
-                                                low = factor1Value - variable_small;
+                                                high = factor1Value + factor1Tolerance;
+                                                low = factor1Value - factor1Tolerance;
                                                 //vary value with low & high random values
                                                 factor1Value = rand.NextDouble() * (high - low) + low;
                                                 //get scaledFactor1
-                                                double scaledFactor1 = Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp]) - variable_small);
+                                                double scaledFactor1 = Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + factor1Tolerance, Convert.ToDouble(FactorLowLsit[temp]) - factor1Tolerance);
                                                 equation.Add(scaledFactor1);
 
                                                 //calculate  vary factor2Value
-                                                high = factor2Value + variable_safe;
-                                                low = factor2Value - variable_safe;
+                                                high = factor2Value + factor2Tolerance;
+                                                low = factor2Value - factor2Tolerance;
                                                 factor2Value = rand.NextDouble() * (high - low) + low;
                                                 //get scaledFactor2
-                                                double scaledFactor2 = Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
+                                                double scaledFactor2 = Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + factor2Tolerance, Convert.ToDouble(FactorLowLsit[temp + 1]) - factor2Tolerance);
                                                 equation.Add(scaledFactor2);
 
-                                                high = factor3Value + variable_model;
-                                                low = factor3Value - variable_model;
+                                                high = factor3Value + factor3Tolerance;
+                                                low = factor3Value - factor3Tolerance;
                                                 factor3Value = rand.NextDouble() * (high - low) + low;
 
                                                 //get scaledFactor3
-                                                double scaledFactor3 = Scalling(factor3Value, Convert.ToDouble(FactorHighList[temp + 2]) + variable_model, Convert.ToDouble(FactorLowLsit[temp + 2]) - variable_model);
+                                                double scaledFactor3 = Scalling(factor3Value, Convert.ToDouble(FactorHighList[temp + 2]) + factor3Tolerance, Convert.ToDouble(FactorLowLsit[temp + 2]) - factor3Tolerance);
                                                 equation.Add(scaledFactor3);
 
                                                 // The fourth factor is jittered within
                                                 // ±ToleranceValue[3].
-                                                high = factor4Value + variable_pressure;
-                                                low = factor4Value - variable_pressure;
+                                                high = factor4Value + factor4Tolerance;
+                                                low = factor4Value - factor4Tolerance;
                                                 factor4Value = rand.NextDouble() * (high - low) + low;
 
                                                 //get scaledFactor4
-                                                double scaledFactor4 = Scalling(factor4Value, Convert.ToDouble(FactorHighList[temp + 3]) + variable_pressure, Convert.ToDouble(FactorLowLsit[temp + 3]) - variable_pressure);
+                                                double scaledFactor4 = Scalling(factor4Value, Convert.ToDouble(FactorHighList[temp + 3]) + factor4Tolerance, Convert.ToDouble(FactorLowLsit[temp + 3]) - factor4Tolerance);
                                                 equation.Add(scaledFactor4);
 
 
@@ -988,9 +988,9 @@ namespace NautilusDLL.Doe
                             double factor1Value, factor2Value, factor3Value, factor4Value, factor5Value;
                             // The five-factor case reads ToleranceValue[2], [3] and [4], so that
                             // list needs five entries.
-                            variable_model = Convert.ToDouble(ToleranceValue[2]);
-                            variable_pressure = Convert.ToDouble(ToleranceValue[3]);
-                            double variable_valve = Convert.ToDouble(ToleranceValue[4]);
+                            factor3Tolerance = Convert.ToDouble(ToleranceValue[2]);
+                            factor4Tolerance = Convert.ToDouble(ToleranceValue[3]);
+                            double factor5Tolerance = Convert.ToDouble(ToleranceValue[4]);
                             factor1Value = Convert.ToDouble(FactorLowLsit[temp]);
                             // This is a five-level grid. The total number of samples is 1000 times
                             // the product of the step counts of all five factors.
@@ -1033,46 +1033,46 @@ namespace NautilusDLL.Doe
                                                     factor5Value = factor5GridPoint;
                                                     double high, low;
 
-                                                    high = factor1Value + variable_small;
-                                                    low = factor1Value - variable_small;
+                                                    high = factor1Value + factor1Tolerance;
+                                                    low = factor1Value - factor1Tolerance;
                                                     //vary value with low & high random values
                                                     factor1Value = rand.NextDouble() * (high - low) + low;
                                                     //get scaledFactor1
-                                                    double scaledFactor1 = Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + variable_small, Convert.ToDouble(FactorLowLsit[temp]) - variable_small);
+                                                    double scaledFactor1 = Scalling(factor1Value, Convert.ToDouble(FactorHighList[temp]) + factor1Tolerance, Convert.ToDouble(FactorLowLsit[temp]) - factor1Tolerance);
                                                     equation.Add(scaledFactor1);
 
                                                     //calculate  vary factor2Value
-                                                    high = factor2Value + variable_safe;
-                                                    low = factor2Value - variable_safe;
+                                                    high = factor2Value + factor2Tolerance;
+                                                    low = factor2Value - factor2Tolerance;
                                                     factor2Value = rand.NextDouble() * (high - low) + low;
                                                     //get scaledFactor2
-                                                    double scaledFactor2 = Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + variable_safe, Convert.ToDouble(FactorLowLsit[temp + 1]) - variable_safe);
+                                                    double scaledFactor2 = Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + factor2Tolerance, Convert.ToDouble(FactorLowLsit[temp + 1]) - factor2Tolerance);
                                                     equation.Add(scaledFactor2);
 
-                                                    high = factor3Value + variable_model;
-                                                    low = factor3Value - variable_model;
+                                                    high = factor3Value + factor3Tolerance;
+                                                    low = factor3Value - factor3Tolerance;
                                                     factor3Value = rand.NextDouble() * (high - low) + low;
 
                                                     //get scaledFactor3
-                                                    double scaledFactor3 = Scalling(factor3Value, Convert.ToDouble(FactorHighList[temp + 2]) + variable_model, Convert.ToDouble(FactorLowLsit[temp + 2]) - variable_model);
+                                                    double scaledFactor3 = Scalling(factor3Value, Convert.ToDouble(FactorHighList[temp + 2]) + factor3Tolerance, Convert.ToDouble(FactorLowLsit[temp + 2]) - factor3Tolerance);
                                                     equation.Add(scaledFactor3);
 
-                                                    high = factor4Value + variable_pressure;
-                                                    low = factor4Value - variable_pressure;
+                                                    high = factor4Value + factor4Tolerance;
+                                                    low = factor4Value - factor4Tolerance;
                                                     factor4Value = rand.NextDouble() * (high - low) + low;
 
                                                     //get scaledFactor4
-                                                    double scaledFactor4 = Scalling(factor4Value, Convert.ToDouble(FactorHighList[temp + 3]) + variable_pressure, Convert.ToDouble(FactorLowLsit[temp + 3]) - variable_pressure);
+                                                    double scaledFactor4 = Scalling(factor4Value, Convert.ToDouble(FactorHighList[temp + 3]) + factor4Tolerance, Convert.ToDouble(FactorLowLsit[temp + 3]) - factor4Tolerance);
                                                     equation.Add(scaledFactor4);
 
                                                     //factor 5
 
-                                                    high = factor5Value + variable_valve;
-                                                    low = factor5Value - variable_valve;
+                                                    high = factor5Value + factor5Tolerance;
+                                                    low = factor5Value - factor5Tolerance;
                                                     factor5Value = rand.NextDouble() * (high - low) + low;
 
                                                     //get scaledFactor5
-                                                    double scaledFactor5 = Scalling(factor5Value, Convert.ToDouble(FactorHighList[temp + 4]) + variable_valve, Convert.ToDouble(FactorLowLsit[temp + 4]) - variable_valve);
+                                                    double scaledFactor5 = Scalling(factor5Value, Convert.ToDouble(FactorHighList[temp + 4]) + factor5Tolerance, Convert.ToDouble(FactorLowLsit[temp + 4]) - factor5Tolerance);
                                                     equation.Add(scaledFactor5);
 
 
