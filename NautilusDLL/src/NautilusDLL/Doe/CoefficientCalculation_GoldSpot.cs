@@ -212,8 +212,8 @@ namespace NautilusDLL.Doe
                                               for (int j = 0; j < response.Count; j++)
                                               {
                                                   // to check for more than 1 CAs
-                                                  double upper = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]));
-                                                  double lower = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]));
+                                                  double upper = Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]);
+                                                  double lower = Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]);
 
                                                   // Both limits are inclusive, so a response exactly
                                                   // on a limit counts as passing.
@@ -315,8 +315,8 @@ namespace NautilusDLL.Doe
                                               positive_double_attribute = 0;
                                               for (int j = 0; j < response.Count;j++ )
                                               {
-                                                  double upper = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]));
-                                                  double lower = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]));
+                                                  double upper = Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]);
+                                                  double lower = Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]);
                                                   if ((Convert.ToDouble(response[j]) >= lower && Convert.ToDouble(response[j]) <= upper))
                                                   {
                                                       // outer is not reset per sample, so it accumulates
@@ -523,8 +523,8 @@ namespace NautilusDLL.Doe
                                                       positive_double_attribute = 0;
                                                       for (int j = 0; j < response.Count; j++)
                                                       {
-                                                          double upper = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]));
-                                                          double lower = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]));
+                                                          double upper = Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]);
+                                                          double lower = Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]);
                                                           if ((Convert.ToDouble(response[j]) >= lower && Convert.ToDouble(response[j]) <= upper))
                                                           {
                                                               outer++;
@@ -604,8 +604,8 @@ namespace NautilusDLL.Doe
                                                       positive_double_attribute = 0;
                                                       for (int j = 0; j < response.Count; j++)
                                                       {
-                                                          double upper = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]));
-                                                          double lower = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]));
+                                                          double upper = Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]);
+                                                          double lower = Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]);
                                                           if ((Convert.ToDouble(response[j]) >= lower && Convert.ToDouble(response[j]) <= upper))
                                                           {
                                                               outer++;
@@ -813,8 +813,8 @@ namespace NautilusDLL.Doe
                                                             positive_double_attribute = 0;
                                                             for (int j = 0; j < response.Count; j++)
                                                             {
-                                                                double upper = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]));
-                                                                double lower = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]));
+                                                                double upper = Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]);
+                                                                double lower = Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]);
                                                                 if ((Convert.ToDouble(response[j]) >= lower && Convert.ToDouble(response[j]) <= upper))
                                                                 {
                                                                     outer++;
@@ -885,8 +885,8 @@ namespace NautilusDLL.Doe
                                                             positive_double_attribute = 0;
                                                             for (int j = 0; j < response.Count; j++)
                                                             {
-                                                                double upper = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]));
-                                                                double lower = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]));
+                                                                double upper = Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]);
+                                                                double lower = Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]);
                                                                 if ((Convert.ToDouble(response[j]) >= lower && Convert.ToDouble(response[j]) <= upper))
                                                                 {
                                                                     outer++;
@@ -1116,8 +1116,8 @@ namespace NautilusDLL.Doe
                                                                 positive_double_attribute = 0;
                                                                 for (int j = 0; j < response.Count; j++)
                                                                 {
-                                                                    double upper = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]));
-                                                                    double lower = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]));
+                                                                    double upper = Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]);
+                                                                    double lower = Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]);
                                                                     if ((Convert.ToDouble(response[j]) >= lower && Convert.ToDouble(response[j]) <= upper))
                                                                     {
                                                                         outer++;
@@ -1188,8 +1188,8 @@ namespace NautilusDLL.Doe
                                                                 positive_double_attribute = 0;
                                                                 for (int j = 0; j < response.Count; j++)
                                                                 {
-                                                                    double upper = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]));
-                                                                    double lower = Convert.ToDouble(Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]));
+                                                                    double upper = Convert.ToDouble(NominalResponseList[j]) + Convert.ToDouble(LargeTOLList[j]);
+                                                                    double lower = Convert.ToDouble(NominalResponseList[j]) - Convert.ToDouble(SmallTOLList[j]);
                                                                     if ((Convert.ToDouble(response[j]) >= lower && Convert.ToDouble(response[j]) <= upper))
                                                                     {
                                                                         outer++;
