@@ -76,7 +76,6 @@ namespace NautilusDLL.Doe
                     // point.
                     int inner = 0, outer = 0, tots = 0;
                     double positive_double_a = 0, positive_double_attribute = 0;
-                    ArrayList prediction_Value = new ArrayList();
                     ArrayList equation = new ArrayList();
                     double[] TempBigAttributes = new double[5];
                     double[] TempMinPass = new double[5];
@@ -154,8 +153,6 @@ namespace NautilusDLL.Doe
                                   //get scaledFactor2
                                   double scaledFactor2=Scalling(factor2Value, Convert.ToDouble(FactorHighList[temp + 1]) + factor2Tolerance, Convert.ToDouble(FactorLowLsit[temp + 1]) - factor2Tolerance);
                                   equation.Add(scaledFactor2);
-                                  //sort total values
-                                  prediction_Value.Clear();
                                   // The response list holds one predicted value per response, in
                                   // the same order as NominalResponseList, LargeTOLList and
                                   // SmallTOLList.
@@ -482,8 +479,6 @@ namespace NautilusDLL.Doe
                                         double scaledFactor3 = Scalling(factor3Value, Convert.ToDouble(FactorHighList[temp + 2]) + factor3Tolerance, Convert.ToDouble(FactorLowLsit[temp + 2]) - factor3Tolerance);
                                         equation.Add(scaledFactor3);
 
-                                          //sort total values
-                                          prediction_Value.Clear();
                                           // The order of values in equation is factor 1, factor 2,
                                           // factor 3. It must match the equations in EffectArray.
                                           response = EvaluatePredictionEquation(factorCnt, equation, yDoubleBar, EffectArray, 1);
@@ -774,8 +769,6 @@ namespace NautilusDLL.Doe
                                                 equation.Add(scaledFactor4);
 
 
-                                                //sort total values
-                                                prediction_Value.Clear();
                                                 // The equation receives four values in factor order.
                                                 response = EvaluatePredictionEquation(factorCnt, equation, yDoubleBar, EffectArray, 1);
                                                 equation.Clear();
@@ -1077,8 +1070,6 @@ namespace NautilusDLL.Doe
 
 
 
-                                                    //sort total values
-                                                    prediction_Value.Clear();
                                                     // The equation receives five values in factor order.
                                                     response = EvaluatePredictionEquation(factorCnt, equation, yDoubleBar, EffectArray, 1);
                                                     equation.Clear();
