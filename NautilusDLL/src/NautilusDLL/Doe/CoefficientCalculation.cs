@@ -113,7 +113,7 @@ namespace NautilusDLL.Doe
 				{
 					tickName.Add(factorName[i]);					
 					LegendItem item = new LegendItem();
-					item.Name = (factorName[i]).ToString()+" = "+(FactorsName[i]).ToString();
+					item.Name = factorName[i]+" = "+(FactorsName[i]).ToString();
 					item.Style = LegendImageStyle.Marker;
 					item.MarkerSize = 10;
 					item.MarkerStyle = MarkerStyle.Square;
@@ -206,9 +206,9 @@ namespace NautilusDLL.Doe
 				}
 				ParetoChart.ChartAreas ["Default"].AxisY.StripLines.Clear();
 				StripLine strip = new  StripLine();
-				strip.IntervalOffset = (double) 0.0;
+				strip.IntervalOffset = 0.0;
 				// The very small width makes the strip draw as a thin line at zero, not as a band.
-				strip.StripWidth = (double) 0.000001;
+				strip.StripWidth = 0.000001;
 				strip.ToolTip = "Zero Line";
 				strip.BackColor = Color.Red;
 				strip.Title = "0";
