@@ -58,12 +58,10 @@ namespace NautilusDLL.Doe
 				for(int Cnt = 0; Cnt < SortedArray.Count; Cnt++)
 					SortedArray[Cnt] = Convert.ToDouble(SortedArray[Cnt])*2;
 
-				ArrayList tickmark=new ArrayList();
 				ArrayList fromValue=new ArrayList();
 				ArrayList toValue=new ArrayList();
 				ArrayList tickValues=new ArrayList(); 
 
-				tickmark.Clear();
 				ArrayList VarName = new ArrayList();
 				VarName = new ArrayList(SortedArray);
 				VarName = sortArraylist(VarName, Security_Parameter);
