@@ -56,7 +56,7 @@ namespace NautilusDLL.Doe
             // Result1 to Result4 are the four corner responses. The _p1 and _p2 locals split the
             // response into p1 + p2 * w, where w is the level of the factor being solved.
             // CalculateSecondVariable holds the solved level for both series.
-            double Result1 = 0, Result2 = 0, Result3 = 0, Result4 = 0, Var = 0, x_value_lhs_old = 0, x_value_rhs_old = 0, x_value_lhs_old_1 = 0, x_value_rhs_old_1 = 0, x_value_lhs_fin = 0, CorrectedX1_p1 = 0, CorrectedX1_p2 = 0, CalculateFirstVariable_p1 = 0, CalculateFirstVariable_p2 = 0, CalculateSecondVariable = 0;
+            double Result1 = 0, Result2 = 0, Result3 = 0, Result4 = 0, Var = 0, x_value_lhs_old = 0, x_value_rhs_old = 0, x_value_lhs_old_1 = 0, x_value_rhs_old_1 = 0, contourLevel = 0, CorrectedX1_p1 = 0, CorrectedX1_p2 = 0, CalculateFirstVariable_p1 = 0, CalculateFirstVariable_p2 = 0, CalculateSecondVariable = 0;
             // Effect0 to Effect14 are scratch terms, one per slot of the response's effect block.
             // In several five-factor branches a term set in the first half of a sampling step is
             // read again in the second half, so moving those assignments changes the result.
@@ -149,8 +149,8 @@ namespace NautilusDLL.Doe
                         {
                             // Levels start exactly at Min and rise by contourStep while they stay
                             // at or below Max.
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 // One sampling pass runs per level. Variable steps from -1 by 2 /
                                 // pValue, cutting the axis into noOfContourLines equal parts; with
@@ -185,7 +185,7 @@ namespace NautilusDLL.Doe
                                         // 2, 4 and 1, yDoubleBar 10, level 8 and Variable 0.5: p1
                                         // = 11, p2 = 4.5 and w = -0.6666667. Checking, 1 - 2.6667
                                         // - 0.3333 + 10 = 8.
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         // Seven decimals are kept. The solved level is not
                                         // clamped, so values outside -1..1 reach the caller as
                                         // they are.
@@ -217,7 +217,7 @@ namespace NautilusDLL.Doe
                                         // Example with the same numbers, level 8 and Variable 0.5:
                                         // p1 = 12 and p2 = 2.5, so factor 0 comes out at -1.6.
                                         // That lies outside the square and is still stored.
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -227,12 +227,12 @@ namespace NautilusDLL.Doe
 
                                 // The level is added after its points, giving one entry per pass
                                 // of the level loop.
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
+                                ResponseArrayListMultiResp.Add(contourLevel);
                                 // Rounding the running level to ten decimals trims binary residue
                                 // before the next test against Max, such as 0.1 + 0.2 giving
                                 // 0.30000000000000004. For two factors contourStep itself is not
                                 // rounded.
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -343,8 +343,8 @@ namespace NautilusDLL.Doe
                         {
                             // This branch alone rounds Min and Max to ten decimals before walking
                             // the levels; the other pair branches use them as computed.
-                            x_value_lhs_fin = System.Math.Round(Min, 10);
-                            while (x_value_lhs_fin <= System.Math.Round(Max, 10))
+                            contourLevel = System.Math.Round(Min, 10);
+                            while (contourLevel <= System.Math.Round(Max, 10))
                             {
                                 // Factor 0 is stepped, factor 1 is solved, and factor 2 is held at
                                 // VariableSetting.
@@ -369,7 +369,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -393,7 +393,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         // This series is rounded to four decimals, while the first
                                         // series uses seven.
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
@@ -403,8 +403,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -415,8 +415,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -439,7 +439,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -464,7 +464,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -472,8 +472,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -483,8 +483,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -506,7 +506,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -530,7 +530,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -538,8 +538,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -718,8 +718,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -747,7 +747,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -775,7 +775,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         // In every four-factor branch this series keeps four
                                         // decimals and the first keeps seven.
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
@@ -785,8 +785,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -797,8 +797,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -822,7 +822,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -849,7 +849,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -857,8 +857,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -869,8 +869,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -894,7 +894,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -922,7 +922,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -930,8 +930,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -942,8 +942,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -967,7 +967,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -994,7 +994,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -1002,8 +1002,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -1014,8 +1014,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -1039,7 +1039,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -1067,7 +1067,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -1075,8 +1075,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -1087,8 +1087,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -1112,7 +1112,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -1140,7 +1140,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -1148,8 +1148,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -1464,8 +1464,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -1501,7 +1501,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -1527,7 +1527,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         // In every five-factor branch this series keeps four
                                         // decimals and the first keeps seven.
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
@@ -1537,8 +1537,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -1549,8 +1549,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -1581,7 +1581,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -1609,7 +1609,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -1617,8 +1617,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -1629,8 +1629,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -1662,7 +1662,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -1688,7 +1688,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -1696,8 +1696,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -1708,8 +1708,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -1738,7 +1738,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -1768,7 +1768,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -1776,8 +1776,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -1788,8 +1788,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -1821,7 +1821,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -1847,7 +1847,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -1855,8 +1855,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -1867,8 +1867,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -1899,7 +1899,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -1926,7 +1926,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -1934,8 +1934,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -1946,8 +1946,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -1976,7 +1976,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -2004,7 +2004,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -2012,8 +2012,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -2024,8 +2024,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -2054,7 +2054,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -2087,7 +2087,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -2095,8 +2095,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -2107,8 +2107,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -2137,7 +2137,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -2170,7 +2170,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -2178,8 +2178,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
@@ -2190,8 +2190,8 @@ namespace NautilusDLL.Doe
                     {
                         if (contourStep != 0)
                         {
-                            x_value_lhs_fin = Min;
-                            while (x_value_lhs_fin <= Max)
+                            contourLevel = Min;
+                            while (contourLevel <= Max)
                             {
                                 for (sampleIndex = 0, Variable = -1; sampleIndex <= pValue; sampleIndex++, Variable = -1 + sampleIndex * (2 / pValue))
                                 {
@@ -2220,7 +2220,7 @@ namespace NautilusDLL.Doe
 
                                     if (CorrectedX1_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CorrectedX1_p1) / CorrectedX1_p2;
+                                        CalculateSecondVariable = (contourLevel - CorrectedX1_p1) / CorrectedX1_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 7);
 
                                         CalculateSecondVariableMultiResp.Add(CalculateSecondVariable);
@@ -2253,7 +2253,7 @@ namespace NautilusDLL.Doe
 
                                     if (CalculateFirstVariable_p2 != 0)
                                     {
-                                        CalculateSecondVariable = (x_value_lhs_fin - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
+                                        CalculateSecondVariable = (contourLevel - CalculateFirstVariable_p1) / CalculateFirstVariable_p2;
                                         CalculateSecondVariable = System.Math.Round(CalculateSecondVariable, 4);
 
                                         YArrayList.Add(CalculateSecondVariable);
@@ -2261,8 +2261,8 @@ namespace NautilusDLL.Doe
                                     }
                                 }
 
-                                ResponseArrayListMultiResp.Add(x_value_lhs_fin);
-                                x_value_lhs_fin = System.Math.Round(x_value_lhs_fin + contourStep, 10);
+                                ResponseArrayListMultiResp.Add(contourLevel);
+                                contourLevel = System.Math.Round(contourLevel + contourStep, 10);
                             }
                         }
                     }
