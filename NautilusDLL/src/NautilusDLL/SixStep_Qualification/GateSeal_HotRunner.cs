@@ -50,8 +50,8 @@ namespace NautilusDLL.SixStep_Qualification
 						string status=PassFail[inChart].ToString();
 						// Every point shares the same Y value, ColHeaderValue, so the series forms
 						// one horizontal row of markers.
-						chart_GateHotRunner.Series[seriesName].Points.AddXY(Convert.ToDouble(Xcoordinate[inChart]),Convert.ToDouble(ColHeaderValue));
-						chart_GateHotRunner.Series[seriesName].Points[pPointCounter].ToolTip=xAxisLable+Xcoordinate[inChart]+" ; "+yAxisLabel+Convert.ToDouble(ColHeaderValue).ToString();
+						chart_GateHotRunner.Series[seriesName].Points.AddXY(Convert.ToDouble(Xcoordinate[inChart]),ColHeaderValue);
+						chart_GateHotRunner.Series[seriesName].Points[pPointCounter].ToolTip=xAxisLable+Xcoordinate[inChart]+" ; "+yAxisLabel+ColHeaderValue.ToString();
 
 						// A status matching neither compare value keeps the default red marker
 						// without an image.
