@@ -144,7 +144,6 @@ namespace NautilusDLL.SixStep_Qualification
                 // Each channel is kept between 5 and 149, so each series gets a dark random
                 // colour.
                 Random r = new Random();
-                Random random = new Random();
                 colorarr[0] = r.Next(5, 150);
                 colorarr[1] = r.Next(5, 150);
                 colorarr[2] = r.Next(5, 150);
