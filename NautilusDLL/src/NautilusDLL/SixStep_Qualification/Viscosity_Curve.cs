@@ -134,7 +134,6 @@ namespace NautilusDLL.SixStep_Qualification
                     for (int i = 1; i < Viscosity.Count; i++)
                     {
 
-                        double holderOne = 0;
                         double holderTwo = 0;
                         double diffOfViscosity = 0;
                         // A pair is only computed when both this row and the previous row are
@@ -146,7 +145,6 @@ namespace NautilusDLL.SixStep_Qualification
                             PercentageViscosity.Add("-");
                         }
                         else {
-                            holderOne = Convert.ToDouble(Viscosity[i - 1]) + Convert.ToDouble(Viscosity[i]);
                             holderTwo = Convert.ToDouble(Viscosity[i - 1]) - Convert.ToDouble(Viscosity[i]);
                             // The percentage is taken relative to the previous row. For example,
                             // going from 5000 to 4000 gives a drop of 1000 and 20.0 percent. A
