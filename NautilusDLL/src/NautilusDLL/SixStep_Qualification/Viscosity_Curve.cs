@@ -134,8 +134,8 @@ namespace NautilusDLL.SixStep_Qualification
                     for (int i = 1; i < Viscosity.Count; i++)
                     {
 
-                        double holderTwo = 0;
-                        double diffOfViscosity = 0;
+                        double viscosityDrop = 0;
+                        double percentDrop = 0;
                         // A pair is only computed when both this row and the previous row are
                         // numeric. An "NA" on either side gives "-", "-" so the pairs keep their
                         // alignment.
@@ -145,13 +145,13 @@ namespace NautilusDLL.SixStep_Qualification
                             PercentageViscosity.Add("-");
                         }
                         else {
-                            holderTwo = Convert.ToDouble(Viscosity[i - 1]) - Convert.ToDouble(Viscosity[i]);
+                            viscosityDrop = Convert.ToDouble(Viscosity[i - 1]) - Convert.ToDouble(Viscosity[i]);
                             // The percentage is taken relative to the previous row. For example,
                             // going from 5000 to 4000 gives a drop of 1000 and 20.0 percent. A
                             // rise gives negative values.
-                            diffOfViscosity = (holderTwo / Convert.ToDouble(Viscosity[i-1])) * 100;
-                            PercentageViscosity.Add(Math.Round(holderTwo, 0));
-                            PercentageViscosity.Add(Math.Round(diffOfViscosity,1));
+                            percentDrop = (viscosityDrop / Convert.ToDouble(Viscosity[i-1])) * 100;
+                            PercentageViscosity.Add(Math.Round(viscosityDrop, 0));
+                            PercentageViscosity.Add(Math.Round(percentDrop,1));
                         }
                     }
                 }
