@@ -246,11 +246,9 @@ namespace NautilusDLL.Tools
 		private double ResultAppResidenceTimemin(double InputShotCapacityMc, double ResultShotWeightgms, double InputSpecificGravity, double InputAvgCycleTime, out int sec)
         {
             double centSec = InputShotCapacityMc / (ResultShotWeightgms * (1.06 / InputSpecificGravity)) * InputAvgCycleTime;
-			int min = 0;
 			// Convert.ToInt32 rounds to nearest, so fractional seconds are rounded before the
 			// split; 125.6 s gives 2 min and 6 s.
-			min = System.Math.DivRem(System.Convert.ToInt32(centSec),60, out sec);
-			return min;
+			return System.Math.DivRem(System.Convert.ToInt32(centSec),60, out sec);
         }
 
 		private double ResultPerUsage(double ResultShotWeightgms, double InputSpecificGravity, double InputShotCapacityMc)
