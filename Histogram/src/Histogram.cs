@@ -844,7 +844,7 @@ namespace Histogram
 
                 if (ShowFirstCurve)
                 {
-                    StDev = (double)StDev_W;
+                    StDev = StDev_W;
                     if (StDev_W.ToString() == (double.NaN).ToString())
                     {
 
@@ -915,7 +915,7 @@ namespace Histogram
                 }
                 if (ShowSecondCurve)
                 {
-                    StDev = (double)StDev_O;
+                    StDev = StDev_O;
                     x = StDev;
                     if (StDev_O.ToString() != (double.NaN).ToString())
                     {
