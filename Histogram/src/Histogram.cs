@@ -782,7 +782,6 @@ namespace Histogram
         {
             // The caller's array is sorted in place. It stays sorted after the call returns.
             Array.Sort(XArray);
-            double XMin;
             // An empty array returns double.MaxValue. FindMax returns double.MinValue for an empty
             // array in the same way.
             double min = double.MaxValue;
@@ -794,13 +793,11 @@ namespace Histogram
                     min = XArray[i];
                 }
             }
-            XMin = min;
-            return XMin;
+            return min;
         }
 
         private double FindMax(double[] XArray)
         {
-            double XMax;
             double max = double.MinValue;
 
             for (int i = 0; i <= Information.UBound(XArray, 1); i++)
@@ -811,8 +808,7 @@ namespace Histogram
 
                 }
             }
-            XMax = max;
-            return XMax;
+            return max;
         }
 
         /// <summary>
@@ -1014,8 +1010,7 @@ namespace Histogram
             double y = -1 * (Math.Pow((x - Mean), 2))/(2 * Math.Pow(sigma, 2));
             double val = (Math.Exp(y));
             double div = sigma * Math.Sqrt(6.285714285714286);
-            double total = clInt * nPts * (val / div);
-            return total;
+            return clInt * nPts * (val / div);
         }
         //to set the image in the disk
         public void SaveImageToDisk(Dundas.Charting.WinControl.Chart Chart1)
