@@ -817,8 +817,8 @@ namespace Histogram
         /// </summary>
         private void NormalCurve(Dundas.Charting.WinControl.Chart chart1,double Mean1, double StDev_W, double StDev_O, double clInt, bool ShowFirstCurve, bool ShowSecondCurve)
         {
-            double XPos;
-            double YPos;
+            double xStart;
+            double xEnd;
             double StDev;
             double x;
             double XInt;
@@ -855,14 +855,14 @@ namespace Histogram
 
                     // The range is the mean ± 3 sigma in 100 steps. For example, mean 10 and sigma
                     // 2 give 4 to 16 with a step of 0.12.
-                    XPos = Mean1 - 3 * x;
-                    YPos = Mean1 + 3 * x;
-                    XInt = (YPos - XPos) / 100;
+                    xStart = Mean1 - 3 * x;
+                    xEnd = Mean1 + 3 * x;
+                    XInt = (xEnd - xStart) / 100;
 
                     yMax = 0;
                     yMin = 0;
-                    xMin = XPos;
-                    xMax = XPos;
+                    xMin = xStart;
+                    xMax = xStart;
 
                     //Histogram
                     //--------------------
@@ -870,7 +870,7 @@ namespace Histogram
                     {//To plot the graph start from 0 to 100 to get 100 values and when we plot the curve we use from 1 to 99
 
                         //Calculate the x value
-                        x_Values[i] = XPos + (XInt * i);
+                        x_Values[i] = xStart + (XInt * i);
 
                         //Find the histograms Displaying Ranges -Resize our x and y axis elements
 
@@ -915,17 +915,17 @@ namespace Histogram
                     x = StDev;
                     if (StDev_O.ToString() != (double.NaN).ToString())
                     {
-                        XPos = Mean1 - 3 * x;
-                        YPos = Mean1 + 3 * x;
+                        xStart = Mean1 - 3 * x;
+                        xEnd = Mean1 + 3 * x;
                     }
                     else
                     {
                         // A NaN second deviation collapses the range to the mean, so every x is
                         // Mean1.
-                        XPos = Mean1;
-                        YPos = Mean1;
+                        xStart = Mean1;
+                        xEnd = Mean1;
                     }
-                    XInt = (YPos - XPos) / 100;
+                    XInt = (xEnd - xStart) / 100;
 
                     //Histogram
                     //--------------------
@@ -933,7 +933,7 @@ namespace Histogram
                     {//To plot the graph start from 0 to 100 to get 100 values and when we plot the curve we use from 1 to 99
 
                         //Calculate the x value
-                        x_Values[i] = XPos + (XInt * i);
+                        x_Values[i] = xStart + (XInt * i);
 
                         //Find the histograms Displaying Ranges -Resize our x and y axis elements
 
