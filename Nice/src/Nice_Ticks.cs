@@ -27,8 +27,6 @@ namespace Nice
             List<double> Ticks = new List<double>();
             try
             {
-                double tickSpacing;// interval
-
                 //if Min and Max are same then widen the range around them
                 if (Min == Max)
                 {
@@ -55,9 +53,6 @@ namespace Nice
                         NO_OF_Ticks = NO_OF_Ticks - 2;
                     }
                 }
-
-                //set Majot tick separation.
-                tickSpacing = range / NO_OF_Ticks;
 
                 // The extra half interval absorbs floating-point drift from repeated addition, so
                 // the niceMax tick is not dropped. For example, Min 0, Max 95 and 5 ticks give
