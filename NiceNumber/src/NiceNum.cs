@@ -43,7 +43,7 @@ namespace NiceNumber
             // Lower limit of each class: half an interval below the tick.
             while (System.Convert.ToDouble(minAxisTickValue) <= dataMax + System.Convert.ToDouble(optimalValueOfInterval))
             {
-                classLimits.Add(System.Convert.ToDecimal(minAxisTickValue - optimalValueOfInterval / 2));
+                classLimits.Add(minAxisTickValue - optimalValueOfInterval / 2);
                 minAxisTickValue += optimalValueOfInterval;
             }
 
@@ -88,7 +88,7 @@ namespace NiceNumber
             // Upper limit of each class: half an interval above the tick.
             while (System.Convert.ToDouble(minAxisTickValue) <= dataMax + System.Convert.ToDouble(optimalValueOfInterval))
             {
-                classLimits.Add(System.Convert.ToDecimal(minAxisTickValue + optimalValueOfInterval / 2));
+                classLimits.Add(minAxisTickValue + optimalValueOfInterval / 2);
                 minAxisTickValue += optimalValueOfInterval;
             }
 
@@ -138,7 +138,7 @@ namespace NiceNumber
             // dataMax and the top data value is always covered.
             while (System.Convert.ToDouble(minAxisTickValue) <= dataMax + System.Convert.ToDouble(optimalValueOfInterval))
             {
-                axisTicks.Add(System.Convert.ToDecimal(minAxisTickValue));
+                axisTicks.Add(minAxisTickValue);
                 minAxisTickValue += optimalValueOfInterval;
             }
 
@@ -164,7 +164,7 @@ namespace NiceNumber
             if (CubicRootRule)
             {
                 // Cube-root rule: k = round(cbrt(16n) + 0.5). For n = 100: 11.70 + 0.5, so k = 12.
-                maxAxisTickCount = System.Convert.ToInt32(Math.Round(Math.Pow(System.Convert.ToDouble(16 * dataCount), System.Convert.ToDouble(1.0 / 3.0)) + 0.5, 0));
+                maxAxisTickCount = System.Convert.ToInt32(Math.Round(Math.Pow(System.Convert.ToDouble(16 * dataCount), 1.0 / 3.0) + 0.5, 0));
             }
 
             // A zero range is taken as 1, as in CalculateOptR, so that its logarithm stays finite.
@@ -184,8 +184,8 @@ namespace NiceNumber
 
             decimal niceAxisInterval = 0;
 
-            tmpExp1 = System.Convert.ToInt32(System.Convert.ToDecimal(IntF(System.Convert.ToDecimal(minAxisExp)))); //Decimal'de Math.Log10 yoktur, o yüzden cast yapıldı.
-            tmpExp2 = System.Convert.ToInt32(System.Convert.ToDecimal(IntF(System.Convert.ToDecimal(maxAxisExp)))); //Decimal'de Math.Log10 yoktur, o yüzden cast yapıldı.
+            tmpExp1 = System.Convert.ToInt32(IntF(System.Convert.ToDecimal(minAxisExp))); //Decimal'de Math.Log10 yoktur, o yüzden cast yapıldı.
+            tmpExp2 = System.Convert.ToInt32(IntF(System.Convert.ToDecimal(maxAxisExp))); //Decimal'de Math.Log10 yoktur, o yüzden cast yapıldı.
             if (tmpExp1 > 0 && tmpExp2 > 0)
             {
                 niceAxisInterval = System.Convert.ToDecimal(calculateNicenum(tmpDenom1, tmpDenom2, Math.Max(tmpExp1, tmpExp2)));
@@ -235,9 +235,9 @@ namespace NiceNumber
 
             double maxAxisExp = Math.Log10(tmpDenom);
             int tmpExp1 = 0, tmpExp2 = 0;
-            //Math.Log10 decimal üzerinde çalışmadığı için, o yüzden burada "System.Convert.ToInt32(System.Convert.ToDecimal(IntF(System.Convert.ToDecimal(minAxisExp)))" famous step dikkatle incelenmelidir.
-            tmpExp1 = System.Convert.ToInt32(System.Convert.ToDecimal(IntF(System.Convert.ToDecimal(minAxisExp))));
-            tmpExp2 = System.Convert.ToInt32(System.Convert.ToDecimal(IntF(System.Convert.ToDecimal(maxAxisExp))));
+            //Math.Log10 decimal üzerinde çalışmadığı için, o yüzden burada "System.Convert.ToInt32(IntF(System.Convert.ToDecimal(minAxisExp)))" famous step dikkatle incelenmelidir.
+            tmpExp1 = System.Convert.ToInt32(IntF(System.Convert.ToDecimal(minAxisExp)));
+            tmpExp2 = System.Convert.ToInt32(IntF(System.Convert.ToDecimal(maxAxisExp)));
             decimal niceAxisRange = 0;
 
             // The exponent pair picks the coarsest power of ten to start the search from. The
@@ -323,30 +323,28 @@ namespace NiceNumber
                     // exponents are clamped to 15.
                     if (System.Convert.ToInt32(Math.Abs(i)) > 15)
                     {
-                        axisTickNum = System.Convert.ToDouble(Math.Round(min / Math.Pow(10, System.Convert.ToInt32(i)), 15));
+                        axisTickNum = Math.Round(min / Math.Pow(10, System.Convert.ToInt32(i)), 15);
                     }
                     else if (System.Convert.ToInt32(Math.Abs(i)) < 0)
                     {
-                        axisTickNum = System.Convert.ToDouble(Math.Round(min / Math.Pow(10, System.Convert.ToInt32(i)), 0));
+                        axisTickNum = Math.Round(min / Math.Pow(10, System.Convert.ToInt32(i)), 0);
                     }
                     else
-                        axisTickNum = System.Convert.ToDouble(Math.Round(min / Math.Pow(10, System.Convert.ToInt32(i)), System.Convert.ToInt32(Math.Abs(i)))); //Math.Round outputs in double
+                        axisTickNum = Math.Round(min / Math.Pow(10, System.Convert.ToInt32(i)), System.Convert.ToInt32(Math.Abs(i))); //Math.Round outputs in double
 
 
                     min_100 = Math.Pow(10, i);
                     if (System.Convert.ToInt32(Math.Abs(i)) > 15)
                     {
-                        nInt = System.Convert.ToDouble(Math.Round(axisTickNum * Math.Pow(10, System.Convert.ToInt32(i)), 15)); //Math.Round outputs in double
+                        nInt = Math.Round(axisTickNum * Math.Pow(10, System.Convert.ToInt32(i)), 15); //Math.Round outputs in double
                     }
                     else if (System.Convert.ToInt32(Math.Abs(i)) < 0)
                     {
-                        nInt = System.Convert.ToDouble(Math.Round(axisTickNum * Math.Pow(10, System.Convert.ToInt32(i)), 0));
+                        nInt = Math.Round(axisTickNum * Math.Pow(10, System.Convert.ToInt32(i)), 0);
                     }
                     else
-                        nInt = System.Convert.ToDouble(Math.Round(axisTickNum * Math.Pow(10, System.Convert.ToInt32(i)), System.Convert.ToInt32(Math.Abs(i)))); //Math.Round outputs in double
+                        nInt = Math.Round(axisTickNum * Math.Pow(10, System.Convert.ToInt32(i)), System.Convert.ToInt32(Math.Abs(i))); //Math.Round outputs in double
                 }
-
-                nInt = System.Convert.ToDouble(nInt); //It was decimal previously, I've changed it with this line.
 
                 if (System.Convert.ToDecimal(nInt) >= System.Convert.ToDecimal(min) || System.Convert.ToDecimal(nInt) <= System.Convert.ToDecimal(max))
                 {
@@ -382,7 +380,6 @@ namespace NiceNumber
                         {
                             axisTickNum = numberTable[j - 1] * Math.Pow(10, i);
                             axisTickTest = (Math.Round(System.Convert.ToDouble(tmpArray[k - 1]) / axisTickNum)) * axisTickNum;
-                            axisTickTest = System.Convert.ToDouble(axisTickTest); //It was decimal previously, I've changed it with this line.
                             fixedTmpValue = System.Convert.ToDouble(tmpArray[k - 1]);
                             if (axisTickTest == fixedTmpValue)
                             {
