@@ -294,7 +294,7 @@ namespace NiceNumber
         private double calculateNicenum(double min, double max, int allP)
         {
             int[] numberTable = new int[] { 10, 5, 2, 4, 8, 3, 6, 9, 7, 1 };
-            double axisTickCount, exponentN, exponentEnd, axisTickNum, axisTickTest, niceMinAxisTick = double.NaN, min_100, nInt, fixedTmpValue = 0;
+            double axisTickCount, exponentN, exponentEnd, axisTickNum, axisTickTest, niceMinAxisTick = double.NaN, nInt, fixedTmpValue = 0;
             ArrayList tmpArray = new ArrayList();
 
             if (allP > 0)
@@ -333,7 +333,6 @@ namespace NiceNumber
                         axisTickNum = Math.Round(min / Math.Pow(10, System.Convert.ToInt32(i)), System.Convert.ToInt32(Math.Abs(i))); //Math.Round outputs in double
 
 
-                    min_100 = Math.Pow(10, i);
                     if (System.Convert.ToInt32(Math.Abs(i)) > 15)
                     {
                         nInt = Math.Round(axisTickNum * Math.Pow(10, System.Convert.ToInt32(i)), 15); //Math.Round outputs in double
