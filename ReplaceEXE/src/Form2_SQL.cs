@@ -377,7 +377,7 @@ namespace ReplaceEXE
                                             if (validVersionFunction(objVersion, file_VersionInfo))
                                             {
                                                 string str = Path.GetFileNameWithoutExtension(fileInfo.Name);
-                                                var fileExt = fileInfo.Extension.ToString();
+                                                var fileExt = fileInfo.Extension;
                                                 // The last character of the extension is swapped for
                                                 // an underscore, so ".exe" becomes ".ex_". An
                                                 // existing file named like "App-8.5.0.0.ex_", built
@@ -390,14 +390,14 @@ namespace ReplaceEXE
                                                 System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\" + fileInfo.Name), Path.Combine(defaultPath, fileInfo.Name), true);
                                                 result.Add("SUCCESS");
                                                 messages.Add("1" + "__" + file_strVersion + "__" + strVersion);
-                                                tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "       SUCCESS");
+                                                tw.WriteLine(count.ToString() + "." + fileInfo.Name + "       SUCCESS");
                                                 tw.WriteLine(fileInfo.Name + " Version " + file_strVersion + " replaced with Version " + strVersion);
                                             }
                                             else
                                             {
                                                 result.Add("Same Version");
                                                 messages.Add(strVersion);
-                                                tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      Same Version");
+                                                tw.WriteLine(count.ToString() + "." + fileInfo.Name + "      Same Version");
                                                 tw.WriteLine("Updated " + fileInfo.Name + "Version " + strVersion + " already exists.");
                                             }
 
@@ -414,7 +414,7 @@ namespace ReplaceEXE
 	                                    if (studydate == file_studydate)
 	                                    {
 	                                        result.Add("Same Version");
-	                                        tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      Same Version");
+	                                        tw.WriteLine(count.ToString() + "." + fileInfo.Name + "      Same Version");
 	                                        tw.WriteLine("Updated " + fileInfo.Name + " Version already exists.");
 	                                        messages.Add("2");
 	                                    }
@@ -438,14 +438,14 @@ namespace ReplaceEXE
 	                                            System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\" + fileInfo.Name), Path.Combine(defaultPath, fileInfo.Name), true);
 	                                            result.Add("SUCCESS");
 	                                            messages.Add("2");
-	                                            tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "       SUCCESS");
-	                                            tw.WriteLine(fileInfo.Name.ToString() + " copied successfully.");
+	                                            tw.WriteLine(count.ToString() + "." + fileInfo.Name + "       SUCCESS");
+	                                            tw.WriteLine(fileInfo.Name + " copied successfully.");
 	                                        }
 	                                        else
 	                                        {
 	                                            result.Add("NA");
 	                                            messages.Add("2");
-	                                            tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      NA");
+	                                            tw.WriteLine(count.ToString() + "." + fileInfo.Name + "      NA");
 	                                            tw.WriteLine("Updated " + fileInfo.Name + " Version already exists.");
 	                                        }
 	                                        
@@ -457,7 +457,7 @@ namespace ReplaceEXE
                                     System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\" + fileInfo.Name), Path.Combine(defaultPath, fileInfo.Name), true);
                                     result.Add("SUCCESS");
                                     messages.Add("2");
-                                    tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "       SUCCESS");
+                                    tw.WriteLine(count.ToString() + "." + fileInfo.Name + "       SUCCESS");
                                     tw.WriteLine(fileInfo.Name + " copied successfully.");
                                 }
                                 count++;
@@ -472,7 +472,7 @@ namespace ReplaceEXE
                     {
                         result.Add("NA");
                         messages.Add("2");
-                        tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      NA");
+                        tw.WriteLine(count.ToString() + "." + fileInfo.Name + "      NA");
                         tw.WriteLine(fileInfo.Name + " not copied.");
                         count++;
                         tw.WriteLine(Environment.NewLine);
@@ -500,7 +500,7 @@ namespace ReplaceEXE
                             System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\en\\" + fileInfo.Name), Path.Combine(defaultPath + "\\en\\", fileInfo.Name), true);
                             result.Add("SUCCESS");
                             messages.Add("2");
-                            tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      SUCCESS");
+                            tw.WriteLine(count.ToString() + "." + fileInfo.Name + "      SUCCESS");
                             tw.WriteLine(fileInfo.Name + " copied successfully.");
                         }
                         else
@@ -508,7 +508,7 @@ namespace ReplaceEXE
                             System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\en\\" + fileInfo.Name), Path.Combine(defaultPath + "\\en\\", fileInfo.Name), true);
                             result.Add("SUCCESS");
                             messages.Add("2");
-                            tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      SUCCESS");
+                            tw.WriteLine(count.ToString() + "." + fileInfo.Name + "      SUCCESS");
                             tw.WriteLine(fileInfo.Name + " copied successfully.");
                         }
                     }
@@ -534,7 +534,7 @@ namespace ReplaceEXE
                             System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\es\\" + fileInfo.Name), Path.Combine(defaultPath + "\\es\\", fileInfo.Name), true);
                             result.Add("SUCCESS");
                             messages.Add("2");
-                            tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      SUCCESS");
+                            tw.WriteLine(count.ToString() + "." + fileInfo.Name + "      SUCCESS");
                             tw.WriteLine(fileInfo.Name + " copied successfully.");
                         }
                         else
@@ -542,7 +542,7 @@ namespace ReplaceEXE
                             System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\es\\" + fileInfo.Name), Path.Combine(defaultPath + "\\es\\", fileInfo.Name), true);
                             result.Add("SUCCESS");
                             messages.Add("2");
-                            tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      SUCCESS");
+                            tw.WriteLine(count.ToString() + "." + fileInfo.Name + "      SUCCESS");
                             tw.WriteLine(fileInfo.Name + " copied successfully.");
                         }
 
@@ -552,7 +552,7 @@ namespace ReplaceEXE
                         System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\es\\" + fileInfo.Name), Path.Combine(defaultPath + "\\es\\", fileInfo.Name), true);
                         result.Add("SUCCESS");
                         messages.Add("2");
-                        tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      SUCCESS");
+                        tw.WriteLine(count.ToString() + "." + fileInfo.Name + "      SUCCESS");
                         tw.WriteLine(fileInfo.Name + " copied successfully.");
                     }
                     tw.WriteLine(Environment.NewLine);
@@ -583,7 +583,7 @@ namespace ReplaceEXE
                                 System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\Visual Help\\" + fileInfo.Name), Path.Combine(defaultPath + "\\Visual Help\\", fileInfo.Name), true);
                                 result.Add("SUCCESS");
                                 messages.Add("2");
-                                tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      SUCCESS");
+                                tw.WriteLine(count.ToString() + "." + fileInfo.Name + "      SUCCESS");
                                 tw.WriteLine(fileInfo.Name + " copied successfully.");
                             }
                             else
@@ -591,7 +591,7 @@ namespace ReplaceEXE
                                 System.IO.File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\Visual Help\\" + fileInfo.Name), Path.Combine(defaultPath + "\\Visual Help\\", fileInfo.Name), true);
                                 result.Add("SUCCESS");
                                 messages.Add("2");
-                                tw.WriteLine(count.ToString() + "." + fileInfo.Name.ToString() + "      SUCCESS");
+                                tw.WriteLine(count.ToString() + "." + fileInfo.Name + "      SUCCESS");
                                 tw.WriteLine(fileInfo.Name + " copied successfully.");
                             }
 
@@ -696,7 +696,7 @@ namespace ReplaceEXE
                             // changing its entry makes GetMethod return null. The
                             // NullReferenceException that follows lands in the outer catch, and
                             // none of the remaining tables are created.
-                            this.GetType().GetMethod(Convert.ToString(table.Value)).Invoke(this, null);
+                            this.GetType().GetMethod(table.Value).Invoke(this, null);
                            
                         }
                         // The result is true only when at least one of the two tables was missing

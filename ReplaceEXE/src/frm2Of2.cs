@@ -162,7 +162,7 @@ namespace ReplaceEXE
 					txtExePath.Text = txtExePath.Text + "\\";					
 				}
 				// StreamWriter overwrites any existing log of the same name.
-				TextWriter verUpgradeMaintainer  = new StreamWriter(txtExePath.Text.ToString() + "_upadte_status.txt");
+				TextWriter verUpgradeMaintainer  = new StreamWriter(txtExePath.Text + "_upadte_status.txt");
 				
 				// Numbers the log entries across all folders, starting at 1. Skipped .ini and .lic
 				// files do not advance it.
@@ -198,7 +198,7 @@ namespace ReplaceEXE
 										// 8.7, while an Update file at 7.9 does not replace an
 										// installed 8.0.
 										string strFileName = System.IO.Path.GetFileNameWithoutExtension(fi.Name);
-										string strFileEXT = fi.Extension.ToString();
+										string strFileEXT = fi.Extension;
 										// Builds the suffix of a leftover versioned copy: ".exe"
 										// becomes ".ex" and then ".ex_", giving for example
 										// "DOE-8.6.0.0.ex_". The same steps give ".dl_" for a DLL.
@@ -216,14 +216,14 @@ namespace ReplaceEXE
 										// version when versions matched, and "2" for every other
 										// outcome.
 										messages.Add("1__" + newExeVersion + "__" + oldExeVersion);
-										verUpgradeMaintainer.WriteLine(i.ToString() + "." + fi.Name.ToString() + "       SUCCESS");					
+										verUpgradeMaintainer.WriteLine(i.ToString() + "." + fi.Name + "       SUCCESS");					
 										verUpgradeMaintainer.WriteLine(fi.Name +" Version " + newExeVersion +" replaced with Version " + oldExeVersion);						
 									}
 									else
 									{
 										result.Add("Same Version");
 										messages.Add(oldExeVersion);
-										verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name.ToString() + "      Same Version");
+										verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name + "      Same Version");
 										verUpgradeMaintainer.WriteLine("Updated "+ fi.Name + "Version " + oldExeVersion + " already exists.");
 									}
 								}
@@ -239,7 +239,7 @@ namespace ReplaceEXE
 									if(strOldExeLastWriteDate == strNewExeLastWriteDate)
 									{
 										result.Add("Same Version");
-										verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name.ToString() + "      Same Version");
+										verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name + "      Same Version");
 										verUpgradeMaintainer.WriteLine("Updated "+ fi.Name + " Version already exists.");
 										messages.Add("2");
 									}
@@ -264,14 +264,14 @@ namespace ReplaceEXE
 
 											result.Add("SUCCESS");
 											messages.Add("2");
-											verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name.ToString() + "       SUCCESS");
-											verUpgradeMaintainer.WriteLine(fi.Name.ToString() + " copied successfully.");			
+											verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name + "       SUCCESS");
+											verUpgradeMaintainer.WriteLine(fi.Name + " copied successfully.");			
 										}
 										else
 										{
 											result.Add("NA");
 											messages.Add("2");
-											verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name.ToString() + "      NA");
+											verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name + "      NA");
 											verUpgradeMaintainer.WriteLine("Updated "+ fi.Name + " Version already exists.");
 										}
 									}
@@ -284,7 +284,7 @@ namespace ReplaceEXE
 								
 								result.Add("SUCCESS");
 								messages.Add("2");
-								verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name.ToString() + "       SUCCESS");
+								verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name + "       SUCCESS");
 								verUpgradeMaintainer.WriteLine(fi.Name + " copied successfully.");							
 							}
 							
@@ -299,7 +299,7 @@ namespace ReplaceEXE
 						// next file, which takes the next number.
 						result.Add("NA");
 						messages.Add("2");
-						verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name.ToString() + "      NA");
+						verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name + "      NA");
 						verUpgradeMaintainer.WriteLine(fi.Name + " not copied.");
 						i++;
 						verUpgradeMaintainer.WriteLine(System.Environment.NewLine);
@@ -329,7 +329,7 @@ namespace ReplaceEXE
 							
 							result.Add("SUCCESS");
 							messages.Add("2");
-							verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name.ToString() + "      SUCCESS");
+							verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name + "      SUCCESS");
 							verUpgradeMaintainer.WriteLine(fi.Name + " copied successfully.");	
 						}
 						else
@@ -337,7 +337,7 @@ namespace ReplaceEXE
 							System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory,"Update\\en\\"+ fi.Name), System.IO.Path.Combine(txtExePath.Text + "\\en\\",fi.Name), true);
 							result.Add("SUCCESS");
 							messages.Add("2");
-							verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name.ToString() + "      SUCCESS");
+							verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name + "      SUCCESS");
 							verUpgradeMaintainer.WriteLine(fi.Name + " copied successfully.");							
 						}
 						
@@ -365,7 +365,7 @@ namespace ReplaceEXE
 							
 							result.Add("SUCCESS");
 							messages.Add("2");
-							verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name.ToString() + "      SUCCESS");
+							verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name + "      SUCCESS");
 							verUpgradeMaintainer.WriteLine(fi.Name + " copied successfully.");	
 						}
 						else
@@ -373,7 +373,7 @@ namespace ReplaceEXE
 							System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory,"Update\\es\\"+ fi.Name), System.IO.Path.Combine(txtExePath.Text + "\\es\\",fi.Name), true);
 							result.Add("SUCCESS");
 							messages.Add("2");
-							verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name.ToString() + "      SUCCESS");
+							verUpgradeMaintainer.WriteLine(i.ToString() +"." + fi.Name + "      SUCCESS");
 							verUpgradeMaintainer.WriteLine(fi.Name + " copied successfully.");						
 						}
 					}
@@ -382,7 +382,7 @@ namespace ReplaceEXE
                         System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\es\\" + fi.Name), System.IO.Path.Combine(txtExePath.Text + "\\es\\", fi.Name), true);
                         result.Add("SUCCESS");
                         messages.Add("2");
-                        verUpgradeMaintainer.WriteLine(i.ToString() + "." + fi.Name.ToString() + "      SUCCESS");
+                        verUpgradeMaintainer.WriteLine(i.ToString() + "." + fi.Name + "      SUCCESS");
                         verUpgradeMaintainer.WriteLine(fi.Name + " copied successfully.");
 
                     }
@@ -421,7 +421,7 @@ namespace ReplaceEXE
 
 								result.Add("SUCCESS");
 								messages.Add("2");
-								verUpgradeMaintainer.WriteLine(i.ToString() + "." + fi.Name.ToString() + "      SUCCESS");
+								verUpgradeMaintainer.WriteLine(i.ToString() + "." + fi.Name + "      SUCCESS");
 								verUpgradeMaintainer.WriteLine(fi.Name + " copied successfully.");
 							}
 							else
@@ -429,7 +429,7 @@ namespace ReplaceEXE
 								System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Update\\Visual Help\\" + fi.Name), System.IO.Path.Combine(txtExePath.Text + "\\Visual Help\\", fi.Name), true);
 								result.Add("SUCCESS");
 								messages.Add("2");
-								verUpgradeMaintainer.WriteLine(i.ToString() + "." + fi.Name.ToString() + "      SUCCESS");
+								verUpgradeMaintainer.WriteLine(i.ToString() + "." + fi.Name + "      SUCCESS");
 								verUpgradeMaintainer.WriteLine(fi.Name + " copied successfully.");
 							}
 
@@ -821,14 +821,14 @@ namespace ReplaceEXE
 								// Creator methods report their own errors and return nothing, so
 								// this method still returns true when an individual table fails to
 								// create.
-								if(!Check_Table_Existance(Convert.ToString(obj.Key),Path))
+								if(!Check_Table_Existance(obj.Key,Path))
 								{
 									// Each key is resolved by name to a public, parameterless
 									// method of this form and invoked through reflection. Renaming
 									// a creator method without renaming its key makes GetMethod
 									// return null, and the outer catch then reports the error and
 									// returns false.
-									this.GetType().GetMethod(Convert.ToString(obj.Value)).Invoke(this,null);
+									this.GetType().GetMethod(obj.Value).Invoke(this,null);
 								}
 							}
 							#endregion
