@@ -376,7 +376,6 @@ namespace ReplaceEXE
                                             // and update 8.6 the else branch runs.
                                             if (validVersionFunction(objVersion, file_VersionInfo))
                                             {
-                                                string str = Path.GetFileNameWithoutExtension(fileInfo.Name);
                                                 var fileExt = fileInfo.Extension;
                                                 // The last character of the extension is swapped for
                                                 // an underscore, so ".exe" becomes ".ex_". An

@@ -197,7 +197,6 @@ namespace ReplaceEXE
 										// part counts: an Update file at 8.5 replaces an installed
 										// 8.7, while an Update file at 7.9 does not replace an
 										// installed 8.0.
-										string strFileName = System.IO.Path.GetFileNameWithoutExtension(fi.Name);
 										string strFileEXT = fi.Extension;
 										// Builds the suffix of a leftover versioned copy: ".exe"
 										// becomes ".ex" and then ".ex_", giving for example
