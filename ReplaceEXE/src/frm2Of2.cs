@@ -1277,19 +1277,18 @@ namespace ReplaceEXE
 				OleDbCommand cmd9 = new OleDbCommand(@"insert into  tbl_6Step_List  values('8','8','CoolingTime')",conn1);
 				OleDbCommand cmd10 = new OleDbCommand(@"insert into  tbl_6Step_List  values( '9', '9', 'SharedViscosity')", conn1);
 				
-				int i;
 				// If one insert fails, the rest are skipped by the catch. The table then exists
 				// with only some of its rows and is not recreated on a later run, because only
 				// missing tables are created.
-				i = cmd2.ExecuteNonQuery();
-				i = cmd3.ExecuteNonQuery();
-				i = cmd4.ExecuteNonQuery();
-				i = cmd5.ExecuteNonQuery();
-				i = cmd6.ExecuteNonQuery();
-				i = cmd7.ExecuteNonQuery();
-				i = cmd8.ExecuteNonQuery();
-				i = cmd9.ExecuteNonQuery();
-				i = cmd10.ExecuteNonQuery();
+				cmd2.ExecuteNonQuery();
+				cmd3.ExecuteNonQuery();
+				cmd4.ExecuteNonQuery();
+				cmd5.ExecuteNonQuery();
+				cmd6.ExecuteNonQuery();
+				cmd7.ExecuteNonQuery();
+				cmd8.ExecuteNonQuery();
+				cmd9.ExecuteNonQuery();
+				cmd10.ExecuteNonQuery();
 			}
 			catch(Exception ex)
 			{	
@@ -1357,9 +1356,8 @@ namespace ReplaceEXE
 				// fld_Type, and a failed insert leaves a partial table.
 				OleDbCommand cmd2 = new OleDbCommand(@"insert into  tbl_Melt_Preperation_List  values('1','1','ScrewRotationSpeed')",conn1);	
 				OleDbCommand cmd3= new OleDbCommand(@"insert into  tbl_Melt_Preperation_List  values('2','2','BackPressure')",conn1);	
-				int i;
-				i = cmd2.ExecuteNonQuery();
-				i = cmd3.ExecuteNonQuery();
+				cmd2.ExecuteNonQuery();
+				cmd3.ExecuteNonQuery();
 			}
 			catch(Exception ex)
 			{	
