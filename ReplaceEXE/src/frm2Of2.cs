@@ -645,7 +645,6 @@ namespace ReplaceEXE
 			con.ConnectionString = "Provider=Microsoft.Jet.Oledb.4.0;Data Source=" + Path + ";Jet OLEDB:Database Password='DB_PASSWORD_PLACEHOLDER';";
 			try
 			{
-				bool recordAffected = false ;
 				if(con.State == ConnectionState.Closed)
 				{
 					con.Open();
@@ -660,9 +659,7 @@ namespace ReplaceEXE
 				DataRow[] arrRow = table.Select("TABLE_NAME = '" + TableName + "'");
 				// TableName is placed inside a quoted filter, so it must not contain a single
 				// quote. The names come from the TableList keys.
-				recordAffected = (arrRow.Length!=0 )? true : false;
-
-				return recordAffected;
+				return (arrRow.Length!=0 )? true : false;
 			}
 			catch(Exception ex)
 			{
