@@ -29,7 +29,6 @@ namespace AccessModule_Nautilus
             // ExecuteScalar returns the first column of the first row. On an empty table it
             // returns null and the cast yields null. A DBNull value makes the cast throw.
             OleDbCommand ocmd = new OleDbCommand("Select AttributeValue from tblCompanyLogo", con);           
-            ocmd.ExecuteScalar();
             logoarray = (byte[])ocmd.ExecuteScalar();
             return logoarray;
         }

@@ -123,7 +123,6 @@ namespace AccessModule_Nautilus
             // With several rows, only the first row's fldData is returned. With no rows the result
             // is null.
             OleDbCommand cmd = new OleDbCommand("select fldData from tblGeneralTroubleShooting", con);
-            cmd.ExecuteScalar();
             array = (byte[])cmd.ExecuteScalar();
             return array;
         }
@@ -156,7 +155,6 @@ namespace AccessModule_Nautilus
             if (con.State == System.Data.ConnectionState.Closed)
                 con.Open();
             OleDbCommand cmd = new OleDbCommand("select fldData from tblMoldSpecificTroubleShooting WHERE fldMoldIDPK = " + MoldID + "", con);
-            cmd.ExecuteScalar();
             array = (byte[])cmd.ExecuteScalar();
             return array;
         }
@@ -169,7 +167,6 @@ namespace AccessModule_Nautilus
             // Reads the second blob written by saveMoldSpecific_TroubleShoot. It returns null when
             // the mold has no row.
             OleDbCommand cmd = new OleDbCommand("select fldProcess from tblMoldSpecificTroubleShooting WHERE fldMoldIDPK = " + MoldID + "", con);
-            cmd.ExecuteScalar();
             array = (byte[])cmd.ExecuteScalar();
             return array;
         }

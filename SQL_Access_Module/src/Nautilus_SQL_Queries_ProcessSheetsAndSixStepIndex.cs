@@ -449,8 +449,6 @@ namespace SQL_Access_Module
                 con.Open();
 
             SqlCommand cmd = new SqlCommand("select fldData from tblMoldSpecificTroubleShooting WHERE fldMoldIDPK = " + MoldID, con);
-            cmd.ExecuteScalar();
-
             // The cast yields null when no row exists. A NULL column value comes back as DBNull,
             // which this cast cannot convert.
             Data = (byte[])cmd.ExecuteScalar();        
@@ -468,8 +466,6 @@ namespace SQL_Access_Module
                 con.Open();
 
             SqlCommand cmd = new SqlCommand("select fldProcess from tblMoldSpecificTroubleShooting WHERE fldMoldIDPK = " + MoldID, con);
-            cmd.ExecuteScalar();           
-
             // As in readMoldSpecific_TroubleShoot, a missing row gives null.
             process = (byte[])cmd.ExecuteScalar();
 

@@ -18,7 +18,6 @@ namespace Query_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
             var view = this.Get_Command("select fldData from tblMoldSpecificTroubleShooting WHERE fldMoldIDPK = " + MoldID.ToString());
-            view.ExecuteScalar();
             MyData = (byte[])view.ExecuteScalar();
             return MyData;
         }
@@ -33,7 +32,6 @@ namespace Query_Module
             if (con.State == ConnectionState.Closed)
                 con.Open();
             var view = this.Get_Command("select fldProcess from tblMoldSpecificTroubleShooting WHERE fldMoldIDPK = " + MoldID.ToString());
-            view.ExecuteScalar();
             MyData = (byte[])view.ExecuteScalar();
             return MyData;
         }
@@ -74,7 +72,6 @@ namespace Query_Module
             if(con.State==ConnectionState.Closed)
                 con.Open();
             var view = this.Get_Command("select fldData from tblGeneralTroubleShooting");
-            view.ExecuteScalar();
             MyData = (byte[])view.ExecuteScalar();
             return MyData;
         }
