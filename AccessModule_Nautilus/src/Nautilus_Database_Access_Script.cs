@@ -131,11 +131,10 @@ namespace AccessModule_Nautilus
                 conn.Open();
             OleDbCommand cmd = new OleDbCommand("Select * from tbl_Process_Sheet", conn);
             OleDbDataReader read = cmd.ExecuteReader();
-            ArrayList plasticsparam = new ArrayList();
 
             while (read.Read())
             {
-                plasticsparam = new ArrayList();
+                ArrayList plasticsparam = new ArrayList();
                 // The order of these Add calls is the positional contract with
                 // insert_IntoProcessSheet. It is 18 values, then 18 units, then cycle time and its
                 // unit, user, notes, date, and the injection-only and mold-side fields. Reordering

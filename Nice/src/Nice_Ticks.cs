@@ -44,16 +44,6 @@ namespace Nice
                 niceMin = Math.Floor(Min / Interval) * Interval;
                 niceMax = Math.Ceiling(Max / Interval) * Interval;
 
-                if (NO_OF_Ticks <= 2)
-                    NO_OF_Ticks = 2;
-                else
-                {
-                    if (NO_OF_Ticks > 2)
-                    {
-                        NO_OF_Ticks = NO_OF_Ticks - 2;
-                    }
-                }
-
                 // The extra half interval absorbs floating-point drift from repeated addition, so
                 // the niceMax tick is not dropped. For example, Min 0, Max 95 and 5 ticks give
                 // range 100, interval 20 and ticks 0, 20, …, 100.
