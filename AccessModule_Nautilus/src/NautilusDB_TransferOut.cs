@@ -331,9 +331,9 @@ namespace AccessModule_Nautilus
         {
             if (conn.State == ConnectionState.Closed)
                 conn.Open();
-            OleDbCommand dbcmd = new OleDbCommand("UPDATE tbl6StepProcessStudyAttachements SET fld6StepProcessStudyId = @fld6StepProcessStudyId WHERE fld6StepProcessStudyId = @fld6StepProcessStudyId", conn);
+            OleDbCommand dbcmd = new OleDbCommand("UPDATE tbl6StepProcessStudyAttachements SET fld6StepProcessStudyId = @fld6StepProcessStudyId WHERE fld6StepProcessStudyId = @fld6StepProcessStudyIdold", conn);
             dbcmd.Parameters.Add("@fld6StepProcessStudyId", OleDbType.Integer).Value = sixstepprocesssstudyID_newone;
-            dbcmd.Parameters.Add("@fld6StepProcessStudyId", OleDbType.Integer).Value = sixstepprocessstudyID;
+            dbcmd.Parameters.Add("@fld6StepProcessStudyIdold", OleDbType.Integer).Value = sixstepprocessstudyID;
             dbcmd.ExecuteNonQuery();
         }
         
