@@ -45,10 +45,13 @@ namespace NautilusDLL.SixStep_Qualification
                             tempSet.Add(dataSet[i]);
                         }
                     }
+                    // With every entry blank there is no weight to work on, and the result is
+                    // empty as for an empty list.
+                    if (tempSet.Count == 0)
+                        return CavityBalance;
 
                     // The non-blank weights are sorted ascending so that the first and last
-                    // entries give the minimum and maximum. At least one non-blank entry is needed
-                    // for tempSet[0].
+                    // entries give the minimum and maximum.
                     for (int i = 0; i < tempSet.Count; i++)
                     {
                         for (int j = i + 1; j < tempSet.Count; j++)
