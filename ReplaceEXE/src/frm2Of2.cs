@@ -712,6 +712,7 @@ namespace ReplaceEXE
 		/// <returns></returns>
 		internal bool Update_Nautilus_DataBase(string Path)
 		{	
+			OleDbConnection con = null;
 			try
 			{
 				if(!string.IsNullOrEmpty(Path))
@@ -725,7 +726,7 @@ namespace ReplaceEXE
 							// from Path.
 							DataBasePath = Path;
 							// Open Database & check the databasescheama  if the tables tbl_Referred_Document and tbl_Session_Lock exists in the database or not
-							OleDbConnection con = new OleDbConnection("Provider=Microsoft.Jet.Oledb.4.0;Data Source=" + Path + ";Jet OLEDB:Database Password='DB_PASSWORD_PLACEHOLDER';");
+							con = new OleDbConnection("Provider=Microsoft.Jet.Oledb.4.0;Data Source=" + Path + ";Jet OLEDB:Database Password='DB_PASSWORD_PLACEHOLDER';");
 							if(con.State == System.Data.ConnectionState.Closed)
 							{
 								con.Open();
@@ -851,6 +852,11 @@ namespace ReplaceEXE
 			{	
 				MessageBox.Show(ex.ToString());
 				return false;
+			}
+			finally
+			{
+				if(con != null)
+					con.Close();
 			}
 		}
 		#endregion

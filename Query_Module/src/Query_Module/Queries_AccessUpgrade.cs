@@ -246,6 +246,7 @@ namespace Query_Module
         /// </summary>
         internal bool Update_Nautilus_DataBase(string Path)
           {
+           OleDbConnection oleDbCon = null;
            try
               {
                if (!string.IsNullOrEmpty(Path))
@@ -257,7 +258,7 @@ namespace Query_Module
                                     // Must be set before CheckTableExistance and the per-table
                                     // create methods run, because they all open DataBasePath.
                                     DataBasePath = Path;
-                                    OleDbConnection oleDbCon = new OleDbConnection("Provider=Microsoft.Jet.Oledb.4.0;Data Source=" + Path + ";" + "Jet OLEDB:Database Password='YOUR_DB_PASSWORD';");
+                                    oleDbCon = new OleDbConnection("Provider=Microsoft.Jet.Oledb.4.0;Data Source=" + Path + ";" + "Jet OLEDB:Database Password='YOUR_DB_PASSWORD';");
 
                                     if (oleDbCon.State == ConnectionState.Closed)
                                     {
@@ -375,6 +376,11 @@ namespace Query_Module
               {
                   MessageBox.Show(ex.ToString());
                   return false;
+              }
+           finally
+              {
+                  if (oleDbCon != null)
+                      oleDbCon.Close();
               }
           }
 
