@@ -741,6 +741,20 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void failed_sheet_delete_is_rolled_back_and_reports_nothing_deleted()
+        {
+            var q = ConnectWithVps();
+            AddMold(q, "M-100", 1);
+            AddMachine(q, "P-1");
+            q.insert_IntoProcessSheet(Sheet("PS-1", "P-1", "M-100"));
+            int id = q.get_processSheetIdFrom_Mold("PS-1", "M-100");
+            // The visual sheet delete fails once its table is gone, after the sheet row was deleted.
+            Sql(q, "DROP TABLE tblVisualProcessSheet").ExecuteNonQuery();
+            Assert.Equal(0, q.delete_DataFrom_Process_sheet("PS-1", id));
+            Assert.Equal(1, Convert.ToInt32(Scalar(q, "SELECT COUNT(*) FROM tbl_Process_Sheet")));
+        }
+
+        [Fact]
         public void extended_process_sheet_is_saved_and_updated()
         {
             var q = ConnectWithVps();

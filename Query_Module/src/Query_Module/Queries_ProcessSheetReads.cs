@@ -416,9 +416,10 @@ namespace Query_Module
             }
             catch (Exception)
             {
-                // On any failure the work is rolled back and the exception is swallowed. exe keeps
-                // whatever count it reached, which can be nonzero even though nothing was kept.
+                // On any failure the work is rolled back and the exception is swallowed. Nothing
+                // was kept, so 0 is returned.
                 Rollback_Transaction();
+                exe = 0;
             }
             finally {
                 // The connection is always closed here, even on success, so later calls rely on
