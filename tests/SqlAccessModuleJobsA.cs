@@ -532,6 +532,11 @@ namespace Backend.Tests
             int moldPk = AddMold(q, mold, "1");
             Assert.Equal(1, q.InsertProjectDtls(U("P-"), U("Solo "), mold, "c", "pm", "2026-01-15", ""));
             Assert.Equal(1, Count("tbl_Project_Mold_Index", "fld_Mold_id = @p0", moldPk));
+            // A mold number that is not in the mold database leaves the project without a link,
+            // and the connection free for the next call.
+            string unlinked = U("P-");
+            Assert.Equal(1, q.InsertProjectDtls(unlinked, U("Lone "), U("PX-"), "c", "pm", "2026-01-15", ""));
+            Assert.True(q.Get_Project_PK_using_pro_id(unlinked) > 0);
             q.CloseConnection();
         }
 

@@ -544,6 +544,8 @@ namespace AccessModule_Nautilus
             catch (Exception ex)
             {
                 Console.Write(ex);
+                // Closing the connection also ends a reader left open by the failed lookup.
+                con.Close();
             }
         }
 

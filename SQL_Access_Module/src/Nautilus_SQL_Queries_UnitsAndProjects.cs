@@ -320,6 +320,8 @@ namespace SQL_Access_Module
             catch (Exception e)
             {
                 Console.Write(e);
+                // Closing the connection also ends a reader left open by the failed lookup.
+                con.Close();
             }
 
         }

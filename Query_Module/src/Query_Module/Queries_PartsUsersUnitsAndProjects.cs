@@ -893,6 +893,8 @@ namespace Query_Module
             catch (Exception ex)
             {
                 Console.Write(ex);
+                // Closing the connection also ends a reader left open by the failed lookup.
+                con.Close();
             }
         }
         public int Get_Project_PKID(int Mold_ID)
