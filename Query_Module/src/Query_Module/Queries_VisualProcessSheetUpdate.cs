@@ -349,8 +349,6 @@ namespace Query_Module
             // The modified date is stored as short date text as well, so two changes on the same
             // day look alike.
             Set_Parameter(cmd, "@fld_Modified_Date", Convert.ToDateTime(data[50]).ToShortDateString());
-            // This parameter carries no DbType, so its type is taken from the string value.
-            Set_Parameter(cmd, "@fld_Number", Convert.ToString(data[51]));
             if (Convert.ToString(data[52]).Equals("NaN"))
             {
                 Set_Parameter(cmd, "@fld_Pack_Per_Hold_Pressure_4", System.DBNull.Value, DbType.Double);
@@ -747,6 +745,9 @@ namespace Query_Module
             {
                 Set_Parameter(cmd, "@fld_MoldTemp_Notes_3", data[95], DbType.Double);
             }
+            // The WHERE parameters come last, in the order of their placeholders, as OleDb binds
+            // by position. This one carries no DbType, so its type is taken from the string value.
+            Set_Parameter(cmd, "@fld_Number", Convert.ToString(data[51]));
             // fld_Id must match the sheet id found above as well as the number; if either differs,
             // no row is updated and 0 is returned.
             Set_Parameter(cmd, "@fld_Id", VPSID);
