@@ -26,6 +26,8 @@ namespace Query_Module
 
         public int GetMaxRowOrder()
         {
+            if (con.State == ConnectionState.Closed)
+                con.Open();
             int order;
 
             string str_ProcessIndex = "SELECT MAX(fld_Row_Order) FROM tbl_Process_Sheet_Mold_Index ";
