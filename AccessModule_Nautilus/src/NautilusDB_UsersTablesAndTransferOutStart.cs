@@ -58,10 +58,10 @@ namespace AccessModule_Nautilus
         }
         public int checkColPostMoldShrinkage()
         {
-            string[] restriction = { null, null, "tblData" };
+            string[] restriction = { null, null, "tblData", "fldPostMoldShrinkage" };
             if (con.State == ConnectionState.Closed)
                 con.Open();
-            DataTable dt = con.GetSchema("Tables", restriction);
+            DataTable dt = con.GetSchema("Columns", restriction);
             return dt.Rows.Count;
         }
 

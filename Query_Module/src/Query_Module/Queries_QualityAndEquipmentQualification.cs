@@ -273,14 +273,14 @@ namespace Query_Module
 
         #region Post Mold Shrinkage Queries
         /// <summary>
-        /// To Check if the tblData table exists
+        /// To Check if the tblData table has the fldPostMoldShrinkage column
         /// </summary>
         public int checkColPostMoldShrinkage()
         {
-            string[] restrictions = {null, null, "tblData" };
+            string[] restrictions = {null, null, "tblData", "fldPostMoldShrinkage" };
             if (con.State == ConnectionState.Closed)
                 con.Open();
-            DataTable dt=con.GetSchema("Tables", restrictions);
+            DataTable dt=con.GetSchema("Columns", restrictions);
             return dt.Rows.Count;
 
         }
