@@ -217,11 +217,18 @@ namespace SQL_Access_Module
             readDtls = cmd.ExecuteReader();
 
             // True when the experiment has at least one measured response defined. The reader is
-            // left open on con.
-            if (readDtls.Read())
-                return true;
-            else
-                return false;
+            // closed before returning.
+            try
+            {
+                if (readDtls.Read())
+                    return true;
+                else
+                    return false;
+            }
+            finally
+            {
+                readDtls.Close();
+            }
         }
         #endregion
 

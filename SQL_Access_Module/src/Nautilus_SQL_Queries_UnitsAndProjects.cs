@@ -486,8 +486,11 @@ namespace SQL_Access_Module
             // Returns 0 when the project ID is not found.
             if (reader.Read())
             {
-                return Convert.ToInt32(reader["fld_project_primary_key"]);
+                int pkid = Convert.ToInt32(reader["fld_project_primary_key"]);
+                reader.Close();
+                return pkid;
             }
+            reader.Close();
             return 0;
         }
 
