@@ -295,6 +295,17 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void quality_shrinkage_column_missing_from_an_older_tblData_is_found_and_added()
+        {
+            var q = Connect();
+            Assert.Equal(1, q.checkColPostMoldShrinkage());
+            Sql(q, "ALTER TABLE tblData DROP COLUMN fldPostMoldShrinkage").ExecuteNonQuery();
+            Assert.Equal(0, q.checkColPostMoldShrinkage());
+            q.addPostMoldShrinkage().ExecuteNonQuery();
+            Assert.Equal(1, q.checkColPostMoldShrinkage());
+        }
+
+        [Fact]
         public void custom_field_values_of_material_mold_and_machine()
         {
             var q = Connect();
@@ -686,6 +697,8 @@ namespace Backend.Tests
             Assert.Equal(12.0, q.disp_obt_cush("PS-1"));
 
             Assert.Equal(2, q.delete_DataFrom_Process_sheet("PS-1", id));
+            // The delete closed the connection; the next sheet's row order opens it again.
+            Assert.Equal(1, q.GetMaxRowOrder());
             Assert.Equal(0, Convert.ToInt32(Scalar(q, "SELECT COUNT(*) FROM tbl_Process_Sheet")));
             Assert.Equal(0, Convert.ToInt32(Scalar(q, "SELECT COUNT(*) FROM tbl_Process_Sheet_Mold_Index")));
         }

@@ -537,6 +537,7 @@ namespace Backend.Tests
             string unlinked = U("P-");
             Assert.Equal(1, q.InsertProjectDtls(unlinked, U("Lone "), U("PX-"), "c", "pm", "2026-01-15", ""));
             Assert.True(q.Get_Project_PK_using_pro_id(unlinked) > 0);
+            Assert.True(q.is_Project_ID_Unique(unlinked));
             q.CloseConnection();
         }
 

@@ -430,6 +430,19 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void DOE_response_check_leaves_the_connection_free_without_multiple_active_result_sets()
+        {
+            int mold = Mold(U("M"));
+            Nautilus_SQL_Queries.connStr = db.ConnectionString;
+            var q = new Nautilus_SQL_Queries();
+            string name = U("Exp");
+            int exp = NewExperiment(q, mold, name);
+            Assert.False(q.CheckExpIDDOE(exp));
+            Assert.True(q.CheckSessionNamePresentDOE(name, mold));
+            q.CloseConnection();
+        }
+
+        [Fact]
         public void DOE_experiment_renamed_with_a_quote_is_still_found_by_its_name()
         {
             int mold = Mold(U("M"));
