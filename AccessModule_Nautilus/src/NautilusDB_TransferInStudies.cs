@@ -50,9 +50,7 @@ namespace AccessModule_Nautilus
                 cm2.Parameters.Add("@fldInjectinSpeed", OleDbType.Double).Value = readDtls["fldInjectinSpeed"];
                 cm2.Parameters.Add("@fldFillTime", OleDbType.Double).Value = readDtls["fldFillTime"];
                 cm2.Parameters.Add("@fldHydraulicPressure", OleDbType.Double).Value = readDtls["fldHydraulicPressure"];
-                // fldViscocity is bound as BigInt, unlike the Double columns around it. The
-                // provider converts the read value to that type on insert.
-                cm2.Parameters.Add("@fldViscocity", OleDbType.BigInt).Value = readDtls["fldViscocity"];
+                cm2.Parameters.Add("@fldViscocity", OleDbType.Double).Value = readDtls["fldViscocity"];
                 cm2.Parameters.Add("@fldShearRate", OleDbType.Double).Value = readDtls["fldShearRate"];
                 cm2.Parameters.Add("@fldInjectionSpeedUnits", OleDbType.VarChar).Value = readDtls["fldInjectionSpeedUnits"];
                 cm2.Parameters.Add("@fldIntensificationRatio", OleDbType.Double).Value = readDtls["fldIntensificationRatio"];

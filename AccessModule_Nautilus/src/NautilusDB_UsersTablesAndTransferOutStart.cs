@@ -466,7 +466,7 @@ namespace AccessModule_Nautilus
                 insertCMD.Parameters.Add("@fldInjectinSpeed", OleDbType.Double).Value = readDtls["fldInjectinSpeed"];
                 insertCMD.Parameters.Add("@fldFillTime", OleDbType.Double).Value = readDtls["fldFillTime"];
                 insertCMD.Parameters.Add("@fldHydraulicPressure", OleDbType.Double).Value = readDtls["fldHydraulicPressure"];
-                insertCMD.Parameters.Add("@fldViscocity", OleDbType.BigInt).Value = readDtls["fldViscocity"];
+                insertCMD.Parameters.Add("@fldViscocity", OleDbType.Double).Value = readDtls["fldViscocity"];
                 insertCMD.Parameters.Add("@fldShearRate", OleDbType.Double).Value = readDtls["fldShearRate"];
                 insertCMD.Parameters.Add("@fldInjectionSpeedUnits", OleDbType.VarChar).Value = readDtls["fldInjectionSpeedUnits"];
                 insertCMD.Parameters.Add("@fldIntensificationRatio", OleDbType.Double).Value = readDtls["fldIntensificationRatio"];

@@ -250,7 +250,7 @@ namespace Query_Module
                 Set_Parameter(cmd11,"@fldInjectinSpeed", readDtls["fldInjectinSpeed"],DbType.Double);
                 Set_Parameter(cmd11,"@fldFillTime", readDtls["fldFillTime"], DbType.Double);
                 Set_Parameter(cmd11,"@fldHydraulicPressure", readDtls["fldHydraulicPressure"], DbType.Double);
-                Set_Parameter(cmd11,"@fldViscocity", readDtls["fldViscocity"], DbType.Int32);
+                Set_Parameter(cmd11,"@fldViscocity", readDtls["fldViscocity"], DbType.Double);
                 Set_Parameter(cmd11,"@fldShearRate", readDtls["fldShearRate"],DbType.Double);
                 Set_Parameter(cmd11,"@fldInjectionSpeedUnits", readDtls["fldInjectionSpeedUnits"],DbType.String);
                 Set_Parameter(cmd11,"@fldIntensificationRatio", readDtls["fldIntensificationRatio"], DbType.Double);

@@ -485,9 +485,7 @@ namespace Query_Module
                     Set_Parameter(ins_cmd, "@fldInjectinSpeed", reader["fldInjectinSpeed"], System.Data.DbType.Double);
                     Set_Parameter(ins_cmd, "@fldFillTime", reader["fldFillTime"], System.Data.DbType.Double);
                     Set_Parameter(ins_cmd, "@fldHydraulicPressure", reader["fldHydraulicPressure"], System.Data.DbType.Double);
-                    // Viscocity is sent as Int32 while its neighbouring values are Double, so the
-                    // parameter type decides how this value reaches the target column.
-                    Set_Parameter(ins_cmd, "@fldViscocity", reader["fldViscocity"], System.Data.DbType.Int32);
+                    Set_Parameter(ins_cmd, "@fldViscocity", reader["fldViscocity"], System.Data.DbType.Double);
                     Set_Parameter(ins_cmd, "@fldShearRate", reader["fldShearRate"], System.Data.DbType.Double);
                     Set_Parameter(ins_cmd, "@fldInjectionSpeedUnits", reader["fldInjectionSpeedUnits"], System.Data.DbType.String);
                     Set_Parameter(ins_cmd, "@fldIntensificationRatio", reader["fldIntensificationRatio"], System.Data.DbType.Double);
